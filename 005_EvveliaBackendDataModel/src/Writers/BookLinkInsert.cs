@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Data;
+using System.Data.Common;
+using Evvelia.Backend.DataModel.DataObjects;
+
+namespace Evvelia.Backend.DataModel.Writers
+{
+	/// <summary>
+	/// Inserts a link from a verse position to an outside book, with its title, author and url.
+	/// </summary>
+	public class BookLinkInsert : ObjectWriter<DataObjects.BookLink>
+	{
+        private Guid bookLinkId;
+        private byte verseId;
+        private byte chapterId;
+        private byte bookId;
+        private byte libraryId;
+        private byte addendum;
+        private byte range;
+        private bool userCreated;
+        private string title;
+        private string author;
+        private string url;
+
+        /// <summary>
+        /// The caller supplies bookLinkId. Title, author and url are passed through unchanged, with
+        /// no length checks.
+        /// </summary>
+        public BookLinkInsert(Guid bookLinkId, byte libraryId, byte bookId, byte chapterId, byte verseId, byte addendum, byte range, bool userCreated, string title, string author, string url)
+		{
+            this.bookLinkId = bookLinkId;
+            this.verseId = verseId;
+            this.chapterId = chapterId;
+            this.bookId = bookId;
+            this.libraryId = libraryId;
+            this.addendum = addendum;
+            this.range = range;
+            this.userCreated = userCreated;
+            this.title = title;
+            this.author = author;
+            this.url = url;
+		}
+
+		protected override String CommandText
+        {
+            get
+            {
+                StringBuilder builder = new StringBuilder();
+                // The column order must match the VALUES order.
+                builder.Append("INSERT INTO booklink ");
+                builder.Append("(BookLinkId, LibraryId, BookId, ChapterId, VerseId, Addendum, Range, UserCreated, Title, Author, Url) ");
+                builder.Append(" VALUES(@BookLinkId, @LibraryId, @BookId, @ChapterId, @VerseId, @Addendum, @Range, @UserCreated, @Title, @Author, @Url) ");
+                
+                return builder.ToString();
+            }
+        }
+
+        protected override CommandType CommandType
+        {
+            get { return CommandType.Text; }
+        }
+
+        /// <summary>
+        /// Parameters are bound by name, since they are not added in the VALUES order.
+        /// </summary>
+        protected override List<IDataParameter> GetParameters()
+        {
+            List<IDataParameter> parameters = new List<IDataParameter>();
+
+            //set paramenters
+            DbParameter bookLinkIdParam = DatabaseAdapter.CreateParameter();
+            // All eleven placeholders in CommandText need a parameter of the same name here.
+            bookLinkIdParam.ParameterName = "@BookLinkId";
+            bookLinkIdParam.DbType = DbType.Guid;
+            bookLinkIdParam.Value = bookLinkId;
+            parameters.Add(bookLinkIdParam);            
+
+            DbParameter verseIdParam = DatabaseAdapter.CreateParameter();
+            verseIdParam.ParameterName = "@VerseId";
+            verseIdParam.DbType = DbType.Byte;
+            verseIdParam.Value = verseId;
+            parameters.Add(verseIdParam);
+
+            DbParameter chapterIdParam = DatabaseAdapter.CreateParameter();
+            chapterIdParam.ParameterName = "@ChapterId";
+            chapterIdParam.DbType = DbType.Byte;
+            chapterIdParam.Value = chapterId;
+            parameters.Add(chapterIdParam);
+
+            DbParameter bookIdParam = DatabaseAdapter.CreateParameter();
+            bookIdParam.ParameterName = "@BookId";
+            bookIdParam.DbType = DbType.Byte;
+            bookIdParam.Value = bookId;
+            parameters.Add(bookIdParam);
+
+            DbParameter libraryIdParam = DatabaseAdapter.CreateParameter();
+            libraryIdParam.ParameterName = "@LibraryId";
+            libraryIdParam.DbType = DbType.Byte;
+            libraryIdParam.Value = libraryId;
+            parameters.Add(libraryIdParam);
+
+            DbParameter addendumIdParam = DatabaseAdapter.CreateParameter();
+            addendumIdParam.ParameterName = "@Addendum";
+            addendumIdParam.DbType = DbType.Byte;
+            addendumIdParam.Value = addendum;
+            parameters.Add(addendumIdParam);
+            
+            DbParameter rangeIdParam = DatabaseAdapter.CreateParameter();
+            rangeIdParam.ParameterName = "@Range";
+            rangeIdParam.DbType = DbType.Byte;
+            rangeIdParam.Value = range;
+            parameters.Add(rangeIdParam);
+           
+            DbParameter userCreatedIdParam = DatabaseAdapter.CreateParameter();
+            userCreatedIdParam.ParameterName = "@UserCreated";
+            userCreatedIdParam.DbType = DbType.Boolean;
+            userCreatedIdParam.Value = userCreated;
+            parameters.Add(userCreatedIdParam);
+
+            // The string parameters carry null exactly as given.
+            DbParameter titleParam = DatabaseAdapter.CreateParameter();
+            titleParam.ParameterName = "@Title";
+            titleParam.DbType = DbType.String;
+            titleParam.Value = title;
+            parameters.Add(titleParam);
+
+
+            DbParameter authorParam = DatabaseAdapter.CreateParameter();
+            authorParam.ParameterName = "@Author";
+            authorParam.DbType = DbType.String;
+            authorParam.Value = author;
+            parameters.Add(authorParam);
+
+            DbParameter urlParam = DatabaseAdapter.CreateParameter();
+            urlParam.ParameterName = "@Url";
+            urlParam.DbType = DbType.String;
+            urlParam.Value = url;
+            parameters.Add(urlParam);           
+
+            return parameters;
+        }
+	}
+}

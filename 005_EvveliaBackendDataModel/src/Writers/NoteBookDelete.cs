@@ -1,0 +1,55 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Collections.Generic;
+using System.Text;
+
+using Evvelia.Backend.DataModel.DataObjects;
+using Evvelia.Backend.DataModel.Mappers;
+
+namespace Evvelia.Backend.DataModel.Writers
+{
+    /// <summary>
+    /// Deletes the notebook row whose NoteBookId matches; an id with no row deletes nothing.
+    /// </summary>
+    public class NoteBookDelete : ObjectWriter<NoteBook>
+    {
+        private Guid bookNoteId;
+        public NoteBookDelete(Guid bookNoteId)
+        {
+            this.bookNoteId = bookNoteId;
+        }
+
+        #region ObjectWriter<NoteBook> Members
+
+        protected override string CommandText
+        {
+            get
+            {
+                StringBuilder commandText = new StringBuilder();
+                commandText.Append("DELETE FROM NoteBook ");
+                commandText.Append("WHERE ");
+                commandText.Append("NoteBookId=@NoteBookId ");
+                return commandText.ToString();
+            }
+        }
+
+        protected override CommandType CommandType
+        {
+            get { return CommandType.Text; }
+        }
+
+        protected override List<IDataParameter> GetParameters()
+        {
+            // The parameter name must match the @NoteBookId placeholder in CommandText.
+            List<IDataParameter> parms = new List<IDataParameter>();
+            DbParameter prm0 = DatabaseAdapter.CreateParameter();
+            prm0.ParameterName = "@NoteBookId";
+            prm0.DbType = DbType.Guid;
+            prm0.Value = bookNoteId;
+            parms.Add(prm0);
+            return parms;
+        }
+        #endregion
+    }
+}

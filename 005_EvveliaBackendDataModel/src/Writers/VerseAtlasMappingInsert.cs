@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Data;
+using System.Data.Common;
+using Evvelia.Backend.DataModel.DataObjects;
+
+namespace Evvelia.Backend.DataModel.Writers
+{
+    /// <summary>
+    /// Inserts one atlas mapping row for a verse into the mapmark table.
+    /// </summary>
+    public class VerseAtlasMappingInsert : ObjectWriter<DataObjects.VerseAtlasMapping>
+	{
+        private Guid verseAtlasMappingId;
+        private byte verseId;
+        private byte chapterId;
+        private byte bookId;
+        private byte libraryId;
+        private string addendum;
+        private byte range;
+        private bool userCreated;
+
+        /// <summary>
+        /// The caller supplies the id. Nothing here generates one, so passing a duplicate id relies
+        /// on the table's constraints to reject it.
+        /// </summary>
+        public VerseAtlasMappingInsert(Guid verseAtlasMappingId, byte libraryId, byte bookId, byte chapterId, byte verseId, string addendum, byte range, bool userCreated)
+		{
+            this.verseAtlasMappingId = verseAtlasMappingId;
+            this.verseId = verseId;
+            this.chapterId = chapterId;
+            this.bookId = bookId;
+            this.libraryId = libraryId;
+            this.addendum = addendum;
+            this.range = range;
+            this.userCreated = userCreated;
+		}
+
+		protected override String CommandText
+        {
+            get
+            {
+                StringBuilder builder = new StringBuilder();
+                // The column list and the VALUES list are matched by position, so keep both in the
+                // same order.
+                builder.Append("INSERT INTO mapmark ");
+                builder.Append("(VerseAtlasMappingId, LibraryId, BookId, ChapterId, VerseId, Addendum, Range, UserCreated) ");
+                builder.Append(" VALUES(@VerseAtlasMappingId, @LibraryId, @BookId, @ChapterId, @VerseId, @Addendum, @Range, @UserCreated) ");
+                
+                return builder.ToString();
+            }
+        }
+
+        protected override CommandType CommandType
+        {
+            get { return CommandType.Text; }
+        }
+
+        /// <summary>
+        /// Parameters are added in a different order from the VALUES list. This only works while
+        /// the provider binds them by name.
+        /// </summary>
+        protected override List<IDataParameter> GetParameters()
+        {
+            List<IDataParameter> parameters = new List<IDataParameter>();
+
+            //set paramenters
+            DbParameter noteBookIdParam = DatabaseAdapter.CreateParameter();
+            // The variable is named for notebooks, but it carries the atlas mapping id.
+            noteBookIdParam.ParameterName = "@VerseAtlasMappingId";
+            noteBookIdParam.DbType = DbType.Guid;
+            noteBookIdParam.Value = verseAtlasMappingId;
+            parameters.Add(noteBookIdParam);            
+
+            DbParameter verseIdParam = DatabaseAdapter.CreateParameter();
+            verseIdParam.ParameterName = "@VerseId";
+            verseIdParam.DbType = DbType.Byte;
+            verseIdParam.Value = verseId;
+            parameters.Add(verseIdParam);
+
+            // Each location id is a byte, so chapter and verse numbers are limited to the range 0
+            // to 255.
+            DbParameter chapterIdParam = DatabaseAdapter.CreateParameter();
+            chapterIdParam.ParameterName = "@ChapterId";
+            chapterIdParam.DbType = DbType.Byte;
+            chapterIdParam.Value = chapterId;
+            parameters.Add(chapterIdParam);
+
+            DbParameter bookIdParam = DatabaseAdapter.CreateParameter();
+            bookIdParam.ParameterName = "@BookId";
+            bookIdParam.DbType = DbType.Byte;
+            bookIdParam.Value = bookId;
+            parameters.Add(bookIdParam);
+
+            DbParameter libraryIdParam = DatabaseAdapter.CreateParameter();
+            libraryIdParam.ParameterName = "@LibraryId";
+            libraryIdParam.DbType = DbType.Byte;
+            libraryIdParam.Value = libraryId;
+            parameters.Add(libraryIdParam);
+
+            DbParameter addendumIdParam = DatabaseAdapter.CreateParameter();
+            addendumIdParam.ParameterName = "@Addendum";
+            addendumIdParam.DbType = DbType.Byte;
+            addendumIdParam.Value = addendum;
+            parameters.Add(addendumIdParam);
+            
+            DbParameter rangeIdParam = DatabaseAdapter.CreateParameter();
+            rangeIdParam.ParameterName = "@Range";
+            rangeIdParam.DbType = DbType.Byte;
+            rangeIdParam.Value = range;
+            parameters.Add(rangeIdParam);
+           
+            // Marks the row as entered by the user rather than supplied with the data.
+            DbParameter userCreatedIdParam = DatabaseAdapter.CreateParameter();
+            userCreatedIdParam.ParameterName = "@UserCreated";
+            userCreatedIdParam.DbType = DbType.Boolean;
+            userCreatedIdParam.Value = userCreated;
+            parameters.Add(userCreatedIdParam);                    
+
+            return parameters;
+        }
+	}
+}

@@ -1,0 +1,6 @@
+using Evvelia.Common.Types;
+
+namespace Evvelia.Common.Configuration
+{
+    public delegate void RefreshCallback(RefreshWindowType enType);
+}

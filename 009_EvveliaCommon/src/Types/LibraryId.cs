@@ -1,0 +1,43 @@
+namespace Evvelia.Common.Types
+{
+    public enum LibraryId : byte
+    {
+        English_DouayRheims_OT = 1,
+        English_DouayRheims_NT = 2,
+        English_RSVCE_OT = 3,
+        English_RSVCE_NT = 4,
+        English_NABRE_OT = 5,
+        English_NABRE_NT = 6,
+        French_Crampon_OT = 11,
+        French_Crampon_NT = 12,
+        French_Jerusalem_OT = 13,
+        French_Jerusalem_NT = 14,
+        Spanish_TorresAmat_OT = 21,
+        Spanish_TorresAmat_NT = 22,
+        Spanish_Jerusalem_OT = 23,
+        Spanish_Jerusalem_NT = 24,
+        German_Allioli_OT = 31,
+        German_Allioli_NT = 32,
+        German_Herder_OT = 33,
+        German_Herder_NT = 34,
+        Italian_Martini_OT = 41,
+        Italian_Martini_NT = 42,
+        Portugeuse_Pereira_OT = 51,
+        Portugeuse_Pereira_NT = 52,
+        Polish_Wujka_OT = 61,
+        Polish_Wujka_NT = 62,
+        Chinese_SBV_OT = 71,
+        Chinese_SBV_NT = 72,
+        Arabic_Jesuit_OT = 81,
+        Arabic_Jesuit_NT = 82,
+        Latin_Vulgate_OT = 211,
+        Latin_Vulgate_NT = 212,
+        Latin_NewVulgate_OT = 213,
+        Latin_NewVulgate_NT = 214,
+        Greek_Septuagint_OT = 221,
+        Greek_Received_Text_NT = 222,
+        Hebrew_Aleppo_OT = 231,
+        Syriac_Peshitta_OT = 241,
+        Syriac_Peshitta_NT = 242
+    }
+}

@@ -1,0 +1,11 @@
+namespace Evvelia.Common.Types
+{
+    public enum LocalApplicationDirectory
+    {
+        Scripture,
+        Maps,
+        Images,
+        Devotions,
+        Videos
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evvelia.Common.Types
+{
+    public enum MapAccessMode
+    {
+        ServerOnly,
+        ServerAndCache,
+        CacheOnly
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evvelia.Common.Localize
+{
+    /// <summary>
+    /// Declares no members, so instances carry no state or behaviour.
+    /// </summary>
+    public class LocalizeStub
+    {
+    }
+}
