@@ -169,7 +169,7 @@ namespace Evvelia.Common.Configuration
             this.LookupLatin = Evvelia.Common.Configuration.Settings.Default.LookupLatin;
             this.LookupGreek = Evvelia.Common.Configuration.Settings.Default.LookupGreek;
 
-            this.SearchEnglish = Evvelia.Common.Configuration.Settings.Default.SearchOldTestament;
+            this.SearchEnglish = Evvelia.Common.Configuration.Settings.Default.SearchEnglish;
             this.SearchLatin = Evvelia.Common.Configuration.Settings.Default.SearchLatin;
             this.SearchGreek = Evvelia.Common.Configuration.Settings.Default.SearchGreek;
             this.SearchOldTestament = Evvelia.Common.Configuration.Settings.Default.SearchOldTestament;
@@ -1580,7 +1580,7 @@ namespace Evvelia.Common.Configuration
                 Evvelia.Common.Configuration.Settings.Default.LookupLatin = this.LookupLatin;
                 Evvelia.Common.Configuration.Settings.Default.LookupGreek = this.LookupGreek;
 
-                Evvelia.Common.Configuration.Settings.Default.SearchOldTestament = this.SearchEnglish;
+                Evvelia.Common.Configuration.Settings.Default.SearchEnglish = this.SearchEnglish;
                 Evvelia.Common.Configuration.Settings.Default.SearchLatin = this.SearchLatin;
                 Evvelia.Common.Configuration.Settings.Default.SearchGreek = this.SearchGreek;
                 Evvelia.Common.Configuration.Settings.Default.SearchOldTestament = this.SearchOldTestament;

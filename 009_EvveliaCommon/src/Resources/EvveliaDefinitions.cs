@@ -56,43 +56,43 @@ namespace Evvelia.Common.Resources {
         /// their keys back out of it. Reordering these blocks would throw KeyNotFoundException.
         /// </summary>
         private void InitLibrary() {
-            libraryInfoById.Add(LibraryId.DOTOT, new LibraryInformation(LibraryId.DOTOT, new List<string>{"Douay Rheims OT", "Douay Rheims OT", "Douay Rheims OT","Douay Rheims OT"}, new List<string> { "DOT", "DOT", "DOT", "DOT" }, 10)); //01
-            libraryInfoById.Add(LibraryId.DONT, new LibraryInformation(LibraryId.DONT, new List<string> { "Douay Rheims NT", "Douay Rheims NT", "Douay Rheims NT", "Douay Rheims NT" }, new List<string> { "DNT", "DNT", "DNT", "DNT" }, 110));//02
-            libraryInfoById.Add(LibraryId.FCOOT, new LibraryInformation(LibraryId.FCOOT, new List<string> { "French Crampon OT", "French Crampon OT", "French Crampon OT", "French Crampon OT" }, new List<string> { "FCO", "FCO", "FCO", "FCO" }, 20));//11
-            libraryInfoById.Add(LibraryId.FCONT, new LibraryInformation(LibraryId.FCONT, new List<string> { "French Crampon NT", "French Crampon NT", "French Crampon NT", "French Crampon NT" }, new List<string> { "FCN", "FCN", "FCN", "FCN" }, 120));//12
-            libraryInfoById.Add(LibraryId.SBVOT, new LibraryInformation(LibraryId.SBVOT, new List<string> { "Chinese SBV OT", "Chinese SBV OT", "Chinese SBV OT", "Chinese SBV OT" }, new List<string> { "SBO", "SBO", "SBO", "SBO" }, 70));//71
-            libraryInfoById.Add(LibraryId.SBVNT, new LibraryInformation(LibraryId.SBVNT, new List<string> { "Chinese SBV NT", "Chinese SBV NT", "Chinese SBV NT", "Chinese SBV NT" }, new List<string> { "SBN", "SBN", "SBN", "SBN" }, 170));//72
-            libraryInfoById.Add(LibraryId.VulgateOT, new LibraryInformation(LibraryId.VulgateOT, new List<string> { "Latin Vulgate OT", "Latin Vulgate OT", "Latin Vulgate OT", "Latin Vulgate OT" }, new List<string> { "VOT", "VOT", "VOT", "VOT" }, 90));//211
-            libraryInfoById.Add(LibraryId.VulgateNT, new LibraryInformation(LibraryId.VulgateNT, new List<string> { "Latin Vulgate NT", "Latin Vulgate NT", "Latin Vulgate NT", "Latin Vulgate NT" }, new List<string> { "VNT", "VNT", "VNT", "VNT" }, 250));//212
-            libraryInfoById.Add(LibraryId.Septuagint, new LibraryInformation(LibraryId.Septuagint, new List<string> { "Greek Septuagint OT", "Greek Septuagint OT", "Greek Septuagint OT", "Greek Septuagint OT" }, new List<string> { "GOT", "GOT", "GOT", "GOT" }, 95));//221
-            libraryInfoById.Add(LibraryId.TextusReceptus, new LibraryInformation(LibraryId.TextusReceptus, new List<string> { "Greek Received Text NT", "Greek Received Text NT", "Greek Received Text NT", "Greek Received Text NT" }, new List<string> { "GNT", "GNT", "GNT", "GNT" }, 255));//222
+            libraryInfoById.Add(LibraryId.English_DouayRheims_OT, new LibraryInformation(LibraryId.English_DouayRheims_OT, new List<string>{"Douay Rheims OT", "Douay Rheims OT", "Douay Rheims OT","Douay Rheims OT"}, new List<string> { "DOT", "DOT", "DOT", "DOT" }, 10)); //01
+            libraryInfoById.Add(LibraryId.English_DouayRheims_NT, new LibraryInformation(LibraryId.English_DouayRheims_NT, new List<string> { "Douay Rheims NT", "Douay Rheims NT", "Douay Rheims NT", "Douay Rheims NT" }, new List<string> { "DNT", "DNT", "DNT", "DNT" }, 110));//02
+            libraryInfoById.Add(LibraryId.French_Crampon_OT, new LibraryInformation(LibraryId.French_Crampon_OT, new List<string> { "French Crampon OT", "French Crampon OT", "French Crampon OT", "French Crampon OT" }, new List<string> { "FCO", "FCO", "FCO", "FCO" }, 20));//11
+            libraryInfoById.Add(LibraryId.French_Crampon_NT, new LibraryInformation(LibraryId.French_Crampon_NT, new List<string> { "French Crampon NT", "French Crampon NT", "French Crampon NT", "French Crampon NT" }, new List<string> { "FCN", "FCN", "FCN", "FCN" }, 120));//12
+            libraryInfoById.Add(LibraryId.Chinese_SBV_OT, new LibraryInformation(LibraryId.Chinese_SBV_OT, new List<string> { "Chinese SBV OT", "Chinese SBV OT", "Chinese SBV OT", "Chinese SBV OT" }, new List<string> { "SBO", "SBO", "SBO", "SBO" }, 70));//71
+            libraryInfoById.Add(LibraryId.Chinese_SBV_NT, new LibraryInformation(LibraryId.Chinese_SBV_NT, new List<string> { "Chinese SBV NT", "Chinese SBV NT", "Chinese SBV NT", "Chinese SBV NT" }, new List<string> { "SBN", "SBN", "SBN", "SBN" }, 170));//72
+            libraryInfoById.Add(LibraryId.Latin_Vulgate_OT, new LibraryInformation(LibraryId.Latin_Vulgate_OT, new List<string> { "Latin Vulgate OT", "Latin Vulgate OT", "Latin Vulgate OT", "Latin Vulgate OT" }, new List<string> { "VOT", "VOT", "VOT", "VOT" }, 90));//211
+            libraryInfoById.Add(LibraryId.Latin_Vulgate_NT, new LibraryInformation(LibraryId.Latin_Vulgate_NT, new List<string> { "Latin Vulgate NT", "Latin Vulgate NT", "Latin Vulgate NT", "Latin Vulgate NT" }, new List<string> { "VNT", "VNT", "VNT", "VNT" }, 250));//212
+            libraryInfoById.Add(LibraryId.Greek_Septuagint_OT, new LibraryInformation(LibraryId.Greek_Septuagint_OT, new List<string> { "Greek Septuagint OT", "Greek Septuagint OT", "Greek Septuagint OT", "Greek Septuagint OT" }, new List<string> { "GOT", "GOT", "GOT", "GOT" }, 95));//221
+            libraryInfoById.Add(LibraryId.Greek_Received_Text_NT, new LibraryInformation(LibraryId.Greek_Received_Text_NT, new List<string> { "Greek Received Text NT", "Greek Received Text NT", "Greek Received Text NT", "Greek Received Text NT" }, new List<string> { "GNT", "GNT", "GNT", "GNT" }, 255));//222
 
             // Dictionary.Add throws ArgumentException on a duplicate key, and this map ignores
             // case. No two editions may share a long name that differs only in letter case, or
             // construction fails and Instance throws.
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.DOTOT].LibraryLongName, LibraryId.DOTOT);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.DONT].LibraryLongName, LibraryId.DONT);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.FCOOT].LibraryLongName, LibraryId.FCOOT);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.FCONT].LibraryLongName, LibraryId.FCONT);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.SBVOT].LibraryLongName, LibraryId.SBVOT);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.SBVNT].LibraryLongName, LibraryId.SBVNT);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.VulgateOT].LibraryLongName, LibraryId.VulgateOT);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.VulgateNT].LibraryLongName, LibraryId.VulgateNT);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.Septuagint].LibraryLongName, LibraryId.Septuagint);
-            libraryIdByLongName.Add(libraryInfoById[LibraryId.TextusReceptus].LibraryLongName, LibraryId.TextusReceptus);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.English_DouayRheims_OT].LibraryLongName, LibraryId.English_DouayRheims_OT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.English_DouayRheims_NT].LibraryLongName, LibraryId.English_DouayRheims_NT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.French_Crampon_OT].LibraryLongName, LibraryId.French_Crampon_OT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.French_Crampon_NT].LibraryLongName, LibraryId.French_Crampon_NT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.Chinese_SBV_OT].LibraryLongName, LibraryId.Chinese_SBV_OT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.Chinese_SBV_NT].LibraryLongName, LibraryId.Chinese_SBV_NT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.Latin_Vulgate_OT].LibraryLongName, LibraryId.Latin_Vulgate_OT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.Latin_Vulgate_NT].LibraryLongName, LibraryId.Latin_Vulgate_NT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.Greek_Septuagint_OT].LibraryLongName, LibraryId.Greek_Septuagint_OT);
+            libraryIdByLongName.Add(libraryInfoById[LibraryId.Greek_Received_Text_NT].LibraryLongName, LibraryId.Greek_Received_Text_NT);
 
             // The same uniqueness rule applies to short names, also compared without regard to
             // case.
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.DOTOT].LibraryShortName, LibraryId.DOTOT);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.DONT].LibraryShortName, LibraryId.DONT);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.FCOOT].LibraryShortName, LibraryId.FCOOT);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.FCONT].LibraryShortName, LibraryId.FCONT);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.SBVOT].LibraryShortName, LibraryId.SBVOT);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.SBVNT].LibraryShortName, LibraryId.SBVNT);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.VulgateOT].LibraryShortName, LibraryId.VulgateOT);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.VulgateNT].LibraryShortName, LibraryId.VulgateNT);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.Septuagint].LibraryShortName, LibraryId.Septuagint);
-            libraryIdByShortName.Add(libraryInfoById[LibraryId.TextusReceptus].LibraryShortName, LibraryId.TextusReceptus);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.English_DouayRheims_OT].LibraryShortName, LibraryId.English_DouayRheims_OT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.English_DouayRheims_NT].LibraryShortName, LibraryId.English_DouayRheims_NT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.French_Crampon_OT].LibraryShortName, LibraryId.French_Crampon_OT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.French_Crampon_NT].LibraryShortName, LibraryId.French_Crampon_NT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.Chinese_SBV_OT].LibraryShortName, LibraryId.Chinese_SBV_OT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.Chinese_SBV_NT].LibraryShortName, LibraryId.Chinese_SBV_NT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.Latin_Vulgate_OT].LibraryShortName, LibraryId.Latin_Vulgate_OT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.Latin_Vulgate_NT].LibraryShortName, LibraryId.Latin_Vulgate_NT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.Greek_Septuagint_OT].LibraryShortName, LibraryId.Greek_Septuagint_OT);
+            libraryIdByShortName.Add(libraryInfoById[LibraryId.Greek_Received_Text_NT].LibraryShortName, LibraryId.Greek_Received_Text_NT);
         }
 
         /// <summary>
@@ -155,15 +155,15 @@ namespace Evvelia.Common.Resources {
             bookInfoById.Add(BookId.Joshua, new BookInformation(BookId.Joshua, new List<string> { "Joshua", "Josue", "Josué", "Josue", "Ἰησοῦς" }, new List<string> { "Josh", "Jos", "Jos", "Jos", "Ἰησ" }, 6));
             bookInfoById.Add(BookId.Judges, new BookInformation(BookId.Judges, new List<string> { "Judges", "Judges", "Juges", "Judicum", "Κριταί" }, new List<string> { "Judg", "Judg", "Jug", "Jud", "Κριτ" }, 7));
             bookInfoById.Add(BookId.Ruth, new BookInformation(BookId.Ruth, new List<string> { "Ruth", "Ruth", "Ruth", "Ruth", "Ῥούθ" }, new List<string> { "Ruth", "Ruth", "Ruth", "Ruth", "Ῥούθ" }, 8));
-            // Kings3 and Kings4 are added before Kings1 and Kings2. This affects which book wins a
-            // shared name in the loops below: "1 Kings" is a long name of both Kings3 and Kings1,
+            // I_Kings and II_Kings are added before I_Samuel and II_Samuel. This affects which book wins a
+            // shared name in the loops below: "1 Kings" is a long name of both I_Kings and I_Samuel,
             // and "1Ki" is a short name of both.
-            bookInfoById.Add(BookId.Kings3, new BookInformation(BookId.Kings3, new List<string> { "1 Kings", "3 Kings", "3 Rois", "Regum III", "Βασιλειῶν Γʹ" }, new List<string> { "1Ki", "3Ki", "3Roi", "3Reg", "ΒασΓʹ" }, 11));
-            bookInfoById.Add(BookId.Kings4, new BookInformation(BookId.Kings4, new List<string> { "2 Kings", "4 Kings", "4 Rois", "Regum IV", "Βασιλειῶν Δʹ" }, new List<string> { "2Ki", "4Ki", "4Roi", "4Reg", "ΒασΔʹ" }, 12));
-            bookInfoById.Add(BookId.Kings1, new BookInformation(BookId.Kings1, new List<string> { "1 Samuel", "1 Kings", "1 Rois", "Regum I", "Βασιλειῶν Αʹ" }, new List<string> { "1Sam", "1Ki", "1Roi", "1Reg", "ΒασΑʹ" }, 9));
-            bookInfoById.Add(BookId.Kings2, new BookInformation(BookId.Kings2, new List<string> { "2 Samuel", "2 Kings", "2 Rois", "Regum II", "Βασιλειῶν Βʹ" }, new List<string> { "2Sam", "2Ki", "2Roi", "2Reg", "ΒασΒʹ" }, 10));
-            bookInfoById.Add(BookId.Paralipomenon1, new BookInformation(BookId.Paralipomenon1, new List<string> { "1 Chronicles", "1 Paralipomenon", "1 Chroniques", "Paralipomenon I", "Παραλειπομένων Αʹ" }, new List<string> { "1Chron", "1Par", "1Chron", "1Par", "ΠαραΑʹ" }, 13));
-            bookInfoById.Add(BookId.Paralipomenon2, new BookInformation(BookId.Paralipomenon2, new List<string> { "2 Chronicles", "2 Paralipomenon", "2 Chroniques", "Paralipomenon II", "Παραλειπομένων Βʹ" }, new List<string> { "2Chron", "2Par", "2Chron", "2Par", "ΠαραΒʹ" }, 14));
+            bookInfoById.Add(BookId.I_Kings, new BookInformation(BookId.I_Kings, new List<string> { "1 Kings", "3 Kings", "3 Rois", "Regum III", "Βασιλειῶν Γʹ" }, new List<string> { "1Ki", "3Ki", "3Roi", "3Reg", "ΒασΓʹ" }, 11));
+            bookInfoById.Add(BookId.II_Kings, new BookInformation(BookId.II_Kings, new List<string> { "2 Kings", "4 Kings", "4 Rois", "Regum IV", "Βασιλειῶν Δʹ" }, new List<string> { "2Ki", "4Ki", "4Roi", "4Reg", "ΒασΔʹ" }, 12));
+            bookInfoById.Add(BookId.I_Samuel, new BookInformation(BookId.I_Samuel, new List<string> { "1 Samuel", "1 Kings", "1 Rois", "Regum I", "Βασιλειῶν Αʹ" }, new List<string> { "1Sam", "1Ki", "1Roi", "1Reg", "ΒασΑʹ" }, 9));
+            bookInfoById.Add(BookId.II_Samuel, new BookInformation(BookId.II_Samuel, new List<string> { "2 Samuel", "2 Kings", "2 Rois", "Regum II", "Βασιλειῶν Βʹ" }, new List<string> { "2Sam", "2Ki", "2Roi", "2Reg", "ΒασΒʹ" }, 10));
+            bookInfoById.Add(BookId.I_Chronicles, new BookInformation(BookId.I_Chronicles, new List<string> { "1 Chronicles", "1 Paralipomenon", "1 Chroniques", "Paralipomenon I", "Παραλειπομένων Αʹ" }, new List<string> { "1Chron", "1Par", "1Chron", "1Par", "ΠαραΑʹ" }, 13));
+            bookInfoById.Add(BookId.II_Chronicles, new BookInformation(BookId.II_Chronicles, new List<string> { "2 Chronicles", "2 Paralipomenon", "2 Chroniques", "Paralipomenon II", "Παραλειπομένων Βʹ" }, new List<string> { "2Chron", "2Par", "2Chron", "2Par", "ΠαραΒʹ" }, 14));
             bookInfoById.Add(BookId.Ezra, new BookInformation(BookId.Ezra, new List<string> { "Ezra", "1 Esdras", "1 Esdras", "Esdrae I", "Ἔσδρας Αʹ" }, new List<string> { "Ezra", "1Esd", "1Esd", "1Esd", "ἜσδΑʹ" }, 15));
             bookInfoById.Add(BookId.Nehemiah, new BookInformation(BookId.Nehemiah, new List<string> { "Nehemiah", "2 Esdras", "2 Esdras", "Esdrae II", "Ἔσδρας Βʹ" }, new List<string> { "Neh", "2Esd", "2Esd", "2Esd", "ἜσδΒʹ" }, 16));
             bookInfoById.Add(BookId.Tobit, new BookInformation(BookId.Tobit, new List<string> { "Tobit", "Tobias", "Tobie", "Tobias", "Τωβίτ" }, new List<string> { "Tob", "Tob", "Tob", "Tob", "Τωβ" }, 17));
@@ -194,33 +194,33 @@ namespace Evvelia.Common.Resources {
             bookInfoById.Add(BookId.Haggai, new BookInformation(BookId.Haggai, new List<string> { "Haggai", "Aggeus", "Aggée", "Aggaeus", "Ἀγγαῖος" }, new List<string> { "Hag", "Agg", "Agg", "Agg", "Ἀγγ" }, 42));
             bookInfoById.Add(BookId.Zechariah, new BookInformation(BookId.Zechariah, new List<string> { "Zechariah", "Zacharias", "Zacharie", "Zacharias", "Ζαχαρίας" }, new List<string> { "Zech", "Zach", "Zach", "Zach", "Ζαχ" }, 43));
             bookInfoById.Add(BookId.Malachi, new BookInformation(BookId.Malachi, new List<string> { "Malachi", "Malachias", "Malachi", "Malachias", "Μαλαχίας" }, new List<string> { "Mal", "Mal", "Mal", "Mal", "Μαλ" }, 44));
-            bookInfoById.Add(BookId.Maccabees1, new BookInformation(BookId.Maccabees1, new List<string> { "1 Maccabees", "1 Machabees", "1 Maccabées", "Machabaeorum I", "Μακκαβαίων Αʹ" }, new List<string> { "1Mac", "1Mac", "1Mac", "1Mac", "ΜακΑʹ" }, 45));
-            bookInfoById.Add(BookId.Maccabees2, new BookInformation(BookId.Maccabees2, new List<string> { "2 Maccabees", "2 Machabees", "2 Maccabées", "Machabaeorum II", "Μακκαβαίων Βʹ" }, new List<string> { "2Mac", "2Mac", "2Mac", "2Mac", "ΜακΒʹ" }, 46));
+            bookInfoById.Add(BookId.I_Maccabees, new BookInformation(BookId.I_Maccabees, new List<string> { "1 Maccabees", "1 Machabees", "1 Maccabées", "Machabaeorum I", "Μακκαβαίων Αʹ" }, new List<string> { "1Mac", "1Mac", "1Mac", "1Mac", "ΜακΑʹ" }, 45));
+            bookInfoById.Add(BookId.II_Maccabees, new BookInformation(BookId.II_Maccabees, new List<string> { "2 Maccabees", "2 Machabees", "2 Maccabées", "Machabaeorum II", "Μακκαβαίων Βʹ" }, new List<string> { "2Mac", "2Mac", "2Mac", "2Mac", "ΜακΒʹ" }, 46));
             bookInfoById.Add(BookId.Matthew, new BookInformation(BookId.Matthew, new List<string> { "Matthew", "Matthew", "Matthieu", "Matthaeus", "Κατα Ματθαιον" }, new List<string> { "Mt", "Mt", "Mt", "Mt", "Ματ" }, 101));
             bookInfoById.Add(BookId.Mark, new BookInformation(BookId.Mark, new List<string> { "Mark", "Mark", "Marc", "Marcus", "Κατα Μάρκον" }, new List<string> { "Mk", "Mk", "Mc", "Mc", "Μάρ" }, 102));
             bookInfoById.Add(BookId.Luke, new BookInformation(BookId.Luke, new List<string> { "Luke", "Luke", "Luc", "Lucas", "Κατα Λουκαν" }, new List<string> { "Lk", "Lk", "Lc", "Lc", "Λου" }, 103));
             bookInfoById.Add(BookId.John, new BookInformation(BookId.John, new List<string> { "John", "John", "Jean", "Joannes", "Κατα Ίωάννου" }, new List<string> { "Jn", "Jn", "Jn", "Jo", "Ίωά" }, 104));
-            bookInfoById.Add(BookId.Acts, new BookInformation(BookId.Acts, new List<string> { "Acts of Apostles", "Acts of Apostles", "Actes des Apôtres", "Actus Apostolorum", "Πραξεις Άποστόλων" }, new List<string> { "Acts", "Acts", "Actes", "Act", "Άποσ" }, 105));
+            bookInfoById.Add(BookId.Acts_of_Apostles, new BookInformation(BookId.Acts_of_Apostles, new List<string> { "Acts of Apostles", "Acts of Apostles", "Actes des Apôtres", "Actus Apostolorum", "Πραξεις Άποστόλων" }, new List<string> { "Acts", "Acts", "Actes", "Act", "Άποσ" }, 105));
             bookInfoById.Add(BookId.Romans, new BookInformation(BookId.Romans, new List<string> { "Romans", "Romans", "Romains", "ad Romanos", "Πρòς Ρωμαίους" }, new List<string> { "Rom", "Rom", "Rom", "Rom", "Ρωμ" }, 106));
-            bookInfoById.Add(BookId.Corinthians1, new BookInformation(BookId.Corinthians1, new List<string> { "1 Corinthians", "1 Corinthians", "1 Corinthiens", "ad Corinthios I", "Πρòς Κορινθίους Αʹ" }, new List<string> { "1Cor", "1Cor", "1Cor", "1Cor", "ΚορΑʹ" }, 107));
-            bookInfoById.Add(BookId.Corinthians2, new BookInformation(BookId.Corinthians2, new List<string> { "2 Corinthians", "2 Corinthians", "2 Corinthiens", "ad Corinthios II", "Πρòς Κορινθίους Βʹ" }, new List<string> { "2Cor", "2Cor", "2Cor", "2Cor", "ΚορΒʹ" }, 108));
+            bookInfoById.Add(BookId.I_Corinthians, new BookInformation(BookId.I_Corinthians, new List<string> { "1 Corinthians", "1 Corinthians", "1 Corinthiens", "ad Corinthios I", "Πρòς Κορινθίους Αʹ" }, new List<string> { "1Cor", "1Cor", "1Cor", "1Cor", "ΚορΑʹ" }, 107));
+            bookInfoById.Add(BookId.II_Corinthians, new BookInformation(BookId.II_Corinthians, new List<string> { "2 Corinthians", "2 Corinthians", "2 Corinthiens", "ad Corinthios II", "Πρòς Κορινθίους Βʹ" }, new List<string> { "2Cor", "2Cor", "2Cor", "2Cor", "ΚορΒʹ" }, 108));
             bookInfoById.Add(BookId.Galatians, new BookInformation(BookId.Galatians, new List<string> { "Galatians", "Galatians", "Galates", "ad Galatas", "Πρòς Γαλάτας" }, new List<string> { "Gal", "Gal", "Gal", "Gal", "Γαλ" }, 109));
             bookInfoById.Add(BookId.Ephesians, new BookInformation(BookId.Ephesians, new List<string> { "Ephesians", "Ephesians", "Ephésiens", "ad Ephesios", "Πρòς Έφεσίους" }, new List<string> { "Eph", "Eph", "Eph", "Eph", "Έφε" }, 110));
             bookInfoById.Add(BookId.Philippians, new BookInformation(BookId.Philippians, new List<string> { "Philippians", "Philippians", "Philippiens", "ad Philippenses", "Πρòς Φιλιππησίους" }, new List<string> { "Phil", "Phil", "Phil", "Phil", "Φιλ" }, 111));
             bookInfoById.Add(BookId.Colossians, new BookInformation(BookId.Colossians, new List<string> { "Colossians", "Colossians", "Colossiens", "ad Colossenses", "Πρòς Κολοσσαεϊς" }, new List<string> { "Col", "Col", "Col", "Col", "Κολ" }, 112));
-            bookInfoById.Add(BookId.Thessalonians1, new BookInformation(BookId.Thessalonians1, new List<string> { "1 Thessalonians", "1 Thessalonians", "1 Thessaloniciens", "ad Thessalonicenses I", "Πρòς Θεσσαλονικεϊς Αʹ" }, new List<string> { "1Thess", "1Thess", "1Thess", "1Thess", "ΘεσσΑʹ" }, 113));
-            bookInfoById.Add(BookId.Thessalonians2, new BookInformation(BookId.Thessalonians2, new List<string> { "2 Thessalonians", "2 Thessalonians", "2 Thessaloniciens", "ad Thessalonicenses II", "Πρòς Θεσσαλονικεϊς Βʹ" }, new List<string> { "2Thess", "2Thess", "2Thess", "2Thess", "ΘεσσΒʹ" }, 114));
-            bookInfoById.Add(BookId.Timothy1, new BookInformation(BookId.Timothy1, new List<string> { "1 Timothy", "1 Timothy", "1 Timothée", "ad Timotheum I", "Πρòς Τιμόθεον Αʹ" }, new List<string> { "1Tim", "1Tim", "1Tim", "1Tim", "ΤιμΑʹ" }, 115));
-            bookInfoById.Add(BookId.Timothy2, new BookInformation(BookId.Timothy2, new List<string> { "2 Timothy", "2 Timothy", "2 Timothée", "ad Timotheum II", "Πρòς Τιμόθεον Bʹ" }, new List<string> { "2Tim", "2Tim", "2Tim", "2Tim", "ΤιμBʹ" }, 116));
+            bookInfoById.Add(BookId.I_Thessalonians, new BookInformation(BookId.I_Thessalonians, new List<string> { "1 Thessalonians", "1 Thessalonians", "1 Thessaloniciens", "ad Thessalonicenses I", "Πρòς Θεσσαλονικεϊς Αʹ" }, new List<string> { "1Thess", "1Thess", "1Thess", "1Thess", "ΘεσσΑʹ" }, 113));
+            bookInfoById.Add(BookId.II_Thessalonians, new BookInformation(BookId.II_Thessalonians, new List<string> { "2 Thessalonians", "2 Thessalonians", "2 Thessaloniciens", "ad Thessalonicenses II", "Πρòς Θεσσαλονικεϊς Βʹ" }, new List<string> { "2Thess", "2Thess", "2Thess", "2Thess", "ΘεσσΒʹ" }, 114));
+            bookInfoById.Add(BookId.I_Timothy, new BookInformation(BookId.I_Timothy, new List<string> { "1 Timothy", "1 Timothy", "1 Timothée", "ad Timotheum I", "Πρòς Τιμόθεον Αʹ" }, new List<string> { "1Tim", "1Tim", "1Tim", "1Tim", "ΤιμΑʹ" }, 115));
+            bookInfoById.Add(BookId.II_Timothy, new BookInformation(BookId.II_Timothy, new List<string> { "2 Timothy", "2 Timothy", "2 Timothée", "ad Timotheum II", "Πρòς Τιμόθεον Bʹ" }, new List<string> { "2Tim", "2Tim", "2Tim", "2Tim", "ΤιμBʹ" }, 116));
             bookInfoById.Add(BookId.Titus, new BookInformation(BookId.Titus, new List<string> { "Titus", "Titus", "Tite", "ad Titum", "Πρòς Τίτον" }, new List<string> { "Tit", "Tit", "Tite", "Tit", "Τίτ" }, 117));
             bookInfoById.Add(BookId.Philemon, new BookInformation(BookId.Philemon, new List<string> { "Philemon", "Philemon", "Philémon", "ad Philemonem", "Πρòς Φιλήμονα" }, new List<string> { "Philem", "Philem", "Philém", "Philem", "Φιλήμ" }, 118));
             bookInfoById.Add(BookId.Hebrews, new BookInformation(BookId.Hebrews, new List<string> { "Hebrews", "Hebrews", "Hébreux", "ad Hebraeos", "Πρòς Έβραίους" }, new List<string> { "Heb", "Heb", "Heb", "Heb", "Έβρ" }, 119));
             bookInfoById.Add(BookId.James, new BookInformation(BookId.James, new List<string> { "James", "James", "Jacques", "Jacobi", "Ίακωβου" }, new List<string> { "Jas", "Jas", "Jas", "Jac", "Ίακ" }, 120));
-            bookInfoById.Add(BookId.Peter1, new BookInformation(BookId.Peter1, new List<string> { "1 Peter", "1 Peter", "1 Pierre", "Petri I", "Πετρου Αʹ" }, new List<string> { "1Pet", "1Pet", "1Pie", "1Pet", "ΠετΑʹ" }, 121));
-            bookInfoById.Add(BookId.Peter2, new BookInformation(BookId.Peter2, new List<string> { "2 Peter", "2 Peter", "2 Pierre", "Petri II", "Πετρου Bʹ" }, new List<string> { "2Pet", "2Pet", "2Pie", "2Pet", "ΠετBʹ" }, 122));
-            bookInfoById.Add(BookId.John1, new BookInformation(BookId.John1, new List<string> { "1 John", "1 John", "1 Jean", "Joannis I", "Ίωάννου Αʹ" }, new List<string> { "1Jn", "1Jn","1Jn","1Jo","ΊωάΑʹ" }, 123));
-            bookInfoById.Add(BookId.John2, new BookInformation(BookId.John2, new List<string> { "2 John", "2 John", "2 Jean", "Joannis II", "Ίωάννου Bʹ" }, new List<string> { "2Jn", "2Jn","2Jn","2Jo","ΊωάBʹ" }, 124));
-            bookInfoById.Add(BookId.John3, new BookInformation(BookId.John3, new List<string> { "3 John", "3 John", "3 Jean", "Joannis III", "Ίωάννου Γʹ" }, new List<string> { "3Jn", "3Jn","3Jn","3Jo","ΊωάΓʹ" }, 125));
+            bookInfoById.Add(BookId.I_Peter, new BookInformation(BookId.I_Peter, new List<string> { "1 Peter", "1 Peter", "1 Pierre", "Petri I", "Πετρου Αʹ" }, new List<string> { "1Pet", "1Pet", "1Pie", "1Pet", "ΠετΑʹ" }, 121));
+            bookInfoById.Add(BookId.II_Peter, new BookInformation(BookId.II_Peter, new List<string> { "2 Peter", "2 Peter", "2 Pierre", "Petri II", "Πετρου Bʹ" }, new List<string> { "2Pet", "2Pet", "2Pie", "2Pet", "ΠετBʹ" }, 122));
+            bookInfoById.Add(BookId.I_John, new BookInformation(BookId.I_John, new List<string> { "1 John", "1 John", "1 Jean", "Joannis I", "Ίωάννου Αʹ" }, new List<string> { "1Jn", "1Jn","1Jn","1Jo","ΊωάΑʹ" }, 123));
+            bookInfoById.Add(BookId.II_John, new BookInformation(BookId.II_John, new List<string> { "2 John", "2 John", "2 Jean", "Joannis II", "Ίωάννου Bʹ" }, new List<string> { "2Jn", "2Jn","2Jn","2Jo","ΊωάBʹ" }, 124));
+            bookInfoById.Add(BookId.III_John, new BookInformation(BookId.III_John, new List<string> { "3 John", "3 John", "3 Jean", "Joannis III", "Ίωάννου Γʹ" }, new List<string> { "3Jn", "3Jn","3Jn","3Jo","ΊωάΓʹ" }, 125));
             bookInfoById.Add(BookId.Jude, new BookInformation(BookId.Jude, new List<string> { "Jude", "Jude", "Jude", "Judae", "Ίούδα" }, new List<string> { "Jude", "Jude", "Jude", "Judae", "Ίού" }, 126));
             bookInfoById.Add(BookId.Revelation, new BookInformation(BookId.Revelation, new List<string> { "Revelation", "Apocalypse", "Apocalypse", "Apocalypsis", "Άποκάλυψις Ίωάννου" }, new List<string> { "Rev", "Apoc", "Apoc", "Apoc", "Άποκ" }, 127));
 

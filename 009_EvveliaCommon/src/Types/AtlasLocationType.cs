@@ -1,8 +1,9 @@
 using System.ComponentModel.DataAnnotations;
-using Evvelia.Common.Localize.Properties;
 
 namespace Evvelia.Common.Types
 {
+    using Evvelia.Common.Localize.Properties;
+
     public enum AtlasLocationType : byte
     {
         [Display(Name = "AtlasLocationTypeCity", ResourceType = typeof(Resources), Order = 1)]

@@ -1,9 +1,9 @@
 using System.ComponentModel.DataAnnotations;
 
-using Evvelia.Common.Localize.Properties;
-
 namespace Evvelia.Common.Types
 {
+    using Evvelia.Common.Localize.Properties;
+
     public enum LanguageUI : byte
     {
         [Display(Name = "CommonTypesLanguageUIAutomatic", ResourceType = typeof(Resources), Order = 0)]

@@ -39,6 +39,7 @@ namespace Evvelia.Common.Utility
 					}
 				}
 
+			outStream.Position = 0;
 			return outStream;
 			}
 		}
