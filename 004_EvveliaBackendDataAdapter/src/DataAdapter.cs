@@ -49,8 +49,8 @@ namespace Evvelia.Backend.DataAdapter
         {
             switch (provider)
             {
-                case DatabaseType.Sql2005:
-                case DatabaseType.Sql2008:
+                case DatabaseType.MicrosoftSqlServer:
+                case DatabaseType.MicrosoftSqlExpress:
                     factory = SqlClientFactory.Instance;
                     break;
                 case DatabaseType.MicrosoftSqlCompact:
@@ -59,7 +59,7 @@ namespace Evvelia.Backend.DataAdapter
                 case DatabaseType.OleDb:
                     factory = OleDbFactory.Instance;
                     break;
-                case DatabaseType.Odbc:
+                case DatabaseType.ODBC:
                     factory = OdbcFactory.Instance;
                     break;
                 default:

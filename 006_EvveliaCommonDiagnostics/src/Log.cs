@@ -68,7 +68,13 @@ namespace Evvelia.Common.Diagnostics
             Error = 2,
             Exception = 3,
             Detail = 4,
-            Trace = 5
+            Trace = 5,
+            // The names the main program also writes, joined to the types they mean.
+            ERROR = Error,
+            WARN = Warning,
+            DEBUG = Detail,
+            Debug = Detail,
+            Critical = Exception
         };
 
         /// <summary>

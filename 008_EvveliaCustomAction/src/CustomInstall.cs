@@ -145,7 +145,7 @@ namespace EvveliaCustomAction
                 progress.Show();
 
                 UpdateStatus("Creating database file...", 250);
-                using (DataAdapter dataAdapter = new DataAdapter(DatabaseType.SQLITE, connString, ConnectionLifetimeState.Stateful)) {
+                using (DataAdapter dataAdapter = new DataAdapter(DatabaseType.SqlLite, connString, ConnectionLifetimeState.Stateful)) {
                     dataAdapter.CreateDatabase();
                     dataAdapter.CreateTables();
                 }
@@ -211,7 +211,7 @@ namespace EvveliaCustomAction
                 UpdateStatus( "Adding calendar ...", 250);
                 this.InstallDataFile( connString, modulesPath, "CalendarDay.bin", "CalendarDay" );
 
-                using (DataAdapter dataAdapter = new DataAdapter(DatabaseType.SQLITE, connString, ConnectionLifetimeState.Stateful)) {
+                using (DataAdapter dataAdapter = new DataAdapter(DatabaseType.SqlLite, connString, ConnectionLifetimeState.Stateful)) {
 
                     UpdateStatus("Adding database constraints ...", 250);
                     dataAdapter.CreatePrimaryKeys();
@@ -273,7 +273,7 @@ namespace EvveliaCustomAction
             bool success = false;
             
             try {
-                XmlFileData xmlData = new XmlFileData(DatabaseType.SQLITE,connString);
+                XmlFileData xmlData = new XmlFileData(DatabaseType.SqlLite,connString);
                 string moduleName = Path.Combine( filePath, fileName );
 
                 Stopwatch sw = new Stopwatch();
@@ -302,7 +302,7 @@ namespace EvveliaCustomAction
             bool success = false;
             
             try {
-                XmlFileData xmlData = new XmlFileData(DatabaseType.SQLITE,connString);
+                XmlFileData xmlData = new XmlFileData(DatabaseType.SqlLite,connString);
 
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
@@ -332,7 +332,7 @@ namespace EvveliaCustomAction
             bool success = false;
             
             try {
-                XmlFileData xmlData = new XmlFileData(DatabaseType.SQLITE,connString);
+                XmlFileData xmlData = new XmlFileData(DatabaseType.SqlLite,connString);
                 string moduleName = Path.Combine( filePath, fileName );
 
                 Stopwatch sw = new Stopwatch();

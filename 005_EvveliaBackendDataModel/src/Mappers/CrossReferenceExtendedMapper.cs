@@ -20,7 +20,7 @@ namespace Evvelia.Backend.DataModel.Mappers
                 Book book = crossReference;
                 Library library = crossReference;
                 library.LibraryId = record["LibraryId"] == DBNull.Value ? (byte)0 : (byte)record["LibraryId"];
-                library.Type = record["Type"] == DBNull.Value ? LibraryType.None : (LibraryType)Convert.ToByte(record["Type"]);
+                library.Type = record["Type"] == DBNull.Value ? LibraryType.Scripture : (LibraryType)Convert.ToByte(record["Type"]);
                 library.LanguageId = record["LanguageId"] == DBNull.Value ? (byte)0 : (byte)record["LanguageId"];
                 // corder and border are column aliases the query must supply for the library and
                 // book sort orders.

@@ -7,7 +7,7 @@ namespace Evvelia.Backend.DataModel.Mappers
     using Evvelia.Common.Types;
 
     /// <summary>
-    /// Maps a Project row, putting Guid.Empty, an empty name or ProjectType.General in place of
+    /// Maps a Project row, putting Guid.Empty, an empty name or ProjectType.Project in place of
     /// database nulls.
     /// </summary>
     public class ProjectMapper : MapperBase<Project>
@@ -22,7 +22,7 @@ namespace Evvelia.Backend.DataModel.Mappers
                 project.ProjectId = record["ProjectId"] == DBNull.Value ? Guid.Empty : Guid.Parse(record["ProjectId"].ToString());
                 project.RecordId = record["RecordId"] == DBNull.Value ? Guid.Empty : Guid.Parse(record["RecordId"].ToString());
                 project.Name = record["Name"] == DBNull.Value ? string.Empty : (string)record["Name"];
-                project.Type = record["Type"] == DBNull.Value ? ProjectType.General : (ProjectType)Convert.ToByte(record["Type"]);
+                project.Type = record["Type"] == DBNull.Value ? ProjectType.Project : (ProjectType)Convert.ToByte(record["Type"]);
                 return project;
             }
             catch

@@ -18,7 +18,7 @@ namespace Evvelia.Backend.DataModel.Mappers
                 SchemaVersion schemaVersion = new SchemaVersion();
                 schemaVersion.SchemaVersionId = record["SchemaVersionId"] == DBNull.Value ? 0 : (int)record["SchemaVersionId"];
                 schemaVersion.DatabaseVersion = record["DatabaseVersion"] == DBNull.Value ? Version.Parse("1.0.0.0") : Version.Parse(record["DatabaseVersion"].ToString());
-                schemaVersion.DatabaseType = record["DatabaseType"] == DBNull.Value ? DatabaseType.None : (DatabaseType)Convert.ToByte(record["DatabaseType"]);
+                schemaVersion.DatabaseType = record["DatabaseType"] == DBNull.Value ? default(DatabaseType) : (DatabaseType)Convert.ToByte(record["DatabaseType"]);
                 // A null date becomes the current UTC time, so repeated reads of the same row can
                 // give different dates.
                 schemaVersion.VersionDate = record["VersionDate"] == DBNull.Value ? DateTime.UtcNow : Convert.ToDateTime(record["VersionDate"]);

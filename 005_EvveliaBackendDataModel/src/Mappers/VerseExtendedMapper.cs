@@ -20,7 +20,7 @@ namespace Evvelia.Backend.DataModel.Mappers
             {
                 Verse verse = new Verse();
                 verse.Library.LibraryId = record["LibraryId"] == DBNull.Value ? (byte)0 : (byte)record["LibraryId"];
-                verse.Library.Type = record["Type"] == DBNull.Value ? LibraryType.None : (LibraryType)Convert.ToByte(record["Type"]);
+                verse.Library.Type = record["Type"] == DBNull.Value ? LibraryType.Scripture : (LibraryType)Convert.ToByte(record["Type"]);
                 // corder and border are aliases for the library and book sort orders in the query
                 // that feeds this mapper.
                 verse.Library.SortOrder = record["corder"] == DBNull.Value ? 0 : (int)record["corder"];

@@ -759,7 +759,7 @@ namespace Evvelia.Presentation.UI
             else if (persistString == typeof(OptionWindow).ToString())
             {
                 OptionWindow optionWindow = new OptionWindow();
-                optionWindow.SetFocusOnCategory(BookOptionCategory.General);
+                optionWindow.SetFocusOnCategory(BookOptionCategory.All);
                 content = optionWindow;
             }
             else if (persistString == typeof(LexiconWindow).ToString())
@@ -1052,7 +1052,7 @@ namespace Evvelia.Presentation.UI
                     this.log.Write(Log.MsgType.Information, "CPU Identifier       -> {0}", processorId);
                 }
 
-                if (Log.LogLevel.Verbose == this.log.Level)
+                if (Log.LogLevel.Trace == this.log.Level)
                 {
                     this.log.Write(Log.MsgType.Information, "------- Storage -------");
                     DriveInfo[] drives = DriveInfo.GetDrives();
@@ -1281,7 +1281,7 @@ namespace Evvelia.Presentation.UI
 
         private string GetStartupLanguage()
         {
-            if (LanguageUI.None == this.appSettings.LanguageCultureUI)
+            if (LanguageUI.Automatic == this.appSettings.LanguageCultureUI)
             {
                 return ResourceHelper.GetLanguageCode();
             }

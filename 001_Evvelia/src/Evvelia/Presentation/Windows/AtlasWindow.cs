@@ -102,13 +102,13 @@ namespace Evvelia.Presentation.Windows
                     // For a provider value not listed here, the provider stays as it was before.
                     switch (appSettings.MapProvider)
                     {
-                        case BookMapProvider.BingSatellite:
+                        case BookMapProvider.Satellite_A:
                             mainMap.MapProvider = BingSatelliteMapProvider.Instance;
                             break;
-                        case BookMapProvider.GoogleSatellite:
+                        case BookMapProvider.Satellite_B:
                             mainMap.MapProvider = GoogleSatelliteMapProvider.Instance;
                             break;
-                        case BookMapProvider.GoogleTerrain:
+                        case BookMapProvider.Topographical:
                             mainMap.MapProvider = GoogleTerrainMapProvider.Instance;
                             break;
                     }
@@ -225,7 +225,7 @@ namespace Evvelia.Presentation.Windows
         public void RefreshData(RefreshWindowType refreshType)
         {
             // Other refresh types are ignored.
-            if(refreshType == RefreshWindowType.Atlas)
+            if(refreshType == RefreshWindowType.Map)
                 Refresh_Click(this, EventArgs.Empty);
         }
 
@@ -379,13 +379,13 @@ namespace Evvelia.Presentation.Windows
         {
             switch (appSettings.MapProvider)
             {
-                case BookMapProvider.BingSatellite:
+                case BookMapProvider.Satellite_A:
                     mainMap.MapProvider = BingSatelliteMapProvider.Instance;
                     break;
-                case BookMapProvider.GoogleSatellite:
+                case BookMapProvider.Satellite_B:
                     mainMap.MapProvider = GoogleSatelliteMapProvider.Instance;
                     break;
-                case BookMapProvider.GoogleTerrain:
+                case BookMapProvider.Topographical:
                     mainMap.MapProvider = GoogleTerrainMapProvider.Instance;
                     break;
             }
@@ -479,10 +479,10 @@ namespace Evvelia.Presentation.Windows
                 case AtlasLocationType.Region:
                     marker = new GMarkerGoogle(point, GMarkerGoogleType.yellow_pushpin);
                     break;
-                case AtlasLocationType.NotSet:
+                case AtlasLocationType.Person:
                     marker = new GMarkerGoogle(point, GMarkerGoogleType.yellow_small);
                     break;
-                case AtlasLocationType.Managed:
+                case AtlasLocationType.River:
                     marker = new GMarkerGoogle(point, GMarkerGoogleType.blue_small);
                     break;
                 case AtlasLocationType.Event:
@@ -605,7 +605,7 @@ namespace Evvelia.Presentation.Windows
          {
              var panel = new PanelManager<OptionWindow>(MdiParent, dockPanel);
              OptionWindow optionWindow = panel.OpenChildWindow(DockState.DockRight, true);
-             optionWindow.SetFocusOnCategory(BookOptionCategory.AtlasCategory);
+             optionWindow.SetFocusOnCategory(BookOptionCategory.BookMap);
              optionWindow.Activate();
          }
 
@@ -680,7 +680,7 @@ namespace Evvelia.Presentation.Windows
                 if (atlasMark.Weight > 45 || trackingZoomBar.Value >= 12)
                     mapMark.ToolTipMode = MarkerTooltipMode.Always;
             }
-            else if (atlasMark.Type == AtlasLocationType.NotSet)
+            else if (atlasMark.Type == AtlasLocationType.Person)
             {
                 mapMark.ToolTipMode = MarkerTooltipMode.Always;
             }
@@ -723,15 +723,14 @@ namespace Evvelia.Presentation.Windows
             mapMark.DisableRegionCheck = false;
             mapMark.ToolTipText = atlasMark.Title;
 
-            // Hides the marker unless its type's own show setting is on. NotSet goes with
-            // ShowPersons and Managed with ShowRivers. For example, a City is hidden when
+            // Hides the marker unless its type's own show setting is on. For example, a City is hidden when
             // ShowCities is false, whatever the zoom.
             if( atlasMark.Type != AtlasLocationType.City || !appSettings.ShowCities )
                 if ( atlasMark.Type != AtlasLocationType.Event || !appSettings.ShowEvents )   
                 if ( atlasMark.Type != AtlasLocationType.Landmark || !appSettings.ShowLandmarks )
-                if ( atlasMark.Type != AtlasLocationType.NotSet || !appSettings.ShowPersons )
+                if ( atlasMark.Type != AtlasLocationType.Person || !appSettings.ShowPersons )
                 if ( atlasMark.Type != AtlasLocationType.Region || !appSettings.ShowRegions )
-                        if (atlasMark.Type != AtlasLocationType.Managed || !appSettings.ShowRivers)                                
+                        if (atlasMark.Type != AtlasLocationType.River || !appSettings.ShowRivers)                                
                                                 mapMark.IsVisible = false;
         }
 
@@ -800,7 +799,7 @@ namespace Evvelia.Presentation.Windows
                 }
                 // These reloads run even when the dialog was cancelled. InitializeAtlas rebuilds
                 // the markers from the database, and ResetAtlas reapplies the label rules.
-                RefreshData(RefreshWindowType.Atlas);
+                RefreshData(RefreshWindowType.Map);
                 InitializeAtlas();
                 InitializeAtlasComboBox();
                 ResetAtlas();

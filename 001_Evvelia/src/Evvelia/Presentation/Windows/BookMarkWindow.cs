@@ -126,7 +126,7 @@ namespace Evvelia.Presentation.Windows
         {
             // Other refresh types are ignored; only a change of bookmark options reloads the list
             // and projects.
-            if (refreshType == RefreshWindowType.AdvancedBookmarkOptionsChanged)
+            if (refreshType == RefreshWindowType.Bookmark)
             {
                 InitializeBookMark();
                 InitializeProject();
@@ -667,7 +667,7 @@ namespace Evvelia.Presentation.Windows
                 }
                 // The list and projects are rebuilt after the dialog closes, whether or not a file
                 // was chosen.
-                RefreshData(RefreshWindowType.AdvancedBookmarkOptionsChanged);
+                RefreshData(RefreshWindowType.Bookmark);
             }
             catch (Exception ex)
             {

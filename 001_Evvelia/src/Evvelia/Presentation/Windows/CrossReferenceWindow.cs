@@ -65,7 +65,7 @@ namespace Evvelia.Presentation.Windows
         public void RefreshData(RefreshWindowType refreshType)
         {
             // This reloads both the source references and the project names.
-            if (RefreshWindowType.ChangeObject == refreshType)
+            if (RefreshWindowType.CrossReference == refreshType)
             {
                 this.InitSourceReferences();
                 this.InitializeProject();
@@ -429,7 +429,7 @@ namespace Evvelia.Presentation.Windows
         {
             PanelManager<OptionWindow> panelManager = new PanelManager<OptionWindow>(this.MdiParent, dockPanel);
             OptionWindow optionView = panelManager.OpenChildWindow(DockState.DockRight, true);
-            optionView.SetFocusOnCategory(BookOptionCategory.AdvancedCrossReference);
+            optionView.SetFocusOnCategory(BookOptionCategory.CrossReference);
             optionView.Activate();
         }
 
@@ -483,7 +483,7 @@ namespace Evvelia.Presentation.Windows
                 }
 
                 // This reload runs even when the open dialog was cancelled.
-                this.RefreshData(RefreshWindowType.ChangeObject);
+                this.RefreshData(RefreshWindowType.CrossReference);
             }
             catch (Exception exception)
             {

@@ -48,7 +48,7 @@ namespace Evvelia.Presentation.Windows
 
         public void RefreshData(RefreshWindowType refreshType)
         {
-            if (refreshType == RefreshWindowType.Layout)
+            if (refreshType == RefreshWindowType.History)
             {
                 InitBookHistory();
                 if (BookHistoryListBox.Items.Count > 0)

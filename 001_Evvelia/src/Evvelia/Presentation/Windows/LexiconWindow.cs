@@ -159,7 +159,7 @@ namespace Evvelia.Presentation.Windows
         {
             PanelManager<OptionWindow> docManager = new PanelManager<OptionWindow>(this.MdiParent, this.dockPanel);
             OptionWindow optionWindow = docManager.OpenChildWindow(WinFormsUI.Docking.DockState.DockRight, true);
-            optionWindow.SetFocusOnCategory(BookOptionCategory.Studies);
+            optionWindow.SetFocusOnCategory(BookOptionCategory.Dictionary);
             optionWindow.Activate();
         }
 

@@ -317,7 +317,7 @@ namespace Evvelia.Presentation.Windows
                     {
                         var pm = new PanelManager<ImageViewWindow>(this.MdiParent, this.dockPanel);
                         var ig = pm.OpenChildWindow(DockState.Document, true);
-                        ig.SetImage(d, LocalApplicationDirectory.Root);
+                        ig.SetImage(d, LocalApplicationDirectory.Maps);
                     }
                     else if (d.Key.Contains("InteractiveAtlas"))
                     {
@@ -1207,7 +1207,7 @@ namespace Evvelia.Presentation.Windows
         public void RefreshData(RefreshWindowType refreshType)
         {
             // Only an image addition triggers a rebuild, and only of the Images branch.
-            if (refreshType == RefreshWindowType.ImageAdd)
+            if (refreshType == RefreshWindowType.Library)
             {
                 this.InitImages();
             }

@@ -146,7 +146,7 @@ namespace Evvelia.Presentation.Windows
         public void RefreshData(RefreshWindowType refreshType)
 		{
             // Refresh types other than NoteBooks are ignored.
-            if (RefreshWindowType.NoteBooks == refreshType)
+            if (RefreshWindowType.Notebook == refreshType)
             {
                 this.splitContainer2.Panel2Collapsed = !this.appSettings.ShowScriptureReferenceViewPane;
                 this.InitializeDocumentList();
@@ -519,7 +519,7 @@ namespace Evvelia.Presentation.Windows
                 }
 
                 // The refresh runs even when the dialog was cancelled.
-                this.RefreshData(RefreshWindowType.All);
+                this.RefreshData(RefreshWindowType.Notebook);
             }
             catch (Exception ex)
             {
@@ -698,7 +698,7 @@ namespace Evvelia.Presentation.Windows
             PanelManager<OptionWindow> optionWindow = new PanelManager<OptionWindow>(this.MdiParent, this.dockPanel);
 
             var window = optionWindow.OpenChildWindow(DockState.DockRight, true);
-            window.SetFocusOnCategory(BookOptionCategory.NoteBooks);
+            window.SetFocusOnCategory(BookOptionCategory.Notebook);
             window.Activate();
         }
 
@@ -736,7 +736,7 @@ namespace Evvelia.Presentation.Windows
                 // The project id is the MD5 of the upper-cased, trimmed name, so " Study " and
                 // "STUDY" give the same ProjectId while Name keeps the typed text.
                 projectItem.ProjectId = Encryption.GetMD5HashGuid(this.comboProject.Text.ToUpperInvariant().Trim());
-                projectItem.Type = ProjectType.NoteBooks;
+                projectItem.Type = ProjectType.NoteBook;
                 projectItem.RecordId = noteBook.NoteBookId;
                 projectItem.Subject = noteBook;
 

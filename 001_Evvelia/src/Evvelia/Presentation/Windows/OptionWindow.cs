@@ -132,11 +132,11 @@ namespace Evvelia.Presentation.Windows
             // from matching here.
             if (e.ChangedItem.Parent.Label == "Document View")
             {
-                appSettings.SettingsChanged = RefreshWindowType.BookDoc;
+                appSettings.SettingsChanged = RefreshWindowType.DocumentViewer;
                 // This test uses the property's type name, not its label.
                 if (e.ChangedItem.PropertyDescriptor.PropertyType.Name == "BookNamingScheme")
                 {
-                    appSettings.SettingsChanged = RefreshWindowType.FormatTreePanel;
+                    appSettings.SettingsChanged = RefreshWindowType.Library;
                 }
                 
                 return;
@@ -144,15 +144,15 @@ namespace Evvelia.Presentation.Windows
 
             if (e.ChangedItem.Parent.Label == "Cross Reference")
             {
-                appSettings.SettingsChanged = RefreshWindowType.CrossRefWindow;
+                appSettings.SettingsChanged = RefreshWindowType.CrossReference;
                 //We must refresh the documents in the BookDocWindow(s) in order to insure proper cross-reference buttons displayed
-                appSettings.SettingsChanged = RefreshWindowType.BookDoc;
+                appSettings.SettingsChanged = RefreshWindowType.DocumentViewer;
                 return;
             }
 
             if (e.ChangedItem.Parent.Label == "Notebook")
             {
-                appSettings.SettingsChanged = RefreshWindowType.NoteWindow;
+                appSettings.SettingsChanged = RefreshWindowType.Notebook;
                 return;
             }
 
@@ -160,19 +160,19 @@ namespace Evvelia.Presentation.Windows
             {
                 appSettings.SettingsChanged = RefreshWindowType.Bookmark;
                 //We must refresh the documents in the BookDocWindow(s) in order to insure proper bookmark buttons displayed
-                appSettings.SettingsChanged = RefreshWindowType.BookDoc;
+                appSettings.SettingsChanged = RefreshWindowType.DocumentViewer;
                 return;
             }
 
             if (e.ChangedItem.Parent.Label == "History")
             {
-                appSettings.SettingsChanged = RefreshWindowType.NavHistory;
+                appSettings.SettingsChanged = RefreshWindowType.History;
                 return;
             }
 
             if (e.ChangedItem.Parent.Label == "Map")
             {
-                appSettings.SettingsChanged = RefreshWindowType.MapWindow;
+                appSettings.SettingsChanged = RefreshWindowType.Map;
                 return;
             }
 

@@ -133,7 +133,7 @@ namespace Evvelia.Presentation.Windows
                 bookMarkTreeNode.Text = resourceManager.GetString("ProjectTypeBookMark");
                 // The branch Tag holds the ProjectType rather than a Project. Double-click reads
                 // it back to choose the go-to action for the records beneath it.
-                bookMarkTreeNode.Tag = ProjectType.BookMarks;
+                bookMarkTreeNode.Tag = ProjectType.BookMark;
                 bookMarkTreeNode.Name = project.ProjectId.ToString() + bookMarkTreeNode.Tag.ToString();
                 bookMarkTreeNode.ToolTipText = string.Empty;
 
@@ -142,7 +142,7 @@ namespace Evvelia.Presentation.Windows
                 crossReferenceTreeNode.ImageIndex = 4;
                 crossReferenceTreeNode.SelectedImageIndex = 4;
                 crossReferenceTreeNode.Text = resourceManager.GetString("ProjectTypeCrossReference");
-                crossReferenceTreeNode.Tag = ProjectType.CrossReferences;
+                crossReferenceTreeNode.Tag = ProjectType.CrossReference;
                 crossReferenceTreeNode.Name = project.ProjectId.ToString() + crossReferenceTreeNode.Tag.ToString();
                 crossReferenceTreeNode.ToolTipText = string.Empty;
 
@@ -151,7 +151,7 @@ namespace Evvelia.Presentation.Windows
                 noteBookTreeNode.ImageIndex = 5;
                 noteBookTreeNode.SelectedImageIndex = 5;
                 noteBookTreeNode.Text = resourceManager.GetString("ProjectTypeNoteBook");
-                noteBookTreeNode.Tag = ProjectType.Notebooks;
+                noteBookTreeNode.Tag = ProjectType.NoteBook;
                 noteBookTreeNode.Name = project.ProjectId.ToString() + noteBookTreeNode.Tag.ToString();
                 noteBookTreeNode.ToolTipText = string.Empty;
 
@@ -201,7 +201,7 @@ namespace Evvelia.Presentation.Windows
             // Create appropriate leaf tree node based on the record.
             switch (project.Type)
             {
-                case ProjectType.BookMarks:
+                case ProjectType.BookMark:
                     recordTreeNode.Checked = true;
                     recordTreeNode.ImageIndex = 6;
                     recordTreeNode.SelectedImageIndex = 6;
@@ -214,7 +214,7 @@ namespace Evvelia.Presentation.Windows
                     recordTreeNode.ContextMenuStrip = contextBookmarkMenuStrip;
                     recordTreeNode.ToolTipText = string.Empty;
                     break;
-                case ProjectType.CrossReferences:
+                case ProjectType.CrossReference:
                     recordTreeNode.Checked = true;
                     recordTreeNode.ImageIndex = 7;
                     recordTreeNode.SelectedImageIndex = 7;
@@ -224,7 +224,7 @@ namespace Evvelia.Presentation.Windows
                     recordTreeNode.ContextMenuStrip = contextCrossReferenceMenuStrip;
                     recordTreeNode.ToolTipText = string.Empty;
                     break;
-                case ProjectType.Notebooks:
+                case ProjectType.NoteBook:
                     recordTreeNode.Checked = true;
                     recordTreeNode.ImageIndex = 8;
                     recordTreeNode.SelectedImageIndex = 8;
@@ -329,7 +329,7 @@ namespace Evvelia.Presentation.Windows
                     // rows need no subject and are always added.
                     switch (project.Type)
                     {
-                        case ProjectType.Normal:
+                        case ProjectType.Project:
                             Project<Project> normalProject = new Project<Project>(project);
                             // A plain project is only shown when at least one item row exists for
                             // its id.
@@ -343,7 +343,7 @@ namespace Evvelia.Presentation.Windows
                             }
 
                             break;
-                        case ProjectType.BookMarks:
+                        case ProjectType.BookMark:
                             Project<BookMark> bookMarkProject = new Project<BookMark>(project);
                             // The project row's RecordId is the key used to fetch the bookmark it
                             // points to.
@@ -355,7 +355,7 @@ namespace Evvelia.Presentation.Windows
                             }
 
                             break;
-                        case ProjectType.Notebooks:
+                        case ProjectType.NoteBook:
                             Project<NoteBook> noteBookProject = new Project<NoteBook>(project);
                             Collection<NoteBook> noteBookRecords = dal.GetNoteBookItems(noteBookProject.RecordId);
                             if (noteBookRecords.Count > 0)
@@ -365,7 +365,7 @@ namespace Evvelia.Presentation.Windows
                             }
 
                             break;
-                        case ProjectType.CrossReferences:
+                        case ProjectType.CrossReference:
                             Project<CrossReference> xrefProject = new Project<CrossReference>(project);
                             // The true flag is passed the same way here and in the go-to handler,
                             // so both read the same cross reference set.
@@ -446,7 +446,7 @@ namespace Evvelia.Presentation.Windows
             // equal ids. If the generated name matches an existing root's id, AddRecordToProject
             // finds that root and makes no new one.
             project.ProjectId = Encryption.GetMD5HashGuid(project.Name.ToUpperInvariant().Trim());
-            project.Type = ProjectType.Normal;
+            project.Type = ProjectType.Project;
 
             AddRecordToProject(project);
         }
@@ -747,15 +747,15 @@ namespace Evvelia.Presentation.Windows
             {
                 ProjectType projectType = (ProjectType)(e.Node.Parent.Tag);
 
-                if (projectType == ProjectType.BookMarks)
+                if (projectType == ProjectType.BookMark)
                 {
                     GoToBookmarkToolStripMenuItem_Click(this, EventArgs.Empty);
                 }
-                else if (projectType == ProjectType.CrossReferences)
+                else if (projectType == ProjectType.CrossReference)
                 {
                     GoToCrossReferenceToolStripMenuItem_Click(this, EventArgs.Empty);
                 }
-                else if (projectType == ProjectType.Notebooks)
+                else if (projectType == ProjectType.NoteBook)
                 {
                     GoToNoteBookToolStripMenuItem_Click(this, EventArgs.Empty);
                 }

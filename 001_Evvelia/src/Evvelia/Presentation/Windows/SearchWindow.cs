@@ -1012,7 +1012,7 @@ namespace Evvelia.Presentation.Windows
         /// </summary>
         private void InitializeProject()
         {
-            Collection<Project> up = dal.GetProjectItems(null, null, (byte)ProjectType.None);
+            Collection<Project> up = dal.GetProjectItems(null, null, (byte)ProjectType.Project);
             List<string> workSpaceNames = up.Select(n => n.Name).Distinct().ToList();
 
             if (workSpaceNames.Count > 0)
@@ -1362,7 +1362,7 @@ namespace Evvelia.Presentation.Windows
             // Show Configuration window
             BookOptionCategory bookOptionCategory = (appSettings.ShowAdvancedSearchPane ? 
                 BookOptionCategory.Search : 
-                BookOptionCategory.QuickSearch);
+                BookOptionCategory.BasicSearch);
 
             PanelManager<OptionWindow> pmX = new PanelManager<OptionWindow>(MdiParent, dockPanel);
             OptionWindow frmX = pmX.OpenChildWindow(WinFormsUI.Docking.DockState.DockRight, true);
@@ -1406,7 +1406,7 @@ namespace Evvelia.Presentation.Windows
                 // record itself.
                 Project prX = new Project();
                 prX.ProjectId = pr.ProjectId;
-                prX.Type = ProjectType.None;
+                prX.Type = ProjectType.Project;
                 prX.Name = comboProject.Text;
                 prX.RecordId = Guid.Empty;
 

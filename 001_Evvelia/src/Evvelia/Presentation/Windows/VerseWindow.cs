@@ -270,7 +270,7 @@ namespace Evvelia.Presentation.Windows
         /// </summary>
         public void RefreshData(RefreshWindowType refreshType)
         {
-            if (refreshType == RefreshWindowType.LongCache)
+            if (refreshType == RefreshWindowType.DocumentViewer)
             {
                 BookRefreshButton_Click(this, EventArgs.Empty);
             }
@@ -1077,7 +1077,7 @@ namespace Evvelia.Presentation.Windows
                             CultureInfo.InvariantCulture,
                             "<a href=\"verseatlasmapping:{0}\" name=\"{1}\"><img vspace=\"0\" src=\"{2}\" width=\"14px\" height=\"14px\" style=\"border:none; display:inline; padding:0; margin:0;\" /></a>",
                             s.ToString().TrimEnd(','),
-                            (byte)ProjectType.VerseAtlasMapping,
+                            (byte)ProjectType.Atlas,
                             Path.Combine(Path.Combine(Environment.CurrentDirectory, Settings.Default.ImagesDirectory), "booklink_grayicon.png"));
 
                         sb.Append(hyperlinkBookLink);
@@ -1238,7 +1238,7 @@ namespace Evvelia.Presentation.Windows
                         }
 
                         break;
-                    case ProjectType.VerseAtlasMapping:
+                    case ProjectType.Atlas:
                         {
                             var ids = projectItemId.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -1390,7 +1390,7 @@ namespace Evvelia.Presentation.Windows
                         }
 
                         break;
-                    case ProjectType.VerseAtlasMapping:
+                    case ProjectType.Atlas:
                         var atlasIds = projectItemId.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         var atlases = (from string n in atlasIds
                                     select dal.GetAtlasItems(Guid.Parse(n)).First()).ToList();
@@ -2199,7 +2199,7 @@ namespace Evvelia.Presentation.Windows
             this.appSettings.EnableWordWrap = !this.appSettings.EnableWordWrap;
             // The setting is shared through AppSettings. Only this window redraws now; other
             // windows pick the change up the next time they render.
-            RefreshData(RefreshWindowType.LongCache);
+            RefreshData(RefreshWindowType.DocumentViewer);
         }
 
         private void SearchInDocumentToolStripButton_Click(object sender, EventArgs e)
