@@ -1,6 +1,11 @@
 using System;
 using System.IO;
+using XmlDocument = System.Xml.XmlDocument;
+using Evvelia.Common.Configuration;
 using Evvelia.Common.Diagnostics;
+using Evvelia.Common.Localize;
+using Evvelia.Common.Types;
+using Evvelia.Common.Utility;
 using Xunit;
 
 namespace Evvelia.Tests
@@ -17,6 +22,79 @@ namespace Evvelia.Tests
             Log.Instance.Write(Log.MsgType.Error, marker);
             string file = Path.Combine(Environment.CurrentDirectory, "Program.log");
             Assert.Contains(marker, File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndReadBack()
+        {
+            AppSettings settings = AppSettings.Instance;
+            // SearchEnglish is kept apart from SearchOldTestament.
+            settings.SearchEnglish = !settings.SearchOldTestament;
+            settings.MaxHistoryCount = settings.MaxHistoryCount + 1;
+            settings.SettingsChanged = RefreshWindowType.DocumentViewer;
+            settings.Save();
+
+            AppSettings read = (AppSettings)Activator.CreateInstance(typeof(AppSettings), true);
+            Assert.Equal(settings.SearchEnglish, read.SearchEnglish);
+            Assert.Equal(settings.SearchOldTestament, read.SearchOldTestament);
+            Assert.Equal(settings.MaxHistoryCount, read.MaxHistoryCount);
+            Assert.Equal(DatabaseType.MicrosoftSqlCompact, read.DatabaseType);
+            Assert.Contains(@"Database\bookview.cbs", read.ConnectionString);
+        }
+
+        [Fact]
+        public void EncryptionRoundTrips()
+        {
+            string secret = Encryption.EncryptString("proxy password", "user");
+            Assert.NotEqual("proxy password", secret);
+            Assert.Equal("proxy password", Encryption.DecryptString(secret, "user"));
+
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            string xml = Path.Combine(folder, "manifest.xml");
+            string key = Path.Combine(folder, "manifest.key");
+            File.WriteAllText(xml, "<m:update xmlns:m=\"urn:u\"><m:file>EvveliaUI.exe</m:file></m:update>");
+            Encryption.CreateKeyFile(key);
+            Encryption.CryptXmlFile(xml, "m", "urn:u", "//m:file", key);
+
+            string encrypted = Path.ChangeExtension(xml, ".bin");
+            Assert.DoesNotContain("EvveliaUI.exe", File.ReadAllText(encrypted));
+            Assert.Contains("EvveliaUI.exe", Encryption.DecryptXmlFile(encrypted, key));
+        }
+
+        [Fact]
+        public void ModuleFileDecodesFromItsStart()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            string xml = Path.Combine(folder, "Book.xml");
+            File.WriteAllText(xml, "<books><book name=\"Genesis\">In the beginning</book></books>");
+
+            FileModuleProcessing.EncodeBinaryFile(xml);
+            using (MemoryStream stream = FileModuleProcessing.DecodeBinaryFile(Path.ChangeExtension(xml, "bin")))
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(stream);
+                Assert.Equal("In the beginning", doc.DocumentElement.InnerText);
+            }
+        }
+
+        [Fact]
+        public void FormattingRules()
+        {
+            Assert.Equal("&lt;b&gt; &amp; &quot;&#233;", Formatting.HtmlEncode("<b> & \"\u00e9"));
+            Assert.Equal("a & b", Formatting.RemoveHtml("<p>a &amp; <i>b</i></p>"));
+            Assert.Equal("Genese", "Gen\u00e8se".RemoveDiacritics());
+            Assert.Equal("a b", Formatting.GetUrlEncodedKey("x=1&Key=a+b", "key"));
+            Assert.Equal("", Formatting.GetUrlEncodedKey("x=1", "key"));
+            Assert.Equal("a_b", Formatting.MakeValidFileName("a/b"));
+        }
+
+        [Fact]
+        public void ResourceHelperAnswersAKey()
+        {
+            Assert.Equal("Atlas", ResourceHelper.Instance.GetString("AtlasWindowTitle"));
+            Assert.Equal("Bookmarks", ProjectType.BookMark.GetDisplay<ProjectType>());
         }
     }
 }

@@ -175,7 +175,7 @@ namespace Evvelia.Common.Utility
         public static string RemoveHtml(string htmlText)
         {
             string result = WebUtility.HtmlDecode(htmlText);
-            result = Regex.Replace(htmlText, "<(.|\n)*?>", ""); //removes all the html tags...
+            result = Regex.Replace(result, "<(.|\n)*?>", ""); //removes all the html tags...
             result = result.Replace("&nbsp;", ""); //will remove empty spacess
             result = result.Replace("&amp;", "&"); //replace ampersand just incase it doesn't do the replacement right
             result = result.Replace("   ", ""); //will remove empty spacess from the front of the remaining string
@@ -184,7 +184,7 @@ namespace Evvelia.Common.Utility
             return result;
         }
 
-        public static string RemoveDiacritics(string input)
+        public static string RemoveDiacritics(this string input)
         {
             var normalizedString = input.Normalize(NormalizationForm.FormD);
             var stringLen = normalizedString.Length;
