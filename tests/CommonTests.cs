@@ -43,6 +43,17 @@ namespace Evvelia.Tests
         }
 
         [Fact]
+        public void OptionsShowOnlyTheChosenCategory()
+        {
+            AppSettings settings = AppSettings.Instance;
+            settings.VisibleCategories = BookOptionCategory.Dictionary;
+            System.ComponentModel.PropertyDescriptorCollection shown = System.ComponentModel.TypeDescriptor.GetProperties(settings);
+            Assert.NotNull(shown["LookupEnglish"]);
+            Assert.Null(shown["SearchLatin"]);
+            Assert.Null(shown["ConnectionString"]);
+        }
+
+        [Fact]
         public void EncryptionRoundTrips()
         {
             string secret = Encryption.EncryptString("proxy password", "user");
