@@ -14,6 +14,7 @@ using Evvelia.Backend.DataAdapter.Resources;
 using Evvelia.Common.Diagnostics;
 using Evvelia.Common.Types;
 using Evvelia.Common.Utility;
+using Mono.Data.Sqlite;
 
 namespace Evvelia.Backend.DataAdapter
 {
@@ -42,8 +43,9 @@ namespace Evvelia.Backend.DataAdapter
         #region Constructors
 
         /// <summary>
-        /// Sql2005 and Sql2008 share the SqlClient factory. The connection is created here but not
-        /// opened; each call opens it as needed.
+        /// MicrosoftSqlServer and MicrosoftSqlExpress share the SqlClient factory. SqlLite opens the
+        /// file that the SQL CE style connection string names. The connection is created here but
+        /// not opened; each call opens it as needed.
         /// </summary>
         public DataAdapter(DatabaseType provider, string connectionString, ConnectionLifetimeState state)
         {
@@ -54,13 +56,16 @@ namespace Evvelia.Backend.DataAdapter
                     factory = SqlClientFactory.Instance;
                     break;
                 case DatabaseType.MicrosoftSqlCompact:
-                    factory = SqlCeClientFactory.Instance;
+                    factory = SqlCeProviderFactory.Instance;
                     break;
                 case DatabaseType.OleDb:
                     factory = OleDbFactory.Instance;
                     break;
                 case DatabaseType.ODBC:
                     factory = OdbcFactory.Instance;
+                    break;
+                case DatabaseType.SqlLite:
+                    factory = SqliteFactory.Instance;
                     break;
                 default:
                     throw new ArgumentException("DatabaseType not recognized.");
@@ -72,7 +77,7 @@ namespace Evvelia.Backend.DataAdapter
             command = factory.CreateCommand();
             connectionState = state;
 
-            connection.ConnectionString = this.connectionString;
+            connection.ConnectionString = (DatabaseType.SqlLite == provider) ? "Data Source=" + DatabaseFilePath : this.connectionString;
             command.Connection = connection;
         }
 
@@ -150,6 +155,21 @@ namespace Evvelia.Backend.DataAdapter
         {
             get { return logErrors; }
             set { logErrors = value; }
+        }
+
+        /// <summary>
+        /// The database file that the connection string names, read the SQL CE way for both file
+        /// databases (a SQLite connection's Database is "main", not the path).
+        /// </summary>
+        private string DatabaseFilePath
+        {
+            get
+            {
+                using (var fileConnection = new SqlCeConnection(connectionString))
+                {
+                    return fileConnection.Database;
+                }
+            }
         }
 
         #endregion
@@ -568,6 +588,8 @@ namespace Evvelia.Backend.DataAdapter
                             sqlText.AppendFormat("SELECT * FROM {0} WHERE UserCreated=1", QuoteTableName(sourceTableName));
 
                             data = ExecuteDataTable(sqlText.ToString(), CommandType.Text, new List<IDataParameter>());
+                            // WriteXml needs a table name; it is also the row element ImportModule reads.
+                            data.TableName = sourceTableName;
 
                             using (var sourceStream = new MemoryStream())
                             {
@@ -605,14 +627,13 @@ namespace Evvelia.Backend.DataAdapter
         // ReSharper disable InconsistentNaming
         public void CreateDatabase()
         {
-            // connection.Database is used as the file path. An existing file is deleted so the
-            // engine creates a new, empty database.
-            if (File.Exists(connection.Database))
+            // An existing file is deleted so the engine creates a new, empty database.
+            if (File.Exists(DatabaseFilePath))
             {
                 DeleteDatabase();
             }
 
-            if (DatabaseType.MicrosoftSqlCompact == databaseType)
+            if (DatabaseType.MicrosoftSqlCompact == databaseType || DatabaseType.SqlLite == databaseType)
             {
                 using (var engine = new SqlCeEngine(connectionString))
                 {
@@ -621,15 +642,15 @@ namespace Evvelia.Backend.DataAdapter
             }
             else
             {
-                throw new NotImplementedException("CreateDatabase() -> Only MicrosoftSqlCompact supported at this time.");
+                throw new NotImplementedException("CreateDatabase() -> Only MicrosoftSqlCompact and SqlLite supported at this time.");
             }
         }
 
         public void DeleteDatabase()
         {
-            if (File.Exists(connection.Database))
+            if (File.Exists(DatabaseFilePath))
             {
-                File.Delete(connection.Database);
+                File.Delete(DatabaseFilePath);
             }
         }
 
