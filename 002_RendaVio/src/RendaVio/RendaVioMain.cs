@@ -31,6 +31,7 @@ namespace RendaVio
 
         private void UpdateRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            btnExit.Text = "Finished";
         }
 
         private void UpdateCbsThreadProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -184,7 +185,6 @@ namespace RendaVio
 
             exitEvent.Set();
             log.Write(Log.MsgType.Trace, "Exit UpdateEvvelia()");
-            btnExit.Text = "Finished";
         }
 
         private void InitProxy()
@@ -402,9 +402,9 @@ namespace RendaVio
                     Process[] processByName = Process.GetProcessesByName(processName);
                     foreach (Process process in processByName)
                     {
-                        DialogResult result =
+                        DialogResult result = (DialogResult)this.Invoke(new Func<DialogResult>(() =>
                             MessageBox.Show(this, "Updating Evvelia Bible Study requires the application to be closed.",
-                                            "Do you want to close Evvelia Bible Study now?", MessageBoxButtons.YesNo);
+                                            "Do you want to close Evvelia Bible Study now?", MessageBoxButtons.YesNo)));
                         if (result == DialogResult.Yes)
                         {
                             process.Kill();
@@ -423,10 +423,10 @@ namespace RendaVio
                         string full = directory + @"\" + name;
                         string hash = node.Attributes["hash"].Value.Trim(trimCharacters);
                         string version = node.Attributes["version"].Value.Trim(trimCharacters);
-                        GetPathWithinFolder(installPath, full);
+                        string installed = GetPathWithinFolder(installPath, full);
                         string function = node.Attributes["function"].Value.Trim(trimCharacters);
-                        byte[] data = File.ReadAllBytes(full);
-                        FileVersionInfo verInfo = FileVersionInfo.GetVersionInfo(full);
+                        byte[] data = File.ReadAllBytes(installed);
+                        FileVersionInfo verInfo = FileVersionInfo.GetVersionInfo(installed);
                         string checksum = Encryption.GenerateHashDigest(data, Evvelia.Common.Types.HashType.MD5);
                         string newVersion = verInfo.FileVersion.ToString();
 
@@ -453,12 +453,12 @@ namespace RendaVio
                         int cv3 = Convert.ToInt32(nVer[2]);
                         int cv4 = Convert.ToInt32(nVer[3]);
 
-                        if (function == "remove" && File.Exists(full))
+                        if (function == "remove" && File.Exists(installed))
                         {
                             UpdateInformation updateInfoR = new UpdateInformation {SourcePath = "", TargetPath = full, Function = function.ToLower()};
                             copyList.Add(updateInfoR);
                         }
-                        else if (cv1 < v1 || cv2 < v2 || cv3 < v3 || cv4 < v4)
+                        else if (new Version(cv1, cv2, cv3, cv4) < new Version(v1, v2, v3, v4))
                         {
                             UpdateInformation updateInfo = new UpdateInformation();
                             updateInfo.Function = function.ToLower();
@@ -468,6 +468,7 @@ namespace RendaVio
                             updateInfo.TargetPath = full;
                             copyList.Add(updateInfo);
                             fileHashes[full] = hash;
+                            Directory.CreateDirectory(downloadPath + directory.TrimStart('.', '\\', '/'));
 
                             updateCbsThread.ReportProgress(0,
                                                            new ListViewItem(
@@ -511,9 +512,9 @@ namespace RendaVio
                     Process[] processByName = Process.GetProcessesByName(processName);
                     foreach (Process process in processByName)
                     {
-                        DialogResult result =
+                        DialogResult result = (DialogResult)this.Invoke(new Func<DialogResult>(() =>
                             MessageBox.Show(this, "Updating Evvelia Bible Study requires the application to be closed.",
-                                            "Do you want to close Evvelia Bible Study now?", MessageBoxButtons.YesNo);
+                                            "Do you want to close Evvelia Bible Study now?", MessageBoxButtons.YesNo)));
                         if (result == DialogResult.Yes)
                         {
                             process.Kill();
@@ -532,17 +533,17 @@ namespace RendaVio
                         string full = directory + @"\" + name;
                         string hash = node.Attributes["hash"].Value.Trim(trimCharacters);
                         string function = node.Attributes["function"].Value.Trim(trimCharacters);
-                        GetPathWithinFolder(installPath, full);
+                        string installed = GetPathWithinFolder(installPath, full);
                         byte[] data = null;
                         string checksum = string.Empty;
 
-                        if (File.Exists(full))
+                        if (File.Exists(installed))
                         {
-                            data = File.ReadAllBytes(full);
+                            data = File.ReadAllBytes(installed);
                             checksum = Encryption.GenerateHashDigest(data, Evvelia.Common.Types.HashType.MD5);
                         }
 
-                        if (function.ToLower() == "remove" && File.Exists(full))
+                        if (function.ToLower() == "remove" && File.Exists(installed))
                         {
                             UpdateInformation updateInfoR = new UpdateInformation { SourcePath = "", TargetPath = full, Function = function.ToLower() };
                             copyList.Add(updateInfoR);
@@ -717,7 +718,7 @@ namespace RendaVio
 
             try
             {
-                foreach (UpdateInformation oInfo in copyList)
+                foreach (UpdateInformation oInfo in copyList.Where(i => i.Function == "add"))
                 {
                     oInfo.Updated = true;
                     UpdateItem(oInfo);
@@ -743,17 +744,20 @@ namespace RendaVio
         private void RestoreItem(UpdateInformation oInfo)
         {
             char[] tc = { '.', '\\', '/' };
-            string dp = GetPathWithinFolder(downloadPath, oInfo.TargetPath.TrimStart(tc));
-            string targetPath = oInfo.TargetPath;
-            File.Copy(targetPath, dp, true);
+            string dp = GetPathWithinFolder(restorePointPath, oInfo.TargetPath.TrimStart(tc));
+            string targetPath = GetPathWithinFolder(installPath, oInfo.TargetPath.TrimStart(tc));
+            if (File.Exists(dp))
+            {
+                File.Copy(dp, targetPath, true);
+            }
         }
 
         private static string GetPathWithinFolder(string folder, string relativePath)
         {
             string baseFolder = Path.GetFullPath(folder);
-            if (!baseFolder.EndsWith(@"\"))
+            if (!baseFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                baseFolder += @"\";
+                baseFolder += Path.DirectorySeparatorChar;
             }
 
             string fullPath = Path.GetFullPath(Path.Combine(baseFolder, relativePath));
