@@ -208,7 +208,7 @@ namespace Evvelia.Backend.DataAccess {
             libraryIds.Add(libraryId);
             // The int range is narrowed to byte with an unchecked cast. Values above 255 wrap
             // around, so 256 becomes 0 and 300 becomes 44. Keep callers within 0 to 255.
-            var verses = GetVerseExtendedItems(libraryIds, bookId, chapterId, verseId, (byte)range, null);
+            var verses = GetVerseExtendedItems(libraryIds, bookId, chapterId, verseId, null, (byte)range);
 
             foreach (var verse in verses) {
                 block.Append(verse.Text);
@@ -371,12 +371,12 @@ namespace Evvelia.Backend.DataAccess {
                 // connection string on every call. A change to those settings therefore takes
                 // effect on the next import. The module name string selects which collection the
                 // adapter imports, so it must match the name the adapter expects.
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                // "CrossReference" must be the same module name that ExportCrossReferences uses,
-                // so that an exported file can be imported again.
-                adapter.ImportModule(sourcePathName, "CrossReference");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    // "CrossReference" must be the same module name that ExportCrossReferences uses,
+                    // so that an exported file can be imported again.
+                    adapter.ImportModule(sourcePathName, "CrossReference");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -395,12 +395,12 @@ namespace Evvelia.Backend.DataAccess {
         public int ExportCrossReferences(string targetPathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                // This is the same module name as the import, which lets a file produced here
-                // round-trip through ImportCrossReferences.
-                adapter.ExportModule(targetPathName, "CrossReference");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    // This is the same module name as the import, which lets a file produced here
+                    // round-trip through ImportCrossReferences.
+                    adapter.ExportModule(targetPathName, "CrossReference");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -537,12 +537,12 @@ namespace Evvelia.Backend.DataAccess {
         public int ImportBookMarks(string sourcePathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                // "BookMark" must match the name used by ExportBookMarks so that files round-trip.
-                // The method returns 0 on success and -1 on failure.
-                adapter.ImportModule(sourcePathName, "BookMark");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    // "BookMark" must match the name used by ExportBookMarks so that files round-trip.
+                    // The method returns 0 on success and -1 on failure.
+                    adapter.ImportModule(sourcePathName, "BookMark");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -559,10 +559,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ExportBookMarks(string targetPathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ExportModule(targetPathName, "BookMark");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ExportModule(targetPathName, "BookMark");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -867,12 +867,12 @@ namespace Evvelia.Backend.DataAccess {
         public int ImportNoteBooks(string sourcePathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                // The "NoteBook" module moves only what the adapter exports. This method itself
-                // copies no document files.
-                adapter.ImportModule(sourcePathName, "NoteBook");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    // The "NoteBook" module moves only what the adapter exports. This method itself
+                    // copies no document files.
+                    adapter.ImportModule(sourcePathName, "NoteBook");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -889,10 +889,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ExportNoteBooks(string targetPathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ExportModule(targetPathName, "NoteBook");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ExportModule(targetPathName, "NoteBook");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -1031,9 +1031,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ImportProjects(string sourcePathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ImportModule(sourcePathName, "Project");
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ImportModule(sourcePathName, "Project");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -1050,9 +1051,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ExportProjects(string targetPathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ExportModule(targetPathName, "Project");
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ExportModule(targetPathName, "Project");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -1137,10 +1139,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ImportCalendarDays(string sourcePathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ImportModule(sourcePathName, "CalendarDay");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ImportModule(sourcePathName, "CalendarDay");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -1157,10 +1159,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ExportCalendarDays(string targetPathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ExportModule(targetPathName, "CalendarDay");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ExportModule(targetPathName, "CalendarDay");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -1266,10 +1268,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ImportAtlas(string sourcePathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ImportModule(sourcePathName, "Atlas");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ImportModule(sourcePathName, "Atlas");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -1286,10 +1288,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ExportAtlas(string targetPathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ExportModule(targetPathName, "Atlas");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ExportModule(targetPathName, "Atlas");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -1336,10 +1338,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ImportVerseAtlasMappings(string sourcePathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ImportModule(sourcePathName, "VerseAtlasMapping");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ImportModule(sourcePathName, "VerseAtlasMapping");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);
@@ -1356,10 +1358,10 @@ namespace Evvelia.Backend.DataAccess {
         public int ExportVerseAtlasMappings(string targetPathName) {
             int rows = 0;
             try {
-                DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
-                                                                              ConnectionLifetimeState.Persistent);
-                adapter.ExportModule(targetPathName, "VerseAtlasMapping");
-
+                using (DataAdapter.DataAdapter adapter = new DataAdapter.DataAdapter(appSettings.DatabaseType, appSettings.ConnectionString,
+                                                                                    ConnectionLifetimeState.Persistent)) {
+                    adapter.ExportModule(targetPathName, "VerseAtlasMapping");
+                }
             }
             catch (Exception ex) {
                 log.Write(Log.MsgType.Error, ex.Message, ex);

@@ -12,6 +12,7 @@ using Evvelia.Common.Diagnostics;
 using Evvelia.Common.Resources;
 using Evvelia.Common.Types;
 using Evvelia.Common.Utility;
+using Formatting = Evvelia.Common.Utility.Formatting;
 
 namespace Evvelia.Backend.DataAccess.Import
 {

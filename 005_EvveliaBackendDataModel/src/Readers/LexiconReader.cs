@@ -148,10 +148,9 @@ namespace Evvelia.Backend.DataModel.Readers
             DbParameter matchParam = DatabaseAdapter.CreateParameter();
             matchParam.ParameterName = "@Match";
             matchParam.DbType = DbType.String;
-            // In LIKE, each "_" matches exactly one character. "coven___" therefore matches only
-            // 8-character words starting with "coven", and "god___" only 6-character words
-            // starting with "god".
-            matchParam.Value = GetMatch() + "___";
+            // Any word that starts with the stem matches: "coven%" finds "covenant", and "god%"
+            // finds "god" itself.
+            matchParam.Value = GetMatch() + "%";
             parameters.Add(matchParam);
 
             return parameters;

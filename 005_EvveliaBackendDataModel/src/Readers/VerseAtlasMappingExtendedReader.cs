@@ -100,9 +100,8 @@ namespace Evvelia.Backend.DataModel.Readers
                 }
                 if (this.verseId.HasValue && this.range.HasValue)
                 {
-                    // The upper bound is taken from the row's own VerseId, so it holds for any row
-                    // that passes the lower bound.
-                    sb.Append("v.VerseId>=@VerseId AND v.VerseId<=(v.VerseId+@RangeId) AND ");
+                    // Inclusive bounds: verse 10 with range 3 covers verses 10 to 13.
+                    sb.Append("v.VerseId>=@VerseId AND v.VerseId<=(@VerseId+@RangeId) AND ");
                 }
                 if (this.addendum.HasValue)
                 {

@@ -8,16 +8,17 @@ using Evvelia.Backend.DataModel.DataObjects;
 namespace Evvelia.Backend.DataModel.Writers
 {
     /// <summary>
-    /// Inserts one atlas mapping row for a verse into the mapmark table.
+    /// Inserts one row into VerseAtlasMapping: the place AtlasId marked on a verse.
     /// </summary>
     public class VerseAtlasMappingInsert : ObjectWriter<DataObjects.VerseAtlasMapping>
 	{
         private Guid verseAtlasMappingId;
+        private Guid atlasId;
         private byte verseId;
         private byte chapterId;
         private byte bookId;
         private byte libraryId;
-        private string addendum;
+        private byte addendum;
         private byte range;
         private bool userCreated;
 
@@ -25,9 +26,10 @@ namespace Evvelia.Backend.DataModel.Writers
         /// The caller supplies the id. Nothing here generates one, so passing a duplicate id relies
         /// on the table's constraints to reject it.
         /// </summary>
-        public VerseAtlasMappingInsert(Guid verseAtlasMappingId, byte libraryId, byte bookId, byte chapterId, byte verseId, string addendum, byte range, bool userCreated)
+        public VerseAtlasMappingInsert(Guid verseAtlasMappingId, Guid atlasId, byte libraryId, byte bookId, byte chapterId, byte verseId, byte addendum, byte range, bool userCreated)
 		{
             this.verseAtlasMappingId = verseAtlasMappingId;
+            this.atlasId = atlasId;
             this.verseId = verseId;
             this.chapterId = chapterId;
             this.bookId = bookId;
@@ -44,9 +46,9 @@ namespace Evvelia.Backend.DataModel.Writers
                 StringBuilder builder = new StringBuilder();
                 // The column list and the VALUES list are matched by position, so keep both in the
                 // same order.
-                builder.Append("INSERT INTO mapmark ");
-                builder.Append("(VerseAtlasMappingId, LibraryId, BookId, ChapterId, VerseId, Addendum, Range, UserCreated) ");
-                builder.Append(" VALUES(@VerseAtlasMappingId, @LibraryId, @BookId, @ChapterId, @VerseId, @Addendum, @Range, @UserCreated) ");
+                builder.Append("INSERT INTO VerseAtlasMapping ");
+                builder.Append("(VerseAtlasMappingId, AtlasId, LibraryId, BookId, ChapterId, VerseId, Addendum, Range, UserCreated) ");
+                builder.Append(" VALUES(@VerseAtlasMappingId, @AtlasId, @LibraryId, @BookId, @ChapterId, @VerseId, @Addendum, @Range, @UserCreated) ");
                 
                 return builder.ToString();
             }
@@ -72,6 +74,12 @@ namespace Evvelia.Backend.DataModel.Writers
             noteBookIdParam.DbType = DbType.Guid;
             noteBookIdParam.Value = verseAtlasMappingId;
             parameters.Add(noteBookIdParam);            
+
+            DbParameter atlasIdParam = DatabaseAdapter.CreateParameter();
+            atlasIdParam.ParameterName = "@AtlasId";
+            atlasIdParam.DbType = DbType.Guid;
+            atlasIdParam.Value = atlasId;
+            parameters.Add(atlasIdParam);
 
             DbParameter verseIdParam = DatabaseAdapter.CreateParameter();
             verseIdParam.ParameterName = "@VerseId";
