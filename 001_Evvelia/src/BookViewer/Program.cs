@@ -33,11 +33,11 @@ namespace BookViewer
                 // A second copy shows only the message below and exits without opening a window.
                 if (singleInstance.FirstInstance)
                 {
-                    SplashScreenDialog.StartSplash();
                     // Visual styles and text rendering must be set before the first window is
                     // created.
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
+                    SplashScreenDialog.StartSplash();
                     Application.Run(new ParentWindow());
                 }
                 else

@@ -17,7 +17,7 @@ namespace Evvelia.Presentation.UI
     using Evvelia.Common.Utility;
     using Evvelia.Presentation.Dialogs;
     using Evvelia.Presentation.Windows;
-    using WinFormsUI.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
 
     /// <summary>
     /// Parent window for application.
@@ -459,7 +459,15 @@ namespace Evvelia.Presentation.UI
                 projectWebPage.StartInfo.FileName = "http://www.publisher.example/index.php?option=com_agora&Itemid=40";
                 projectWebPage.StartInfo.UseShellExecute = true;
                 projectWebPage.StartInfo.RedirectStandardOutput = false;
-                projectWebPage.Start();
+                try
+                {
+                    projectWebPage.Start();
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No browser is registered for the link: it is logged instead.
+                    this.log.Write(Log.MsgType.Warning, "No browser to open " + projectWebPage.StartInfo.FileName, ex);
+                }
             }
         }
 
@@ -476,7 +484,7 @@ namespace Evvelia.Presentation.UI
                 autoupdate.DownloadAutoUpdate();
                 using (System.Diagnostics.Process updateApp = new System.Diagnostics.Process())
                 {
-                    updateApp.StartInfo.FileName = Path.Combine(Environment.CurrentDirectory, "RendaVio.exe");
+                    updateApp.StartInfo.FileName = Path.Combine(Application.StartupPath, "RendaVio.exe");
                     updateApp.StartInfo.RedirectStandardOutput = false;
                     updateApp.Start();
                 }
@@ -648,7 +656,7 @@ namespace Evvelia.Presentation.UI
         private void OpenBookSearchButton_Click(object sender, EventArgs e)
         {
             PanelManager<SearchWindow> bookSearchView = new PanelManager<SearchWindow>(this, this.dockPanel);
-            bookSearchView.OpenChildWindow(DockState.DockBottom, this.appSettings.SearchInNewWindow);
+            bookSearchView.OpenChildWindow(DockState.DockBottom, !this.appSettings.SearchInNewWindow);
         }
 
         /// <summary>
@@ -703,7 +711,7 @@ namespace Evvelia.Presentation.UI
         private void OpenBookOptionsButton_Click(object sender, EventArgs e)
         {
             PanelManager<OptionWindow> options = new PanelManager<OptionWindow>(this, this.dockPanel);
-            options.OpenChildWindow(DockState.DockRight, true);
+            options.OpenChildWindow(DockState.DockRight, true).SetFocusOnCategory(BookOptionCategory.All);
         }
 
         /// <summary>
@@ -914,7 +922,15 @@ namespace Evvelia.Presentation.UI
                 projectWebPage.StartInfo.FileName = "http://www.publisher.example/community-main-menu-item/projects-main-community/63-welcome-to-evvelia-bible-study.html";
                 projectWebPage.StartInfo.UseShellExecute = true;
                 projectWebPage.StartInfo.RedirectStandardOutput = false;
-                projectWebPage.Start();
+                try
+                {
+                    projectWebPage.Start();
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No browser is registered for the link: it is logged instead.
+                    this.log.Write(Log.MsgType.Warning, "No browser to open " + projectWebPage.StartInfo.FileName, ex);
+                }
             }
         }
 
@@ -1109,7 +1125,15 @@ namespace Evvelia.Presentation.UI
                 projectWebPage.StartInfo.FileName = "http://www.gloria.tv/?media=269953";
                 projectWebPage.StartInfo.UseShellExecute = true;
                 projectWebPage.StartInfo.RedirectStandardOutput = false;
-                projectWebPage.Start();
+                try
+                {
+                    projectWebPage.Start();
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No browser is registered for the link: it is logged instead.
+                    this.log.Write(Log.MsgType.Warning, "No browser to open " + projectWebPage.StartInfo.FileName, ex);
+                }
             }
         }
 

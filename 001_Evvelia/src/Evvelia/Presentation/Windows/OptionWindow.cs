@@ -8,12 +8,12 @@ using System.ComponentModel;
 
 using Evvelia.Common.Types;
 using Evvelia.Common.Configuration;
-using Evvelia.Common.Events;
+using Evvelia.Common.Interfaces.Events;
 using Evvelia.Common.Localize;
 using Evvelia.Common.Diagnostics;
 
 using Evvelia.Presentation.UI;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 
 namespace Evvelia.Presentation.Windows
@@ -65,6 +65,7 @@ namespace Evvelia.Presentation.Windows
             this.TabText = "Options";
             this.Text = "Options";
             this.ParentChanged += new System.EventHandler(this.BookOption_ParentChanged);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BookOption_FormClosing);
             this.ResumeLayout(false);
 
         }
