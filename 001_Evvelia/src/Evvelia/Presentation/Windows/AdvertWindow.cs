@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Evvelia.Common.Localize;
 using Evvelia.Common.Diagnostics;
 using Evvelia.Presentation.UI;
@@ -14,10 +14,10 @@ using Evvelia.Backend.DataModel.DataObjects;
 using Evvelia.Common.Types;
 using Evvelia.Backend.DataModel;
 using Evvelia.Common.Configuration;
-using Evvelia.Backend.Core.OlsonStrongs;
-using Evvelia.Backend.Core;
-using Evvelia.Common.Utilities;
 using Evvelia.Presentation.Windows;
+using HtmlElement = Evvelia.Presentation.Controls.HtmlElement;
+using HtmlElementEventArgs = Evvelia.Presentation.Controls.HtmlElementEventArgs;
+using HtmlElementEventHandler = Evvelia.Presentation.Controls.HtmlElementEventHandler;
 
 namespace Evvelia.Presentation.Windows
 {
@@ -228,7 +228,15 @@ namespace Evvelia.Presentation.Windows
                             process.StartInfo.FileName = href;
                             process.StartInfo.UseShellExecute = true;
                             process.StartInfo.RedirectStandardOutput = false;
-                            process.Start();
+                            try
+                            {
+                                process.Start();
+                            }
+                            catch (System.ComponentModel.Win32Exception ex)
+                            {
+                                // No program is registered for web links.
+                                log.Write(Log.MsgType.Warning, ex.Message, ex);
+                            }
                         }
                     }
                 }
@@ -297,7 +305,7 @@ namespace Evvelia.Presentation.Windows
             this.CloseButtonVisible = false;
             this.ControlBox = false;
             this.Controls.Add(this.BookAdvertHypertextBox);
-            this.DockAreas = WinFormsUI.Docking.DockAreas.DockTop;
+            this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop;
             this.DoubleBuffered = true;
             this.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -305,7 +313,7 @@ namespace Evvelia.Presentation.Windows
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "AdvertWindow";
-            this.ShowHint = WinFormsUI.Docking.DockState.DockTopAutoHide;
+            this.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.DockTopAutoHide;
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.TabText = "Visit www.meldeza.example";

@@ -19,7 +19,7 @@ namespace Evvelia.Presentation.Windows
     /// Search for a word in the dictionary and present its definitions
     /// in an HTML viewer window
     /// </summary>
-    public partial class LexiconWindow : WinFormsUI.Docking.DockContent
+    public partial class LexiconWindow : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         #region Public Constructors
 
@@ -100,7 +100,7 @@ namespace Evvelia.Presentation.Windows
         private Log log = Log.Instance;
 
         private DataAccess dal;
-        private WinFormsUI.Docking.DockPanel dockPanel;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
         private ParentWindow parentApp;
 
         private void LookUpWordButton_Click(object sender, EventArgs e)
@@ -158,7 +158,7 @@ namespace Evvelia.Presentation.Windows
         private void LookUpOptionsButton_Click(object sender, EventArgs e)
         {
             PanelManager<OptionWindow> docManager = new PanelManager<OptionWindow>(this.MdiParent, this.dockPanel);
-            OptionWindow optionWindow = docManager.OpenChildWindow(WinFormsUI.Docking.DockState.DockRight, true);
+            OptionWindow optionWindow = docManager.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
             optionWindow.SetFocusOnCategory(BookOptionCategory.Dictionary);
             optionWindow.Activate();
         }

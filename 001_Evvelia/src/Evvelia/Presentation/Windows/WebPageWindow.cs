@@ -15,7 +15,9 @@ using Evvelia.Common.Localize;
 using Evvelia.Common.Resources;
 using Evvelia.Presentation.Controls;
 using Evvelia.Presentation.UI;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
+using HtmlElement = Evvelia.Presentation.Controls.HtmlElement;
+using HtmlElementEventArgs = Evvelia.Presentation.Controls.HtmlElementEventArgs;
 
 namespace Evvelia.Presentation.Windows
 {
@@ -96,14 +98,24 @@ namespace Evvelia.Presentation.Windows
                             externalProcess.StartInfo.FileName = externalUri.AbsoluteUri;
                             externalProcess.StartInfo.UseShellExecute = true;
                             externalProcess.StartInfo.RedirectStandardOutput = false;
-                            externalProcess.Start();
+                            try
+                            {
+                                externalProcess.Start();
+                            }
+                            catch (System.ComponentModel.Win32Exception ex)
+                            {
+                                // No program is registered for web links.
+                                log.Write(Log.MsgType.Warning, ex.Message, ex);
+                            }
                         }
                     }
                     // Check for web browser
                     else if (link != null && link.Contains("http:"))
                     {
-                        // A plain http link is only recorded here, and the index moves to the
-                        // entry just added.
+                        // A plain http link is only recorded here (the box loads it), and the
+                        // index moves to the entry just added, after the later entries are dropped.
+                        if (historyIndex + 1 < browserHistory.Count)
+                            browserHistory.RemoveRange(historyIndex + 1, browserHistory.Count - (historyIndex + 1));
                         browserHistory.Add(link);
                         historyIndex++;
                         SetBrowserHistoryEnabledState();
@@ -259,7 +271,7 @@ namespace Evvelia.Presentation.Windows
             if (item.StartsWith("^"))
             {
                 // After the split, data[0] holds the title and data[1] holds the HTML.
-                string[] data = item.Split(new char[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] data = item.Substring(1).Split(new char[] { '^' }, 2);
                 SetPageData(data[0], data[1], true);
                 return;
             }
