@@ -616,5 +616,21 @@ namespace BookViewer.Properties
         {
             get { return (Bitmap)ResourceManager.GetObject("zh", Culture); }
         }
+
+        /// <summary>
+        /// Gets the image GoToCrossReference.
+        /// </summary>
+        internal static Bitmap GoToCrossReference
+        {
+            get { return (Bitmap)ResourceManager.GetObject("GoToCrossReference", Culture); }
+        }
+
+        /// <summary>
+        /// Gets the image RemoveCrossReference.
+        /// </summary>
+        internal static Bitmap RemoveCrossReference
+        {
+            get { return (Bitmap)ResourceManager.GetObject("RemoveCrossReference", Culture); }
+        }
     }
 }
