@@ -1,5 +1,4 @@
 using System;
-using DataModel;
 using BookViewer;
 
 namespace BookViewer

@@ -189,7 +189,7 @@ namespace BookViewer
             year = 2048;
             movableFeastsByYear.Add(year, new FeastInformation(year, new DateTime(year, 2, 2), new DateTime(year, 2, 19), new DateTime(year, 4, 5), new DateTime(year, 5, 14), new DateTime(year, 5, 24), new DateTime(year, 6, 4), new DateTime(year, 11, 29), 26));
             year = 2049;
-            movableFeastsByYear.Add(year, new FeastInformation(year, new DateTime(year, 2, 21), new DateTime(year, 3, 10), new DateTime(year, 4, 25), new DateTime(year, 6, 3), new DateTime(year, 6, 13), new DateTime(year, 6, 24), new DateTime(year, 11, 28), 23));
+            movableFeastsByYear.Add(year, new FeastInformation(year, new DateTime(year, 2, 14), new DateTime(year, 3, 3), new DateTime(year, 4, 18), new DateTime(year, 5, 27), new DateTime(year, 6, 6), new DateTime(year, 6, 17), new DateTime(year, 11, 28), 24));
             // Last year in the table. Extending the range means adding rows after this one, and
             // lookups for later years fail until then.
             year = 2050;

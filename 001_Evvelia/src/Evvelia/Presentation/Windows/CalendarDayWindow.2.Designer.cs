@@ -5,7 +5,7 @@ namespace Evvelia.Presentation.Windows
 		private void InitializeComponentPart5()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CalendarDayWindow));
-			this.fullAbstinenceImageLabel.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.fish;
+			this.fullAbstinenceImageLabel.Image = global::BookViewer.Properties.Resources.fish;
 			this.fullAbstinenceImageLabel.Location = new System.Drawing.Point(132, 4);
 			this.fullAbstinenceImageLabel.Name = "fullAbstinenceImageLabel";
 			this.fullAbstinenceImageLabel.Size = new System.Drawing.Size(34, 25);
@@ -15,7 +15,7 @@ namespace Evvelia.Presentation.Windows
 			// partialAbstinenceImageLabel
 			// 
 			this.partialAbstinenceImageLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.partialAbstinenceImageLabel.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.halffish;
+			this.partialAbstinenceImageLabel.Image = global::BookViewer.Properties.Resources.halffish;
 			this.partialAbstinenceImageLabel.Location = new System.Drawing.Point(302, 4);
 			this.partialAbstinenceImageLabel.Name = "partialAbstinenceImageLabel";
 			this.partialAbstinenceImageLabel.Size = new System.Drawing.Size(27, 25);
@@ -69,7 +69,7 @@ namespace Evvelia.Presentation.Windows
 			// buttonPreviousMonth
 			// 
 			this.buttonPreviousMonth.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.buttonPreviousMonth.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.DataContainer_MoveFirstHS;
+			this.buttonPreviousMonth.Image = global::BookViewer.Properties.Resources.DataContainer_MoveFirstHS;
 			this.buttonPreviousMonth.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.buttonPreviousMonth.Name = "buttonPreviousMonth";
 			this.buttonPreviousMonth.Size = new System.Drawing.Size(23, 20);
@@ -79,7 +79,7 @@ namespace Evvelia.Presentation.Windows
 			// buttonPreviousDay
 			// 
 			this.buttonPreviousDay.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.buttonPreviousDay.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.DataContainer_MovePrevious;
+			this.buttonPreviousDay.Image = global::BookViewer.Properties.Resources.DataContainer_MovePrevious;
 			this.buttonPreviousDay.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.buttonPreviousDay.Name = "buttonPreviousDay";
 			this.buttonPreviousDay.Size = new System.Drawing.Size(23, 20);
@@ -89,7 +89,7 @@ namespace Evvelia.Presentation.Windows
 			// buttonNextDay
 			// 
 			this.buttonNextDay.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.buttonNextDay.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.DataContainer_MoveNext;
+			this.buttonNextDay.Image = global::BookViewer.Properties.Resources.DataContainer_MoveNext;
 			this.buttonNextDay.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.buttonNextDay.Name = "buttonNextDay";
 			this.buttonNextDay.Size = new System.Drawing.Size(23, 20);
@@ -99,7 +99,7 @@ namespace Evvelia.Presentation.Windows
 			// buttonNextMonth
 			// 
 			this.buttonNextMonth.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.buttonNextMonth.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.DataContainer_MoveLastHS;
+			this.buttonNextMonth.Image = global::BookViewer.Properties.Resources.DataContainer_MoveLastHS;
 			this.buttonNextMonth.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.buttonNextMonth.Name = "buttonNextMonth";
 			this.buttonNextMonth.Size = new System.Drawing.Size(23, 20);
@@ -114,7 +114,7 @@ namespace Evvelia.Presentation.Windows
 			// buttonToggleLegend
 			// 
 			this.buttonToggleLegend.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.buttonToggleLegend.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.AlignObjectsBottomHS;
+			this.buttonToggleLegend.Image = global::BookViewer.Properties.Resources.AlignObjectsBottomHS;
 			this.buttonToggleLegend.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.buttonToggleLegend.Name = "buttonToggleLegend";
 			this.buttonToggleLegend.Size = new System.Drawing.Size(23, 20);
@@ -148,7 +148,7 @@ namespace Evvelia.Presentation.Windows
 			// 
 			// labelToday
 			// 
-			this.labelToday.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.Calendar_scheduleHS;
+			this.labelToday.Image = global::BookViewer.Properties.Resources.Calendar_scheduleHS;
 			this.labelToday.Name = "labelToday";
 			this.labelToday.Size = new System.Drawing.Size(64, 16);
 			this.labelToday.Text = "Today -";
@@ -179,21 +179,21 @@ namespace Evvelia.Presentation.Windows
 			// 
 			// holyDayToolStripStatusLabel
 			// 
-			this.holyDayToolStripStatusLabel.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.papalarms;
+			this.holyDayToolStripStatusLabel.Image = global::BookViewer.Properties.Resources.papalarms;
 			this.holyDayToolStripStatusLabel.Name = "holyDayToolStripStatusLabel";
 			this.holyDayToolStripStatusLabel.Size = new System.Drawing.Size(26, 16);
 			this.holyDayToolStripStatusLabel.Text = "|";
 			// 
 			// fastingToolStripStatusLabel
 			// 
-			this.fastingToolStripStatusLabel.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.fasting;
+			this.fastingToolStripStatusLabel.Image = global::BookViewer.Properties.Resources.fasting;
 			this.fastingToolStripStatusLabel.Name = "fastingToolStripStatusLabel";
 			this.fastingToolStripStatusLabel.Size = new System.Drawing.Size(26, 16);
 			this.fastingToolStripStatusLabel.Text = "|";
 			// 
 			// fullAbstinenceToolStripStatusLabel
 			// 
-			this.fullAbstinenceToolStripStatusLabel.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.fish;
+			this.fullAbstinenceToolStripStatusLabel.Image = global::BookViewer.Properties.Resources.fish;
 			this.fullAbstinenceToolStripStatusLabel.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
 			this.fullAbstinenceToolStripStatusLabel.Name = "fullAbstinenceToolStripStatusLabel";
 			this.fullAbstinenceToolStripStatusLabel.Size = new System.Drawing.Size(36, 15);
@@ -201,7 +201,7 @@ namespace Evvelia.Presentation.Windows
 			// 
 			// partialAbstinenceToolStripStatusLabel
 			// 
-			this.partialAbstinenceToolStripStatusLabel.Image = global::Evvelia.Presentation.Windows.BookViewer.Properties.Resources.halffish;
+			this.partialAbstinenceToolStripStatusLabel.Image = global::BookViewer.Properties.Resources.halffish;
 			this.partialAbstinenceToolStripStatusLabel.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
 			this.partialAbstinenceToolStripStatusLabel.Name = "partialAbstinenceToolStripStatusLabel";
 			this.partialAbstinenceToolStripStatusLabel.Size = new System.Drawing.Size(25, 15);

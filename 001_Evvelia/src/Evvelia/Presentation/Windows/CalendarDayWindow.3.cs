@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Evvelia.Common.Text;
-using Evvelia.Presentation.Text;
 using Evvelia.Presentation.Controls;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Globalization;
-using Evvelia.Resource.System;
+using Evvelia.Common.Resources;
 
 namespace Evvelia.Presentation.Windows
 {

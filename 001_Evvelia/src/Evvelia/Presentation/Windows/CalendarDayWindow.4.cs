@@ -13,7 +13,7 @@ using Evvelia.Common.Localize;
 using Evvelia.Common.Diagnostics;
 using Evvelia.Presentation.Controls;
 using Calendar = Evvelia.Presentation.Controls.Calendar;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 
 
@@ -96,7 +96,7 @@ namespace Evvelia.Presentation.Windows
                 // Clear first so items from the previous range don't stay mixed with the new ones.
                 calendarControl.CalendarItems.Clear();
                 Collection<CalendarDay> calendarCollection = dal.GetCalendarDayItems(calendarControl.StartTime);
-                log.Write(Log.MsgType.Debug, "Calendar rows returned {0}", calendarCollection.Count);
+                log.Write(Log.MsgType.Detail, "Calendar rows returned {0}", calendarCollection.Count);
                 foreach (CalendarDay c in calendarCollection)
                 {
                     CalendarItem rv = new CalendarItem();
@@ -134,8 +134,7 @@ namespace Evvelia.Presentation.Windows
                     
 
                     // A day that doesn't exist in year y, such as 29 February outside a leap year,
-                    // makes the constructor throw. The error is logged and the item is still
-                    // passed on and added.
+                    // makes the constructor throw. The error is logged and the item is skipped.
                     try
                     {
                         // Each item is placed at noon, so only the date part matters for matching.
@@ -144,6 +143,7 @@ namespace Evvelia.Presentation.Windows
                     catch (Exception ex)
                     {
                         log.Write(Log.MsgType.Error, ex.Message, ex);
+                        continue;
                     }
 
                     ApplyMoveableFeasts(rv);
@@ -162,7 +162,7 @@ namespace Evvelia.Presentation.Windows
         {
             try
             {
-                log.Write(Log.MsgType.Debug, "CalendarItems  count {0}", calendarControl.CalendarItems.Count);
+                log.Write(Log.MsgType.Detail, "CalendarItems  count {0}", calendarControl.CalendarItems.Count);
 
                 // When we open the calendar window, we set the Secular date and set the Liturgical date by
                 // fetching the CalendarItem pertaining to today.
@@ -171,7 +171,6 @@ namespace Evvelia.Presentation.Windows
                 // error is logged, and the status labels keep their designer values.
                 CalendarItem ci = calendarControl.CalendarItems.Where(n => n.StartTime.Month == DateTime.Now.Month && n.StartTime.Day == DateTime.Now.Day).First();
 
-                ApplyMoveableFeasts(ci);
                 // Line breaks become " - " so the description fits on one status line.
                 liturgicalDateToolStripStatusLabel.Text = ci.Description.Replace("\n", " - ");
                 holyDayToolStripStatusLabel.Visible = ci.IsHolyDay;

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace Evvelia.Presentation.Windows
 {

@@ -1,6 +1,6 @@
 namespace Evvelia.Presentation.Windows
 {
-    public partial class CalendarDayWindow : WinFormsUI.Docking.DockContent
+    public partial class CalendarDayWindow : WeifenLuo.WinFormsUI.Docking.DockContent
     {
 
         /// <summary>

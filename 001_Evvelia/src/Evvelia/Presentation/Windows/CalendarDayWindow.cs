@@ -3,9 +3,8 @@ namespace Evvelia.Presentation.Windows
     using System.Windows.Forms;
     using Evvelia.Presentation.Controls;
     using Evvelia.Backend.DataAccess;
-    using Evvelia.Core.Utility;
     using Evvelia.Backend.DataModel;
-    using WinFormsUI.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
     using Evvelia.Common.Utility;
 
     public partial class CalendarDayWindow : DockContent
@@ -694,7 +693,7 @@ namespace Evvelia.Presentation.Windows
         /// DockPanel property that DockContent provides for the panel hosting this window. Using
         /// one in place of the other compiles but refers to a different object.
         /// </summary>
-        private WinFormsUI.Docking.DockPanel dockPanel;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
         /// <summary>
         /// The declared type is Evvelia.Backend.DataAccess.DataAccess, where the class and its
         /// namespace share the name DataAccess. The namespace is imported by the using directive
