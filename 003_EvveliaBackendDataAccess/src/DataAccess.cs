@@ -926,12 +926,12 @@ namespace Evvelia.Backend.DataAccess {
         /// </summary>
         /// <param name="projectId">The project id.</param>
         /// <param name="recordId">The record id.</param>
-        /// <param name="type">The type.</param>
+        /// <param name="projectType">The type.</param>
         /// <returns></returns>
-        public Collection<Project> GetProjectItems(Guid? projectId, Guid? recordId, byte? type) {
+        public Collection<Project> GetProjectItems(Guid? projectId = null, Guid? recordId = null, byte? projectType = null) {
             Collection<Project> items = new Collection<Project>();
             try {
-                ProjectReader reader = new ProjectReader(projectId, recordId, type);
+                ProjectReader reader = new ProjectReader(projectId, recordId, projectType);
                 items = reader.Execute();
             }
             catch (Exception ex) {
@@ -1179,7 +1179,7 @@ namespace Evvelia.Backend.DataAccess {
         /// Gets the atlas items.
         /// </summary>
         /// <returns></returns>
-        public Collection<Atlas> GetAtlasItems(Guid? atlasId) {
+        public Collection<Atlas> GetAtlasItems(Guid? atlasId = null) {
             Collection<Atlas> items = new Collection<Atlas>();
             try {
                 AtlasReader reader = new AtlasReader(atlasId);
