@@ -14,7 +14,6 @@ using Evvelia.Common.Configuration;
 using Evvelia.Common.Diagnostics;
 using Evvelia.Common.Interfaces;
 using Evvelia.Common.Interfaces.Views;
-using Evvelia.Common.Providers;
 using Evvelia.Common.Resources;
 using Evvelia.Common.Utility;
 using Evvelia.Presentation.Dialogs;
@@ -28,7 +27,7 @@ using Evvelia.Presentation.Controls;
 
 namespace Evvelia.Presentation.Windows
 {      
-    public class SearchWindow : WinFormsUI.Docking.DockContent
+    public class SearchWindow : WeifenLuo.WinFormsUI.Docking.DockContent
     { 
         #region Variables
 
@@ -42,7 +41,7 @@ namespace Evvelia.Presentation.Windows
         private string searchToken = string.Empty;        
         private Log log = Log.Instance;
         private DataAccess dal;
-        private WinFormsUI.Docking.DockPanel dockPanel;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
         private string searchQuery;
         private ParentWindow parentApp;
 
@@ -214,8 +213,6 @@ namespace Evvelia.Presentation.Windows
         /// </summary>
         public SearchWindow(string word) : this()
         {            
-            SearchButton_Click(this, EventArgs.Empty);
-
             if (!string.IsNullOrEmpty(word))
             {
                 queryBoxText.Text = word.Trim();
@@ -225,6 +222,7 @@ namespace Evvelia.Presentation.Windows
                 queryBoxText.Text = string.Empty;
             }
 
+            SearchButton_Click(this, EventArgs.Empty);
         }
 
         #endregion
@@ -371,20 +369,22 @@ namespace Evvelia.Presentation.Windows
         #endregion
 
         /// <summary>
-        /// Throws KeyNotFoundException for any text that is not a current localized operator label,
+        /// Gives an empty string for any text that is not a current localized operator label,
         /// including an empty cell.
         /// </summary>
         private string GetOperator(string description)
         {
-            return operatorLookup[description];
+            string op;
+            return operatorLookup.TryGetValue(description, out op) ? op : string.Empty;
         }
 
         /// <summary>
-        /// Throws KeyNotFoundException for any text that is not a current localized field label.
+        /// Gives an empty string for any text that is not a current localized field label.
         /// </summary>
         private string GetFieldName(string description)
         {
-            return fieldLookup[description];
+            string field;
+            return fieldLookup.TryGetValue(description, out field) ? field : string.Empty;
         }
 
         /// <summary>
@@ -407,10 +407,10 @@ namespace Evvelia.Presentation.Windows
                 if (!(string.IsNullOrEmpty(value) || string.IsNullOrEmpty(field) || string.IsNullOrEmpty(and_or) || string.IsNullOrEmpty(op)))
                 {
                     xml.AppendFormat(CultureInfo.InvariantCulture, "<node andor=\"{0}\" field=\"{1}\" operator=\"{2}\" value=\"{3}\">", and_or, field, op, value);
-                }
 
-                if (row.HasChildren) xml.Append(NodesToXml(row.Nodes, false));
-                xml.Append("</node>");
+                    if (row.HasChildren) xml.Append(NodesToXml(row.Nodes, false));
+                    xml.Append("</node>");
+                }
             }
 
             if (isRoot) xml.Append("</searchquery>");
@@ -458,15 +458,15 @@ namespace Evvelia.Presentation.Windows
             if (isRoot)
             {
                 string tst;
-                // The root collection needs at least one row, or nodes[0] throws. BookSearch_Load
-                // adds a starter row for this. Only the literal text "AND" selects the "1 = 1"
-                // seed.
-                tst = GetValue(nodes[0].Cells[QueryBuilderColumnAndOr]);
+                // BookSearch_Load adds a starter row; with no rows left the clause is "WHERE 1 <> 1"
+                // and nothing matches. The AND label (or a literal "AND") selects the
+                // "1 = 1" seed.
+                tst = nodes.Count > 0 ? GetValue(nodes[0].Cells[QueryBuilderColumnAndOr]) : string.Empty;
 
                 // The seed is neutral for the first clause. With AND the clause is "WHERE 1 = 1
                 // AND l.LibraryId = 3", and with OR it is "WHERE 1 <> 1 OR l.LibraryId = 3".
                 // Either way the result is decided by the user's condition alone.
-                string conditional = (tst != null && tst == "AND" ? "=" : "<>");
+                string conditional = (string.Equals(tst, ClauseOperatorAnd, StringComparison.OrdinalIgnoreCase) || string.Equals(tst, "AND", StringComparison.OrdinalIgnoreCase) ? "=" : "<>");
                 sb.AppendFormat("WHERE 1 {0} 1 ", conditional);
             }
 
@@ -476,9 +476,8 @@ namespace Evvelia.Presentation.Windows
             bool and_or_flag = true;
             foreach (TreeGridNode row in nodes)
             {
-                // Cells 3, 2, 1 and 4 are the operator, field, and/or and value columns.
-                // GetOperator and GetFieldName run before the emptiness check below, so every row
-                // reached here must hold a field and an operator from the current lists.
+                // Cells 3, 2, 1 and 4 are the operator, field, and/or and value columns. A row
+                // without a known field or operator is skipped by the emptiness check below.
                 string op = GetOperator(GetValue(row.Cells[3]));
                 string field = GetFieldName(GetValue(row.Cells[2]));
                 string and_or = GetValue(row.Cells[1]);
@@ -551,8 +550,12 @@ namespace Evvelia.Presentation.Windows
                     // ") ", so the whole subtree forms one parenthesized group.
                     if (row.HasChildren)
                     {
-                        sb.Append(AdvancedSearch(row.Nodes, false));
-                        sb.Append(") ");
+                        string children = AdvancedSearch(row.Nodes, false);
+                        if (children.Length > 0)
+                        {
+                            sb.Append(children);
+                            sb.Append(") ");
+                        }
                     }
                 }
             }
@@ -755,9 +758,8 @@ namespace Evvelia.Presentation.Windows
         private void InitValue(int row, int column, int columnEdit)
         {
             object oXXX = databaseParameterGridView.Rows[row].Cells[column].Value;
-            // The field text is upper-cased before comparing with the localized labels. A field
-            // matches only while its label is already upper case, as the default labels are.
-            string value = (oXXX == null ? string.Empty : oXXX.ToString().ToUpperInvariant());
+            // The field text is compared with the localized labels as it is shown.
+            string value = (oXXX == null ? string.Empty : oXXX.ToString());
             DataGridViewComboBoxCell combo;
 
             // Cache key is "row,column", for example "2,4" for the value cell of the third row.
@@ -1037,6 +1039,9 @@ namespace Evvelia.Presentation.Windows
                 foreach (DataGridViewRow dgvr in grid)
                 {                    
                     BookMark bm = new BookMark();
+                    bm.BookMarkId = Guid.NewGuid();
+                    bm.Range = 1;
+                    bm.UserCreated = true;
                     bm.LibraryId = evveliaDefinitions.GetLibraryIdByLongName (dgvr.Cells[0].Value.ToString());
                     bm.BookId = evveliaDefinitions.GetBookIdByLongName (dgvr.Cells[1].Value.ToString());
                     bm.ChapterId = Convert.ToByte(dgvr.Cells[2].Value.ToString(), CultureInfo.InvariantCulture);
@@ -1050,7 +1055,7 @@ namespace Evvelia.Presentation.Windows
 
                     PanelManager<BookMarkWindow> pmX = new PanelManager<BookMarkWindow>(MdiParent, dockPanel);
 
-                    BookMarkWindow frmX = pmX.OpenChildWindow(WinFormsUI.Docking.DockState.DockRight, true);
+                    BookMarkWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
                     frmX.AddBookmark(bm);
                     frmX.Activate();
 
@@ -1082,7 +1087,7 @@ namespace Evvelia.Presentation.Windows
                 // New NoteBook
                 PanelManager<NoteBookWindow> pmX = new PanelManager<NoteBookWindow>(MdiParent, dockPanel);
 
-                NoteBookWindow frmX = pmX.OpenChildWindow(WinFormsUI.Docking.DockState.Document, true);
+                NoteBookWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.Document, true);
                 frmX.Initialize(nb, true);
                 frmX.Activate();
             }
@@ -1096,8 +1101,8 @@ namespace Evvelia.Presentation.Windows
                 return;
             }
 
-            // Returns without action when the row's Tag holds no SearchData.
-            SearchData selectedRecord = dgvsr[0].Tag as SearchData;
+            // The grid is data-bound, so the row's SearchData is its DataBoundItem.
+            SearchData selectedRecord = dgvsr[0].DataBoundItem as SearchData;
             if (selectedRecord == null)
             {
                 return;
@@ -1117,7 +1122,7 @@ namespace Evvelia.Presentation.Windows
                 if (DialogResult.OK == drX)
                 {
                     PanelManager<CrossReferenceWindow> pmX = new PanelManager<CrossReferenceWindow>(MdiParent, dockPanel);
-                    CrossReferenceWindow frmX = pmX.OpenChildWindow(WinFormsUI.Docking.DockState.DockRight, true);
+                    CrossReferenceWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
                     frmX.AddCrossReference (frmCrossRef.Source, frmCrossRef.Target);                           
                     frmX.Activate();
                 }                                                                                    
@@ -1150,7 +1155,7 @@ namespace Evvelia.Presentation.Windows
 
                 PanelManager<VerseWindow> pmX = new PanelManager<VerseWindow>(MdiParent, dockPanel);
 
-                VerseWindow frmX = pmX.OpenChildWindow(WinFormsUI.Docking.DockState.Document, true);
+                VerseWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.Document, true);
                 frmX.GotoVerse(v.LibraryId, v.BookId, v.ChapterId, v.VerseId, v.Addendum);
                 frmX.Activate();                
             }
@@ -1204,7 +1209,7 @@ namespace Evvelia.Presentation.Windows
                                 {
                                     int startingPos = 0;
 
-                                    if (src.Word.Length > currentWordIndex + 1)
+                                    if (currentWordIndex < value.Length)
                                     {
                                         startingPos = value.IndexOf(src.Word, currentWordIndex, matchCase);
 
@@ -1283,7 +1288,7 @@ namespace Evvelia.Presentation.Windows
                                     e.Graphics.TextRenderingHint = textRenderingHintSave;
                                     e.Graphics.TextContrast = textContrastSave;
 
-                                    currentWordIndex = matchStartIndex + searchToken.Length + 1;
+                                    currentWordIndex = matchStartIndex + searchToken.Length;
                                 }
                                 else
                                 {
@@ -1342,11 +1347,11 @@ namespace Evvelia.Presentation.Windows
 
                     // Only verse or word rows with CONTAINS or EQUALS produce highlight tokens. An
                     // EQUALS row highlights whole words only.
-                    if (((field.ToUpperInvariant() == FieldVerse) && (op.ToString().ToUpperInvariant() == OperatorContains || op.ToString().ToUpperInvariant() == OperatorEquals)) || (field.ToUpperInvariant() == FieldWord && (op.ToUpperInvariant() == OperatorContains || op.ToUpperInvariant() == OperatorEquals)))
+                    if ((field == FieldVerse || field == FieldWord) && (op == OperatorContains || op == OperatorEquals))
                     {
                         string value = GetValue(row.Cells[4]);
                         searchToken = Formatting.RemoveDiacritics(value.Trim());
-                        searchArray.Add(new SearchRowConfiguration(searchToken, (GetValue(row.Cells[3]).ToUpperInvariant() == OperatorEquals)));
+                        searchArray.Add(new SearchRowConfiguration(searchToken, (op == OperatorEquals)));
                     }
                 }
 
@@ -1365,7 +1370,7 @@ namespace Evvelia.Presentation.Windows
                 BookOptionCategory.BasicSearch);
 
             PanelManager<OptionWindow> pmX = new PanelManager<OptionWindow>(MdiParent, dockPanel);
-            OptionWindow frmX = pmX.OpenChildWindow(WinFormsUI.Docking.DockState.DockRight, true);
+            OptionWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
             frmX.SetFocusOnCategory(bookOptionCategory);
             frmX.Activate();
         }
@@ -1400,7 +1405,7 @@ namespace Evvelia.Presentation.Windows
                 pr.RecordId = Encryption.GetMD5HashGuid(searchQuery);
 
                 PanelManager<ProjectWindow> pmX = new PanelManager<ProjectWindow>(MdiParent, dockPanel);
-                ProjectWindow frmX = pmX.OpenChildWindow(WinFormsUI.Docking.DockState.DockLeft, true);
+                ProjectWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockLeft, true);
 
                 // The project header record (type None, empty RecordId) is added before the search
                 // record itself.
@@ -1429,12 +1434,12 @@ namespace Evvelia.Presentation.Windows
         }
 
         /// <summary>
-        /// New rows start as "AND", Library, Equals with an empty value. The literal "AND" is what
+        /// New rows start as AND, Library, Equals with an empty value. The AND label is what
         /// AdvancedSearch's root seed checks for.
         /// </summary>
         private void AddRowButton_Click(object sender, EventArgs e)
         {
-            databaseParameterGridView.Nodes.Add(new object[] { string.Empty, "AND", FieldLibrary, OperatorEquals, string.Empty });
+            databaseParameterGridView.Nodes.Add(new object[] { string.Empty, ClauseOperatorAnd, FieldLibrary, OperatorEquals, string.Empty });
         }
 
         private void MoveRowUpButton_Click(object sender, EventArgs e)
@@ -1486,7 +1491,7 @@ namespace Evvelia.Presentation.Windows
         {
             try
             {
-                databaseParameterGridView.Nodes.Add(new object[] { string.Empty, "AND", FieldLibrary, OperatorEquals, string.Empty }); 
+                databaseParameterGridView.Nodes.Add(new object[] { string.Empty, ClauseOperatorAnd, FieldLibrary, OperatorEquals, string.Empty }); 
             }
             catch (Exception ex)
             {
@@ -1588,7 +1593,7 @@ namespace Evvelia.Presentation.Windows
             if (hit.Type == DataGridViewHitTestType.None)
             {
                 // Add a new row if we don't hit a valid cell when clicking near the end of the grid view.
-                databaseParameterGridView.Nodes.Add(new object[] { string.Empty, "AND", FieldLibrary, OperatorEquals, string.Empty });
+                databaseParameterGridView.Nodes.Add(new object[] { string.Empty, ClauseOperatorAnd, FieldLibrary, OperatorEquals, string.Empty });
             }
         }
 
