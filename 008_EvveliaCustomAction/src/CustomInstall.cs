@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using System.Drawing;
 using System.Diagnostics;
 using System.IO;
 using System.Globalization;
@@ -231,7 +232,7 @@ namespace EvveliaCustomAction
                 Trace.TraceError( "Exception InstallThread ->[{0}] [{1}]", new string[] { error.Message, error.StackTrace } );
             }
             finally {
-                Encryption.CryptDB( @".\Database\bookview.cbs", 0x00 );
+                Encryption.CryptDB( databasePathName, 0x00 );
 
                 DeleteInstalledFile( modulesPath, "Book.bin" );
                 DeleteInstalledFile( modulesPath, "Lexicon(English).bin" );
