@@ -216,6 +216,15 @@ namespace Evvelia.Tests
             Assert.Equal(30.8, dal.GetAtlasItems(place).Single().Latitude);
             dal.DeleteBookMark(mark);
             dal.DeleteAtlas(place);
+
+            // Importing user projects that are still there keeps one copy of each.
+            Guid project = Guid.NewGuid();
+            dal.InsertProject(project, Guid.Empty, (byte)ProjectType.Project, "Goshen");
+            string projects = Path.Combine(Path.GetTempPath(), project + ".dat");
+            Assert.Equal(0, dal.ExportProjects(projects));
+            Assert.Equal(0, dal.ImportProjects(projects));
+            Assert.Single(dal.GetProjectItems(project, null, null));
+            dal.DeleteProject(project, null);
         }
     }
 }

@@ -766,7 +766,7 @@ namespace Evvelia.Backend.DataAdapter
         }
 
         /// <summary>
-        /// Only these five table names get a key. Any other name returns null, which clears the
+        /// Only these seven table names get a key. Any other name returns null, which clears the
         /// table's key. In VerseAtlasMapping, rows sharing an AtlasId count as the same record.
         /// </summary>
         static DataColumn[] GetPrimaryKeys(DataTable table)
@@ -792,6 +792,14 @@ namespace Evvelia.Backend.DataAdapter
             else if ("VerseAtlasMapping" == table.TableName)
             {
               primaryKeys = new[] { table.Columns["AtlasId"] };
+            }
+            else if ("Project" == table.TableName)
+            {
+              primaryKeys = new[] { table.Columns["ProjectId"], table.Columns["RecordId"] };
+            }
+            else if ("CalendarDay" == table.TableName)
+            {
+              primaryKeys = new[] { table.Columns["CalendarDayId"] };
             }
 
             return primaryKeys;
