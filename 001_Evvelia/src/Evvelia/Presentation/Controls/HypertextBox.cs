@@ -431,8 +431,23 @@ namespace Evvelia.Presentation.Controls
                     return;
                 }
 
-                int index = this.view.GetCharIndexFromPosition(new Point(1, value - current));
-                this.ScrollToCharIndex(this.view.GetFirstCharIndexFromLine(this.view.GetLineFromCharIndex(index)));
+                // The first line that starts at or below the wanted offset goes to the top.
+                int low = 0;
+                int high = this.view.GetLineFromCharIndex(this.view.TextLength);
+                while (low < high)
+                {
+                    int middle = (low + high) / 2;
+                    if (this.view.GetPositionFromCharIndex(this.view.GetFirstCharIndexFromLine(middle)).Y + current < value)
+                    {
+                        low = middle + 1;
+                    }
+                    else
+                    {
+                        high = middle;
+                    }
+                }
+
+                this.ScrollToCharIndex(this.view.GetFirstCharIndexFromLine(low));
             }
         }
 
@@ -524,7 +539,10 @@ namespace Evvelia.Presentation.Controls
         /// </summary>
         public void Print()
         {
-            this.printDocument.Print();
+            if (this.HasPrinter())
+            {
+                this.printDocument.Print();
+            }
         }
 
         /// <summary>
@@ -532,6 +550,11 @@ namespace Evvelia.Presentation.Controls
         /// </summary>
         public void PrintPreview()
         {
+            if (!this.HasPrinter())
+            {
+                return;
+            }
+
             using (PrintPreviewDialog dialog = new PrintPreviewDialog())
             {
                 dialog.Document = this.printDocument;
@@ -1153,6 +1176,21 @@ namespace Evvelia.Presentation.Controls
             int right = next.Y == at.Y ? next.X : at.X + font.Height;
             bool onIt = point.X >= at.X - 1 && point.X <= right + 1 && point.Y >= at.Y - 1 && point.Y <= at.Y + (int)(font.Height * 2.5);
             return onIt ? index : -1;
+        }
+
+        /// <summary>
+        /// Gets whether a printer is there to print on or to lay out the preview's pages; says so
+        /// when there is none.
+        /// </summary>
+        private bool HasPrinter()
+        {
+            if (!this.printDocument.PrinterSettings.IsValid)
+            {
+                MessageBox.Show(this.FindForm(), "No printers are installed.", this.printDocument.DocumentName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
+
+            return true;
         }
 
         /// <summary>

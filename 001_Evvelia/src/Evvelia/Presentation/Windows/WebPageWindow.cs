@@ -233,7 +233,7 @@ namespace Evvelia.Presentation.Windows
             }
 
             // "C:\Docs\Intro.htm" gives the title "Intro".
-            this.Text = System.IO.Path.GetFileNameWithoutExtension(localFilePathName);
+            this.Text = System.IO.Path.GetFileNameWithoutExtension(localFilePathName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             this.TabText = this.Text;
 
             SetBrowserHistoryEnabledState();
@@ -496,9 +496,11 @@ namespace Evvelia.Presentation.Windows
         private void SearchInDocumentToolStripButton_Click(object sender, EventArgs e)
         {
             this.BookHypertextBox.Focus();
-            // Ctrl+F goes to whichever control has focus, so the browser must be focused first to
-            // open its find dialog.
-            SendKeys.Send("^f");
+            // The box has no browser find dialog to send Ctrl+F to: find on page is its own dialog.
+            using (Evvelia.Presentation.Dialogs.SearchPageDialog searchPageDialog = new Evvelia.Presentation.Dialogs.SearchPageDialog(this.BookHypertextBox))
+            {
+                searchPageDialog.ShowDialog(this);
+            }
         }
 
         //--------------------------------------------------------------------
