@@ -835,15 +835,21 @@ namespace Evvelia.Presentation.Controls
             bool readOnly = this.view.ReadOnly;
             this.view.ReadOnly = false;
             this.view.Font = baseFont;
-            this.view.Text = text.ToString().TrimEnd('\n');
+            string shownText = text.ToString().TrimEnd('\n');
+            this.view.Text = shownText;
             for (int i = 0; i < runs.Count; i++)
             {
                 int start = runs[i].Key;
-                int end = i + 1 < runs.Count ? runs[i + 1].Key : this.view.TextLength;
+                int end = Math.Min(i + 1 < runs.Count ? runs[i + 1].Key : this.view.TextLength, this.view.TextLength);
                 TextStyle run = runs[i].Value;
+                while (end > start && shownText[end - 1] == '\n')
+                {
+                    end--;
+                }
+
                 if (end > start && (run.Style != style.Style || run.Color != style.Color || run.Size != style.Size))
                 {
-                    this.view.Select(start, Math.Min(end, this.view.TextLength) - start);
+                    this.view.Select(start, end - start);
                     this.view.SelectionFont = this.FontOf(baseFont.Name, run.Size, run.Style);
                     this.view.SelectionColor = run.Color;
                 }
