@@ -147,7 +147,7 @@ namespace Evvelia.Presentation.Dialogs
                 this.targetNewItem.ChapterId = v2.ChapterId;
                 this.targetNewItem.VerseId = v2.VerseId;
                 this.targetNewItem.Addendum = v2.Addendum;
-                this.targetNewItem.Range = sourceState.Range;
+                this.targetNewItem.Range = targetState.Range;
                 this.targetNewItem.Xml = v2.Xml;
                 this.targetNewItem.XmlExtra = v2.XmlExtra;
                 this.targetNewItem.UserCreated = true;

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 using Evvelia.Backend.DataModel.DataObjects;
-using Evvelia.Presentation.Resources.Languages;
 using Evvelia.Presentation.UI;
 using Evvelia.BusinessLogic.ServiceController.Models;
 using Evvelia.BusinessLogic.ServiceController.Controllers;
@@ -27,7 +26,7 @@ using Evvelia.Presentation.Controls;
 using Evvelia.Presentation.Views;
 using Evvelia.Presentation.Dialogs;
 using Evvelia.Common.Interfaces.Views;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 
 namespace Evvelia.Presentation.Windows
@@ -368,7 +367,7 @@ namespace Evvelia.Presentation.Windows
                 // form is a ParentWindow.
                 PanelManager<VerseWindow> panel = new PanelManager<VerseWindow>(this.MdiParent, dockPanel);
                 VerseWindow window = panel.OpenChildWindow(DockState.Document, toFront: true);
-                window.GotoVerse(bookMark.LibraryId, bookMark.BookId, bookMark.ChapterId, bookMark.VerseId);
+                window.GotoVerse(bookMark.LibraryId, bookMark.BookId, bookMark.ChapterId, bookMark.VerseId, bookMark.Addendum);
 
                 window.Activate();
             }
@@ -403,7 +402,7 @@ namespace Evvelia.Presentation.Windows
 
                 PanelManager<VerseWindow> panel = new PanelManager<VerseWindow>(this.MdiParent, dockPanel);
                 VerseWindow window = panel.OpenChildWindow(DockState.Document, toFront: true);
-                window.GotoVerse(bookMark.LibraryId, bookMark.BookId, bookMark.ChapterId, bookMark.VerseId);
+                window.GotoVerse(bookMark.LibraryId, bookMark.BookId, bookMark.ChapterId, bookMark.VerseId, bookMark.Addendum);
 
                 window.Activate();
             }
@@ -662,7 +661,7 @@ namespace Evvelia.Presentation.Windows
 
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        view.OnExportEntities(dialog.FileName);
+                        view.OnImportEntities(dialog.FileName);
                     }
                 }
                 // The list and projects are rebuilt after the dialog closes, whether or not a file

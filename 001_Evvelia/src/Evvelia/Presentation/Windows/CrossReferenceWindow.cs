@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Evvelia.Backend.DataModel.DataObjects;
 using Evvelia.Common.Configuration;
 using Evvelia.Common.Interfaces.Views;

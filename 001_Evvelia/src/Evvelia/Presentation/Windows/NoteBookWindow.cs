@@ -24,7 +24,7 @@ namespace Evvelia.Presentation.Windows
     using Evvelia.Presentation.Dialogs;
     using Evvelia.Presentation.UI;
     using Evvelia.Presentation.Views;
-    using WinFormsUI.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
 
     public class NoteBookWindow : DockContent
 	{
@@ -161,11 +161,12 @@ namespace Evvelia.Presentation.Windows
 
 		public void Initialize(NoteBook noteBook, bool writable)
 		{
-			// Only the context and the editor's own mode are set here. No document text is loaded,
-			// and the editMode field and status label are left unchanged.
+			// The notebook's text is loaded, then the mode and status bar are set from it.
 			this.noteBookContext = noteBook;
 
-			this.noteBookEditor.EditMode = writable;
+			this.noteBookEditor.DocumentText = noteBook.Document;
+			this.EditMode = writable;
+			this.SetStatusBar(noteBook);
 		}
 
         private void InitializeDocumentList()
@@ -427,6 +428,7 @@ namespace Evvelia.Presentation.Windows
             this.noteBookContext.UserCreated = true;
 
             this.noteBookContext.Document = this.noteBookEditor.DocumentText;
+            Directory.CreateDirectory(Path.GetDirectoryName(this.noteBookContext.PathName));
 
             // The database is checked by id, so the same button updates an existing notebook or
             // inserts a new one.
@@ -689,8 +691,8 @@ namespace Evvelia.Presentation.Windows
 
         private void ToggleNoteBookViewPane_Click(object sender, EventArgs e)
         {
-            this.appSettings.ShowScriptureReferenceViewPane = !this.splitContainer2.Panel2Collapsed;
-            this.splitContainer2.Panel2Collapsed = this.appSettings.ShowScriptureReferenceViewPane;
+            this.appSettings.ShowScriptureReferenceViewPane = this.splitContainer2.Panel2Collapsed;
+            this.splitContainer2.Panel2Collapsed = !this.appSettings.ShowScriptureReferenceViewPane;
         }
 
         private void AdvancedNoteBookOptionsButton_Click(object sender, EventArgs e)
