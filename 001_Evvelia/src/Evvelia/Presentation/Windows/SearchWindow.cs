@@ -110,6 +110,10 @@ namespace Evvelia.Presentation.Windows
         {         
             InitializeComponent();
 
+            // Mono lays a ToolStripTextBox out at its preferred width, which is none here; the
+            // minimum width keeps the designer's 170.
+            queryBoxText.TextBox.MinimumSize = new Size(170, 0);
+
             dal = new DataAccess();
 
             // resources
