@@ -2,7 +2,6 @@ extern alias updater;
 
 using System;
 using System.CodeDom.Compiler;
-using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -106,14 +105,12 @@ namespace Evvelia.Tests
 
         /// <summary>
         /// Shows RendaVio's window, clicks Update Now, waits until the update has run and returns its status list.
-        /// Mono delivers the worker's reports on the first thread that made a control, so every form runs on one thread.
         /// </summary>
         private static string RunUpdateNow()
         {
             BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
             string status = null;
-            ManualResetEvent done = new ManualResetEvent(false);
-            UiThread.Add(() =>
+            Thread thread = new Thread(() =>
             {
                 try
                 {
@@ -127,7 +124,11 @@ namespace Evvelia.Tests
                             status = string.Join("\n", list.Items.Cast<ListViewItem>().Select(i => i.Text));
                             form.Close();
                         };
-                        form.Shown += (s, e) => updateNow.PerformClick();
+                        form.Shown += (s, e) =>
+                        {
+                            SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                            updateNow.PerformClick();
+                        };
                         Application.Run(form);
                     }
                 }
@@ -135,31 +136,30 @@ namespace Evvelia.Tests
                 {
                     status = ex.ToString();
                 }
-                finally
-                {
-                    done.Set();
-                }
             });
-            Assert.True(done.WaitOne(60000));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
             return status;
         }
 
-        private static readonly BlockingCollection<Action> UiThread = StartUiThread();
-
-        private static BlockingCollection<Action> StartUiThread()
+        /// <summary>
+        /// Hands the worker's reports to the form's thread. Mono's own context sends them to the first thread that
+        /// ever made a control in the process, which need not be this one (other tests make windows too).
+        /// </summary>
+        private sealed class FormContext : SynchronizationContext
         {
-            BlockingCollection<Action> actions = new BlockingCollection<Action>();
-            Thread thread = new Thread(() =>
+            private readonly Control control;
+
+            public FormContext(Control control)
             {
-                foreach (Action action in actions.GetConsumingEnumerable())
-                {
-                    action();
-                }
-            });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            return actions;
+                this.control = control;
+            }
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                this.control.BeginInvoke(callback, state);
+            }
         }
 
         private static string Hash(string text)
