@@ -16,7 +16,7 @@ using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
 using Evvelia.Common.Utility;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using GMap.NET.CacheProviders;
 using System.Globalization;
 using System.Net;
@@ -88,7 +88,7 @@ namespace Evvelia.Presentation.Windows
                     // The DNS lookup is only a connectivity probe. Any exception, including no
                     // network, limits the map to cached tiles.
                     Dns.GetHostEntry("www.bing.com");
-                    mainMap.Manager.Mode = appSettings.MapMode;
+                    mainMap.Manager.Mode = (AccessMode)appSettings.MapMode;
                 }
                 catch
                 {
@@ -176,7 +176,7 @@ namespace Evvelia.Presentation.Windows
                     polygons = new GMapOverlay("polygons");
                     mainMap.Overlays.Add(polygons);
 
-                    overlayObjects = new GMapOverlay("overlayObjects");
+                    overlayObjects = new GMapOverlay("BibleSites");
                     mainMap.Overlays.Add(overlayObjects);
 
                     top = new GMapOverlay("top");
@@ -247,7 +247,6 @@ namespace Evvelia.Presentation.Windows
 
         private void MainMap_OnMarkerEnter(GMapMarker item)
         {
-            mainMap.Overlays.Add(overlayObjects);
         }
 
         private void MainMap_OnMapTypeChanged(GMapProvider type)
@@ -393,7 +392,7 @@ namespace Evvelia.Presentation.Windows
             GC.Collect();
             // Mode is read again from the settings. A window that fell back to CacheOnly at load
             // can go online again here.
-            mainMap.Manager.Mode = appSettings.MapMode;
+            mainMap.Manager.Mode = (AccessMode)appSettings.MapMode;
 
             ResetAtlas();
             mainMap.Refresh(); // force immidiate redraw
@@ -440,10 +439,10 @@ namespace Evvelia.Presentation.Windows
             // name.
             atlas.MatchId = textAtlasNameInput.Text;
             atlas.Title = textAtlasNameInput.Text;
+            atlas.Comment = string.Empty;
             // The id is the MD5 of "name,lat,lng", so the same name at the same point always gives
-            // the same id. string.Format writes the doubles in the thread culture set by
-            // OnCultureRefreshCallback.
-            atlas.AtlasId = Encryption.GetMD5HashGuid(string.Format("{0},{1},{2}", atlas.MatchId, atlas.Latitude, atlas.Longitude));
+            // the same id. The doubles are written in the invariant culture, as RemoveAtlas_Click does.
+            atlas.AtlasId = Encryption.GetMD5HashGuid(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", atlas.MatchId, atlas.Latitude, atlas.Longitude));
 
             // Labels the marker from zoom 9 up, which is the designer's starting bar value.
             atlas.ZoomVisible = 9;
@@ -454,7 +453,6 @@ namespace Evvelia.Presentation.Windows
             SetAtlasToolTip(marker, atlas);
             
             overlayObjects.Markers.Add(marker);
-            mainMap.Overlays.Add(overlayObjects);
             dal.InsertAtlas(atlas);
 
             // Reloads the list so the new place can be selected.
@@ -668,6 +666,7 @@ namespace Evvelia.Presentation.Windows
         {
             // reset property
             mapMark.ToolTipMode = MarkerTooltipMode.OnMouseOver;
+            mapMark.IsVisible = true;
 
             //This automatically shows markers based on their min zoom settings for each marker.
             if (atlasMark.ZoomVisible > 0 && trackingZoomBar.Value >= atlasMark.ZoomVisible)
@@ -750,7 +749,6 @@ namespace Evvelia.Presentation.Windows
                     SetAtlasToolTip(marker, mark);
                     overlayObjects.Markers.Add(marker);
                 }
-                mainMap.Overlays.Add(overlayObjects);
 
                 mainMap.ZoomAndCenterMarkers("BibleSites");
             }
@@ -947,9 +945,9 @@ namespace Evvelia.Presentation.Windows
 
         private void RemoveAtlas_Click(object sender, EventArgs e)
         {
-            // The id is rebuilt from the raw box texts. The name and coordinate boxes must
-            // therefore produce the same "name,lat,lng" string as when the marker was saved.
-            Guid atlasId = Encryption.GetMD5HashGuid(string.Format("{0},{1},{2}", textAtlasNameInput.Text, textLatitudeInput.Text, textLongitudeInput.Text));
+            // The id is rebuilt from the name and coordinate boxes as AddAtlasMarker_Click built it.
+            Guid atlasId = Encryption.GetMD5HashGuid(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", textAtlasNameInput.Text,
+                Convert.ToDouble(textLatitudeInput.Text, CultureInfo.InvariantCulture), Convert.ToDouble(textLongitudeInput.Text, CultureInfo.InvariantCulture)));
             dal.DeleteAtlas(atlasId);
 
             GMapMarker mark = overlayObjects.Markers.FirstOrDefault(p => p.ToolTipText.StartsWith(textAtlasNameInput.Text) && ((Atlas)p.Tag).UserCreated);
