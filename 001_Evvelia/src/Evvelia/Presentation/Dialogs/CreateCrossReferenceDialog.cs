@@ -167,7 +167,7 @@ namespace Evvelia.Presentation.Dialogs
             try
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
-                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(culture);
                 this.buttonAdd.Text = this.resourceManager.GetString("DialogsAdd");
                 this.buttonCancel.Text = this.resourceManager.GetString("DialogsCancel");
                 this.Text = this.resourceManager.GetString("ContextAddCrossReference");

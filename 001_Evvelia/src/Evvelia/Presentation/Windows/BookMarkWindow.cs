@@ -703,7 +703,7 @@ namespace Evvelia.Presentation.Windows
                 // lookups use the new language. An unknown culture name throws; it is caught and
                 // logged, and the labels stay as they were.
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
-                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(culture);
 
                 // Menu
                 contextAddBookMark.Text = resourceManager.GetString("ContextAddBookMark");

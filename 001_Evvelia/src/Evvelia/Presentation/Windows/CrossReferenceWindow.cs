@@ -520,7 +520,7 @@ namespace Evvelia.Presentation.Windows
                 // unknown culture name throws here before any label changes; the error is logged
                 // and the labels keep their text.
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(culture);
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(culture);
 
                 this.buttonAddCrossReference.Text = this.resourceManager.GetString("CrossReferenceWindowAddCrossReference");
                 this.buttonRemoveCrossReference.Text = this.resourceManager.GetString("CrossReferenceWindowRemoveCrossReference");

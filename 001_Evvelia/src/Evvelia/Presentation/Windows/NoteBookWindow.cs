@@ -766,7 +766,7 @@ namespace Evvelia.Presentation.Windows
                 // Both UI and formatting culture are set to the given name. An unknown name throws
                 // here, before any label changes, and the error is only logged.
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
-                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(culture);
 
                 this.newToolStripButton.Text = this.resourceManager.GetString("NoteBookWindowNewNoteBook");
                 this.NotebookDeleteButton.Text = this.resourceManager.GetString("NoteBookWindowDeleteNoteBook");
