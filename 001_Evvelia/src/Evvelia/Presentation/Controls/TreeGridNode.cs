@@ -88,6 +88,15 @@ namespace Evvelia.Presentation.Controls
         #region Methods
 
         /// <summary>
+        /// Gives the node a cell collection whose indexer replaces the cell (see
+        /// TreeGridCellCollection).
+        /// </summary>
+        protected override DataGridViewCellCollection CreateCellsInstance()
+        {
+            return new TreeGridCellCollection(this);
+        }
+
+        /// <summary>
         /// Swaps the node with the sibling above it.
         /// </summary>
         public void MoveUp()
@@ -153,5 +162,36 @@ namespace Evvelia.Presentation.Controls
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// The cells of a TreeGridNode. Mono's cell indexer inserts the new cell instead of replacing
+    /// the old one (the row then holds more cells than the grid has columns); here a cell put at
+    /// an existing position of a row in a grid replaces the cell there, as on .NET.
+    /// </summary>
+    public class TreeGridCellCollection : DataGridViewCellCollection
+    {
+        private DataGridViewRow row;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TreeGridCellCollection"/> class.
+        /// </summary>
+        public TreeGridCellCollection(DataGridViewRow row) : base(row)
+        {
+            this.row = row;
+        }
+
+        /// <summary>
+        /// Replaces the cell at index when the row in a grid already has it.
+        /// </summary>
+        public override void Insert(int index, DataGridViewCell dataGridViewCell)
+        {
+            if (this.row.DataGridView != null && index < this.Count && this.Count >= this.row.DataGridView.Columns.Count)
+            {
+                this.RemoveAt(index);
+            }
+
+            base.Insert(index, dataGridViewCell);
+        }
     }
 }
