@@ -14,7 +14,9 @@ using System.Windows.Forms;
 using BookViewer;
 using BookViewer.Properties;
 using mshtml;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
+using HtmlElement = Evvelia.Presentation.Controls.HtmlElement;
+using HtmlElementEventArgs = Evvelia.Presentation.Controls.HtmlElementEventArgs;
 using Evvelia.BusinessLogic.ServiceController.Controllers;
 using Evvelia.BusinessLogic.ServiceController.Models;
 using Evvelia.Backend.DataAccess;
@@ -581,10 +583,10 @@ namespace Evvelia.Presentation.Windows
                 cb.ValueMember = "Chapter";
                 cb.DataSource = chapters;
                 ChapterComboBox.Text = viewState.ChapterId.ToString(CultureInfo.InvariantCulture);
-                // A chapter beyond the list falls back to index 1, the second entry, so chapter 30
-                // in a 25-chapter list selects index 1. Otherwise chapter n selects index n - 1,
+                // A chapter beyond the list falls back to index 0, the first entry, so chapter 30
+                // in a 25-chapter list selects index 0. Otherwise chapter n selects index n - 1,
                 // which relies on the chapters being listed in order from 1.
-                ChapterComboBox.SelectedIndex = viewState.ChapterId > ChapterComboBox.Items.Count ? 1 : viewState.ChapterId - 1;
+                ChapterComboBox.SelectedIndex = viewState.ChapterId > ChapterComboBox.Items.Count ? 0 : viewState.ChapterId - 1;
                 SetDynamicControlWidth(ChapterComboBox.Control, VerseWindow.ChapterWidth, VerseWindow.ChapterDropDownWidth);
                 ChapterComboBox.DropDownWidth = VerseWindow.ChapterDropDownWidth;
             }
@@ -624,9 +626,9 @@ namespace Evvelia.Presentation.Windows
                 ((ComboBox)(VerseComboBox.Control)).ValueMember = "Verse";
                 ((ComboBox)(VerseComboBox.Control)).DataSource = verses;
                 VerseComboBox.Text = viewState.VerseId.ToString(CultureInfo.InvariantCulture);
-                // As for chapters, a verse beyond the list selects index 1: verse 40 in a 31-verse
-                // list selects the second entry.
-                VerseComboBox.SelectedIndex = viewState.VerseId > VerseComboBox.Items.Count ? 1 : viewState.VerseId - 1;
+                // As for chapters, a verse beyond the list selects index 0: verse 40 in a 31-verse
+                // list selects the first entry.
+                VerseComboBox.SelectedIndex = viewState.VerseId > VerseComboBox.Items.Count ? 0 : viewState.VerseId - 1;
                 SetDynamicControlWidth(VerseComboBox.Control, VerseWindow.VerseWidth, VerseWindow.VerseDropDownWidth);
             }
             catch (Exception ex)
@@ -998,7 +1000,7 @@ namespace Evvelia.Presentation.Windows
                             "<a href=\"crossreference:{0}\" name=\"{1}\"><img vspace=\"0\" src=\"{2}\" width=\"14px\" height=\"14px\" style=\"border:none; display:inline; padding:0; margin:0;\" /></a>",
                             crossRef.CrossReferenceId,
                             (byte)ProjectType.CrossReference,
-                            Path.Combine(Path.Combine(Environment.CurrentDirectory, Settings.Default.ImagesDirectory), "crossreference_greenicon.png"));
+                            Path.Combine(Path.Combine(Environment.CurrentDirectory, BookViewer.Properties.Settings.Default.ImagesDirectory), "crossreference_greenicon.png"));
 
                         sb.Append(hyperlinkXRef);
                     }
@@ -1013,7 +1015,7 @@ namespace Evvelia.Presentation.Windows
                                 "<a href=\"notebook:{0}\" name=\"{1}\"><img vspace=\"0\" src=\"{2}\" width=\"14px\" height=\"14px\" style=\"border:none; display:inline; padding:0; margin:0;\" /></a>",
                                 noteBook.NoteBookId,
                                 (byte)ProjectType.NoteBook,
-                                Path.Combine(Path.Combine(Environment.CurrentDirectory, Settings.Default.ImagesDirectory), "commentary_redicon.png"));
+                                Path.Combine(Path.Combine(Environment.CurrentDirectory, BookViewer.Properties.Settings.Default.ImagesDirectory), "commentary_redicon.png"));
 
                             sb.Append(hyperlinkNote);
                         }
@@ -1033,7 +1035,7 @@ namespace Evvelia.Presentation.Windows
                                     "<a href=\"bookmark:{0}\" name=\"{1}\"><img vspace=\"0\" src=\"{2}\" width=\"14px\" height=\"14px\" style=\"border:none; display:inline; padding:0; margin:0;\" /></a>",
                                     bookMark.BookMarkId,
                                     (byte)ProjectType.BookMark,
-                                    Path.Combine(Path.Combine(Environment.CurrentDirectory, Settings.Default.ImagesDirectory), "bookmark_blueicon.png"));
+                                    Path.Combine(Path.Combine(Environment.CurrentDirectory, BookViewer.Properties.Settings.Default.ImagesDirectory), "bookmark_blueicon.png"));
 
                                 sb.Append(hyperlinkBookMark);
                             }
@@ -1058,7 +1060,7 @@ namespace Evvelia.Presentation.Windows
                             "<a href=\"booklink:{0}\" name=\"{1}\"><img vspace=\"0\" src=\"{2}\" width=\"14px\" height=\"14px\" style=\"border:none; display:inline; padding:0; margin:0;\" /></a>",
                             s.ToString().TrimEnd(','),
                             (byte)ProjectType.BookLink,
-                            Path.Combine(Path.Combine(Environment.CurrentDirectory, Settings.Default.ImagesDirectory), "booklink_yellowicon.png"));
+                            Path.Combine(Path.Combine(Environment.CurrentDirectory, BookViewer.Properties.Settings.Default.ImagesDirectory), "booklink_yellowicon.png"));
 
                         sb.Append(hyperlinkBookLink);
                     }
@@ -1078,7 +1080,7 @@ namespace Evvelia.Presentation.Windows
                             "<a href=\"verseatlasmapping:{0}\" name=\"{1}\"><img vspace=\"0\" src=\"{2}\" width=\"14px\" height=\"14px\" style=\"border:none; display:inline; padding:0; margin:0;\" /></a>",
                             s.ToString().TrimEnd(','),
                             (byte)ProjectType.Atlas,
-                            Path.Combine(Path.Combine(Environment.CurrentDirectory, Settings.Default.ImagesDirectory), "booklink_grayicon.png"));
+                            Path.Combine(Path.Combine(Environment.CurrentDirectory, BookViewer.Properties.Settings.Default.ImagesDirectory), "booklink_grayicon.png"));
 
                         sb.Append(hyperlinkBookLink);
                     }
@@ -1677,7 +1679,8 @@ namespace Evvelia.Presentation.Windows
                 if (DialogResult.OK == result)
                 {
                     PanelManager<BookMarkWindow> parent = new PanelManager<BookMarkWindow>(MdiParent, dockPanel);
-                    parent.OpenChildWindow(DockState.DockRight, true);
+                    BookMarkWindow bookMarkWindow = parent.OpenChildWindow(DockState.DockRight, true);
+                    bookMarkWindow.AddBookmark(dialog.SelectedBookMark);
                 }
             }
         }
@@ -2029,12 +2032,12 @@ namespace Evvelia.Presentation.Windows
             try
             {
                 // On the last verse this moves to the next chapter. With nothing selected (index
-                // -1), the index jumps to 1, the second entry.
+                // -1), the index goes to 0, the first entry.
                 if (VerseComboBox.SelectedIndex < VerseComboBox.Items.Count - 1)
                 {
                     if (VerseComboBox.SelectedIndex <= -1)
                     {
-                        VerseComboBox.SelectedIndex = 1;
+                        VerseComboBox.SelectedIndex = 0;
                     }
                     else
                     {
@@ -2046,7 +2049,7 @@ namespace Evvelia.Presentation.Windows
                 else
                 {
                     // The verse number carries into the new chapter. GotoVerse reselects it there
-                    // and falls back to index 1 when the chapter is shorter.
+                    // and falls back to index 0 when the chapter is shorter.
                     NextChapterButton_Click(this, EventArgs.Empty);
                 }
             }
@@ -2108,7 +2111,7 @@ namespace Evvelia.Presentation.Windows
                 {
                     if (ChapterComboBox.SelectedIndex <= -1)
                     {
-                        ChapterComboBox.SelectedIndex = 1;
+                        ChapterComboBox.SelectedIndex = 0;
                     }
                     else
                     {
@@ -2134,17 +2137,19 @@ namespace Evvelia.Presentation.Windows
         {
             try
             {
-                // The chapter and verse numbers carry into the new book in the same way.
+                // The new book opens at its first chapter; the verse number carries over.
                 if (BookComboBox.SelectedIndex < BookComboBox.Items.Count - 1)
                 {
                     if (BookComboBox.SelectedIndex <= -1)
                     {
-                        BookComboBox.SelectedIndex = 1;
+                        BookComboBox.SelectedIndex = 0;
                     }
                     else
                     {
                         BookComboBox.SelectedIndex += 1;
                     }
+
+                    ChapterComboBox.SelectedIndex = 0;
 
                     UpdateScriptureWindow();
                 }
@@ -2204,10 +2209,13 @@ namespace Evvelia.Presentation.Windows
 
         private void SearchInDocumentToolStripButton_Click(object sender, EventArgs e)
         {
-            // Focus comes first so the Ctrl+F keystroke sent by SendKeys reaches the browser
-            // control.
+            // The find dialog searches the box's text (a keystroke sent by SendKeys does not reach
+            // the box under Mono).
             this.BookHypertextBox.Focus();
-            SendKeys.Send("^f");
+            using (SearchPageDialog searchPageDialog = new SearchPageDialog(this.BookHypertextBox))
+            {
+                searchPageDialog.ShowDialog(this);
+            }
         }
 
         public void OnCultureRefreshCallback(string culture)
@@ -2216,9 +2224,11 @@ namespace Evvelia.Presentation.Windows
             {
                 // Sets both the UI culture and the formatting culture of the calling thread, which
                 // also changes number formatting elsewhere in this window, such as the map
-                // tooltip. The title is reset to the generic window title.
+                // tooltip. The title is reset to the generic window title. The formatting culture
+                // is the specific one of the language ("en" gives en-US): under Mono a neutral one
+                // makes the PageSetupDialog of the next verse window throw.
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
-                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(culture);
 
                 this.contextAddBookMark.Text = this.resourceManager.GetString("ContextAddBookMark");
                 this.contextAddCrossReference.Text = this.resourceManager.GetString("ContextAddCrossReference");
