@@ -22,7 +22,7 @@ using Evvelia.Common.Types;
 using Evvelia.Common.Utility;
 using Evvelia.Presentation.UI;
 
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 using MsgType = Evvelia.Common.Diagnostics.Log.MsgType;
 
@@ -1054,7 +1054,7 @@ namespace Evvelia.Presentation.Windows
                             xslt.Load(template);
                             xslt.Transform(xmlIn.CreateNavigator(), new XsltArgumentList(), sw);
 
-                            var cleanName = Formatting.MakeValidFileName(title);
+                            var cleanName = Evvelia.Common.Utility.Formatting.MakeValidFileName(title);
                             // The title becomes the file name, so favouriting a second video with
                             // the same cleaned title replaces the first file.
                             var path = string.Format(CultureInfo.CurrentCulture, @".\Videos\Favorites\{0}.htm", cleanName);
@@ -1238,7 +1238,7 @@ namespace Evvelia.Presentation.Windows
                 // Both the UI culture and the formatting culture of this thread follow the chosen
                 // language. An unknown name throws here, and nothing is translated.
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(culture);
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(culture);
 
                 // Translate the nodes
                 this.treeDocumentLibrary.Nodes["ScriptureNode"].Text = resourceManager.GetString("LibraryWindowScriptureNode");

@@ -17,7 +17,7 @@ namespace Evvelia.Presentation.Windows
     using Evvelia.Backend.DataAccess;
     using Evvelia.Backend.DataModel.DataObjects;
     using Evvelia.Presentation.UI;
-    using WinFormsUI.Docking;
+    using WeifenLuo.WinFormsUI.Docking;
     using System.Globalization;
     #region  ProjectWindow class
 
@@ -56,7 +56,7 @@ namespace Evvelia.Presentation.Windows
         /// <summary>
         /// The dock panel
         /// </summary>
-        private WinFormsUI.Docking.DockPanel dockPanel;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
 
         /// <summary>
         /// The parent application window
@@ -957,7 +957,7 @@ namespace Evvelia.Presentation.Windows
                 // Both the UI culture and the formatting culture of the current thread are
                 // switched before any resource strings are read.
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
-                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(culture);
 
                 this.contextNewProject.Text = this.resourceManager.GetString("ProjectWindowNewProject");
                 this.buttonNewProject.Text = this.resourceManager.GetString("ProjectWindowNewProject");

@@ -10,7 +10,7 @@ namespace Evvelia.Presentation.Windows
     /// <summary>
     /// Orders file paths by the number that leads the file name, ignoring folder and extension.
     /// </summary>
-    class SortChurchFatherCompare : IComparer<string>
+    class SortCouncilCompare : IComparer<string>
     {
         public int Compare(string x, string y)
         {
