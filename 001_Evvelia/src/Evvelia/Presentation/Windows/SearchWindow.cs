@@ -141,7 +141,7 @@ namespace Evvelia.Presentation.Windows
             try
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(culture);
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(culture);
 
                 ClauseOperatorAnd = resourceManager.GetString("SearchWindowClauseOperatorAnd");
                 ClauseOperatorOr = resourceManager.GetString("SearchWindowClauseOperatorOr");
@@ -1370,7 +1370,7 @@ namespace Evvelia.Presentation.Windows
         {
             // Show Configuration window
             BookOptionCategory bookOptionCategory = (appSettings.ShowAdvancedSearchPane ? 
-                BookOptionCategory.Search : 
+                BookOptionCategory.AdvancedSearch : 
                 BookOptionCategory.BasicSearch);
 
             PanelManager<OptionWindow> pmX = new PanelManager<OptionWindow>(MdiParent, dockPanel);
