@@ -1,0 +1,111 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BookViewer;
+using Evvelia.Backend.DataAccess;
+using Evvelia.Backend.DataModel.DataObjects;
+using Evvelia.Presentation.Controls;
+using Evvelia.Presentation.Dialogs;
+using Evvelia.Presentation.Windows;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Evvelia.Tests
+{
+    /// <summary>
+    /// The scripture window (issue 7) on the sample database (Douay Rheims OT = library 1:
+    /// Genesis 1-2, Exodus 1), shown as a document of a dock panel.
+    /// </summary>
+    [Collection(DatabaseCollection.Name)]
+    public class VerseTests
+    {
+        public VerseTests(DatabaseFixture database)
+        {
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// A main window stand-in: a form with a dock panel, the verse window docked in it (it
+        /// takes its dock panel from the ParentWindow, set here by hand).
+        /// </summary>
+        private static VerseWindow Open(Form host)
+        {
+            DockPanel dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new PlainTheme() };
+            host.IsMdiContainer = true;
+            host.Controls.Add(dockPanel);
+            host.Show();
+            VerseWindow window = new VerseWindow();
+            window.Show(dockPanel, DockState.Document);
+            typeof(VerseWindow).GetField("dockPanel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, dockPanel);
+            return window;
+        }
+
+        [Fact]
+        public void OpeningAPassageShowsItsVersesAndRecordsIt()
+        {
+            using (Form host = new Form())
+            {
+                VerseWindow window = Open(host);
+                window.GotoVerse(1, 1, 2);
+
+                string page = Field<HypertextBox>(window, "BookHypertextBox").DocumentText;
+                Assert.Contains("So the heavens and the earth were finished", page);
+                Assert.Contains("on the seventh day God ended his work", page);
+                Assert.DoesNotContain("In the beginning", page);
+                Verse visited = HistoryData.Instance.HistoryList[0];
+                Assert.Equal("1 1 2", visited.LibraryId + " " + visited.BookId + " " + visited.ChapterId);
+            }
+        }
+
+        [Fact]
+        public void NextChapterAtTheLastChapterMovesToTheNextBook()
+        {
+            using (Form host = new Form())
+            {
+                VerseWindow window = Open(host);
+                window.GotoVerse(1, 1, 2);
+                Field<ToolStripButton>(window, "buttonNextChapter").PerformClick();
+
+                Assert.Contains("These are the names of the children of Israel", Field<HypertextBox>(window, "BookHypertextBox").DocumentText);
+                Assert.Equal("1", Field<ToolStripComboBox>(window, "ChapterComboBox").Text);
+            }
+        }
+
+        [Fact]
+        public void AddBookmarkFromTheContextMenuStoresIt()
+        {
+            using (Form host = new Form())
+            {
+                VerseWindow window = Open(host);
+                window.GotoVerse(1, 1, 1);
+
+                // The right click lands on verse 3; the dialog is confirmed as it opens.
+                RichTextBox view = Field<HypertextBox>(window, "BookHypertextBox").Controls.OfType<RichTextBox>().Single();
+                typeof(VerseWindow).GetField("mouseRighClickPosition", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(window, view.GetPositionFromCharIndex(view.Text.IndexOf("Be light made")));
+                Timer confirm = new Timer { Interval = 200 };
+                confirm.Tick += (sender, e) =>
+                {
+                    CreateBookMarkDialog dialog = Application.OpenForms.OfType<CreateBookMarkDialog>().FirstOrDefault();
+                    if (dialog != null)
+                    {
+                        confirm.Stop();
+                        Field<Button>(dialog, "buttonAdd").PerformClick();
+                    }
+                };
+                confirm.Start();
+                Field<ToolStripMenuItem>(window, "contextAddBookMark").PerformClick();
+                confirm.Dispose();
+
+                DataAccess dal = new DataAccess();
+                BookMark stored = dal.GetBookMarkExtendedItems(1, 1, 1, 3).Single(b => b.UserCreated);
+                dal.DeleteBookMark(stored.BookMarkId);
+                Assert.Contains("And God said", stored.Xml);
+            }
+        }
+    }
+}
