@@ -72,6 +72,8 @@ namespace GMap.NET.WindowsForms
         private Point dragStart;
         private PointLatLng dragStartPosition;
         private bool isDragging;
+        private bool zoomAndCenterPending;
+        private string pendingOverlayId;
         #endregion
 
         #region Constructor
@@ -188,6 +190,7 @@ namespace GMap.NET.WindowsForms
             set
             {
                 this.position = value;
+                this.zoomAndCenterPending = false;
                 this.Invalidate();
                 if (this.OnPositionChanged != null)
                 {
@@ -336,6 +339,8 @@ namespace GMap.NET.WindowsForms
 
         /// <summary>
         /// Centres the map on the visible markers of an overlay, at the greatest zoom that shows them all.
+        /// Asked while the control has no room yet (a docked window being laid out), it is done again once
+        /// the control has its size, unless the map was moved in between.
         /// </summary>
         /// <param name="overlayId">The overlay's id, or null for all overlays.</param>
         /// <returns>true when there was a marker to show.</returns>
@@ -363,6 +368,8 @@ namespace GMap.NET.WindowsForms
 
             this.Zoom = fit;
             this.Position = new PointLatLng((top + bottom) / 2d, (left + right) / 2d);
+            this.zoomAndCenterPending = this.Width < 64 || this.Height < 64;
+            this.pendingOverlayId = overlayId;
             return true;
         }
 
@@ -466,6 +473,19 @@ namespace GMap.NET.WindowsForms
         {
             this.Render(e.Graphics);
             base.OnPaint(e);
+        }
+
+        /// <summary>
+        /// Does a zoom and centre that was asked for before the control had its size.
+        /// </summary>
+        /// <param name="e">The arguments.</param>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (this.zoomAndCenterPending && this.Width >= 64 && this.Height >= 64)
+            {
+                this.ZoomAndCenterMarkers(this.pendingOverlayId);
+            }
         }
 
         /// <summary>
