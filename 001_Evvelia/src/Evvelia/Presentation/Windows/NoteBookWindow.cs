@@ -98,8 +98,9 @@ namespace Evvelia.Presentation.Windows
 			this.noteBookEditor.Font = this.appSettings.WindowFont;
             // The editor pane is given half the list pane's height on top of its own. With the
             // designer sizes, Panel1 is 163 and Panel2 is 409 - 163 - 4 = 242, so the distance
-            // becomes 163 + 121 = 284.
-            this.splitContainer2.SplitterDistance = this.splitContainer2.Panel1.Height + (this.splitContainer2.Panel2.Height / 2);
+            // becomes 163 + 121 = 284. The heights are taken from the container, because Mono
+            // sizes the panels only once the window is shown.
+            this.splitContainer2.SplitterDistance = this.splitContainer2.SplitterDistance + ((this.splitContainer2.Height - this.splitContainer2.SplitterDistance - this.splitContainer2.SplitterWidth) / 2);
             // Panel2 holds the notebook list, and this setting decides whether it starts
             // collapsed.
             this.splitContainer2.Panel2Collapsed = !this.appSettings.ShowScriptureReferenceViewPane;
