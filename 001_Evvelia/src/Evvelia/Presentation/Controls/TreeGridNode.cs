@@ -148,11 +148,6 @@ namespace Evvelia.Presentation.Controls
             }
 
             TreeGridView grid = this.Grid;
-            if (grid != null)
-            {
-                grid.EndEdit();
-            }
-
             this.Parent.Detach(this);
             target.Insert(index, this);
             if (grid != null)

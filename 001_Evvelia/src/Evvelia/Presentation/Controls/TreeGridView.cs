@@ -85,6 +85,7 @@ namespace Evvelia.Presentation.Controls
         /// </summary>
         internal void RefreshRows()
         {
+            this.EndEdit();
             TreeGridNode current = this.CurrentNode;
             List<TreeGridNode> ordered = new List<TreeGridNode>();
             this.Flatten(this.nodes, ordered);
