@@ -1186,6 +1186,9 @@ namespace Evvelia.Presentation.UI
         {
             try
             {
+                // The language's specific culture: Mono has no RegionInfo for a neutral culture,
+                // and the print dialogs of the windows ask for one.
+                culture = System.Globalization.CultureInfo.CreateSpecificCulture(culture).Name;
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(culture);
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
 
