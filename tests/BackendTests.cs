@@ -170,9 +170,9 @@ namespace Evvelia.Tests
         [Fact]
         public void CalendarMonthAndDay()
         {
-            Assert.Equal(31, dal.GetCalendarDayItems(new DateTime(2026, 12, 1)).Count);
-            // A January view also reads the December days, which the window puts in the year before.
-            Assert.Equal(31, dal.GetCalendarDayItems(new DateTime(2027, 1, 1)).Count);
+            Assert.Equal(32, dal.GetCalendarDayItems(new DateTime(2026, 12, 1)).Count);
+            // A January view also reads the December days (and 29 February), which the window puts in the year before.
+            Assert.Equal(32, dal.GetCalendarDayItems(new DateTime(2027, 1, 1)).Count);
             CalendarDay christmas = dal.GetCalendarDayItem(new DateTime(2026, 12, 25)).Single();
             Assert.True(christmas.HolyDay);
             Assert.Equal("Luke 2:1-14", christmas.Gospel);

@@ -192,7 +192,7 @@ namespace Evvelia.Presentation.Windows
                 // The UI culture drives the resource lookups below and the culture drives date
                 // formatting. An unknown culture name throws before any label changes.
                 Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(culture);
-                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(culture);
 
                 labelLegendColor.Text = resourceManager.GetString("CalendarDayWindowColorLegend");
                 labelFasting.Text = resourceManager.GetString("CalendarDayWindowFasting");
