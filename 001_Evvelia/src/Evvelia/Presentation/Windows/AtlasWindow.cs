@@ -62,6 +62,10 @@ namespace Evvelia.Presentation.Windows
             // box and project combo to localized defaults, which InitializeProject below may
             // replace with the first stored project name.
             InitializeComponent();
+            // Mono lays a ToolStripTextBox out at its preferred width, which is none here; the
+            // minimum widths keep the designer's 100.
+            textLatitudeInput.TextBox.MinimumSize = new Size(100, 0);
+            textLongitudeInput.TextBox.MinimumSize = new Size(100, 0);
             OnCultureRefreshCallback(CultureInfo.CurrentUICulture.Name);
 
             dal = new DataAccess();
