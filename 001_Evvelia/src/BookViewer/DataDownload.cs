@@ -70,10 +70,14 @@ namespace BookViewer
                 System.IO.File.Copy(localUrl, localUrl + "-old", true);
             }
 
-            //check if internet connection is available
+            //check if internet connection is available: through the proxy setting the proxy host
+            //is looked up, else a public one; offline the look-up gives up after a few seconds
             try
             {
-                IPHostEntry hostInformation = System.Net.Dns.GetHostEntry("www.bing.com");
+                Uri remoteUri = new Uri(remoteUrl);
+                Uri proxyUri = client.Proxy != null ? client.Proxy.GetProxy(remoteUri) : remoteUri;
+                string lookupHost = proxyUri == null || proxyUri == remoteUri ? "www.bing.com" : proxyUri.Host;
+                bWasSuccessful = System.Net.Dns.GetHostAddressesAsync(lookupHost).Wait(5000);
             }
             catch
             {
@@ -143,7 +147,7 @@ namespace BookViewer
             //call the sender back
             if (Completed != null)
             {
-                Completed(!e.Cancelled, targetFile);
+                Completed(!e.Cancelled && e.Error == null, targetFile);
             }
         }
         #endregion

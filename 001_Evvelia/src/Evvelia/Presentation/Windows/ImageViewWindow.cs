@@ -112,7 +112,8 @@ namespace Evvelia.Presentation.Windows
                 }
 
                 // A copy, so the file is not kept open while it is shown.
-                using (var image = Image.FromFile(path))
+                using (var stream = File.OpenRead(path))
+                using (var image = Image.FromStream(stream))
                 {
                     this.imagePictureBox.Image = new Bitmap(image);
                 }

@@ -52,6 +52,7 @@ namespace Evvelia.Presentation.Windows
             System.Windows.Forms.TreeNode treeNode17 = new System.Windows.Forms.TreeNode("Canon Law", 0, 1);
             System.Windows.Forms.TreeNode treeNode18 = new System.Windows.Forms.TreeNode("Spirituality", 0, 1);
             System.Windows.Forms.TreeNode treeNode19 = new System.Windows.Forms.TreeNode("Sacred Architecture", 0, 1);
+            System.Windows.Forms.TreeNode treeNode20 = new System.Windows.Forms.TreeNode("Encyclopedia", 0, 1);
             this.contextVideoFavorites = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.contextOpenFavorite = new System.Windows.Forms.ToolStripMenuItem();
             this.contextDeleteVideo = new System.Windows.Forms.ToolStripMenuItem();
@@ -251,6 +252,10 @@ namespace Evvelia.Presentation.Windows
             treeNode19.Name = "SacredArchitectureNode";
             treeNode19.SelectedImageIndex = 1;
             treeNode19.Text = "Sacred Architecture";
+            treeNode20.ImageIndex = 0;
+            treeNode20.Name = "EncyclopediaNode";
+            treeNode20.SelectedImageIndex = 1;
+            treeNode20.Text = "Encyclopedia";
             this.treeDocumentLibrary.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
             treeNode1,
             treeNode2,
@@ -267,7 +272,8 @@ namespace Evvelia.Presentation.Windows
             treeNode16,
             treeNode17,
             treeNode18,
-            treeNode19});
+            treeNode19,
+            treeNode20});
             this.treeDocumentLibrary.SelectedImageIndex = 1;
             this.treeDocumentLibrary.Size = new System.Drawing.Size(233, 357);
             this.treeDocumentLibrary.TabIndex = 1;

@@ -109,10 +109,16 @@ namespace Evvelia.Presentation.Windows
 
             // Initialize Child Nodes
             InitLibraryFolder("Catechism", "CatechismNode", string.Empty, 15);
-            // This clears every child of DailyDevotionsNode, including the homily and calendar
-            // entries set up in the designer, and replaces them with the files in the Devotions
-            // folder.
+            // This clears every child of DailyDevotionsNode, so the homily and calendar entries
+            // set up in the designer are taken out first and put back after the files of the
+            // Devotions folder.
+            var devotionEntries = this.treeDocumentLibrary.Nodes.ContainsKey("DailyDevotionsNode") ?
+                this.treeDocumentLibrary.Nodes["DailyDevotionsNode"].Nodes.Cast<TreeNode>().Where(n => n.Name == "DailyHomilyNode" || n.Name == "CalendarNode").ToArray() : new TreeNode[0];
             InitLibraryFolder("Devotions", "DailyDevotionsNode", string.Empty, 22);
+            if (this.treeDocumentLibrary.Nodes.ContainsKey("DailyDevotionsNode"))
+            {
+                this.treeDocumentLibrary.Nodes["DailyDevotionsNode"].Nodes.AddRange(devotionEntries);
+            }
             InitLibraryFolderDeep("Apologetics", "ApologeticsNode", string.Empty, 19);
             InitLibraryFolderDeep("Encyclopedia", "EncyclopediaNode", string.Empty, 16);
             InitLibraryFolderDeep("ChurchFathers", "ChurchFathersNode", string.Empty, 17);
@@ -279,7 +285,7 @@ namespace Evvelia.Presentation.Windows
             {
                 if (e.Node.Parent.Name == "EncyclicalsNode" || e.Node.Parent.Name == "PrayersNode" ||
                     e.Node.Parent.Name == "CatechismNode" || e.Node.Parent.Name == "CanonLawNode" ||
-                    e.Node.Parent.Name == "LiturgyNode" || e.Node.Parent.Name == "EncyclopediaNode" ||
+                    e.Node.Parent.Name == "LiturgyNode" ||
                     e.Node.Parent.Name == "SacredMusicNode" || e.Node.Parent.Name == "CouncilsNode" ||
                     e.Node.Parent.Name == "SpiritualityNode" || e.Node.Parent.Name == "SacredArchitectureNode")
                 {
@@ -329,9 +335,9 @@ namespace Evvelia.Presentation.Windows
             else if (e.Node.Level == 2)
             {
                 // Favourite entries are matched on their direct parent because their grandparent
-                // is the Videos node.
+                // is the Videos node. Encyclopedia entries lie in subfolders, like the Church Fathers.
                 if (e.Node.Parent.Parent.Name == "ChurchFathersNode" || e.Node.Parent.Parent.Name == "ApologeticsNode"
-                    || e.Node.Parent.Name == "FavoriteVideoNode")
+                    || e.Node.Parent.Parent.Name == "EncyclopediaNode" || e.Node.Parent.Name == "FavoriteVideoNode")
                 {
                     this.OpenDocumentView(e);
                 }

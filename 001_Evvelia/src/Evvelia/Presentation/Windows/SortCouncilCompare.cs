@@ -39,16 +39,17 @@ namespace Evvelia.Presentation.Windows
 
             string[] ySplit = yString.Split(ch, StringSplitOptions.RemoveEmptyEntries);
             int val2 = Convert.ToInt32(ySplit[0], CultureInfo.InvariantCulture);
-            // Equal numbers return 1, never 0, so compare(a,b) and compare(b,a) both report
-            // greater; ties land in no fixed order.
-            if (val1 >= val2)
+            // Equal numbers count as equal.
+            if (val1 > val2)
             {
                 return 1;
             }
-            else
+            else if (val1 < val2)
             {
                 return -1;
             }
+
+            return 0;
         }
     }
 }
