@@ -373,13 +373,10 @@ namespace Evvelia.Presentation.Controls
         }
 
         /// <summary>
-        /// Gets or sets whether long lines wrap.
+        /// Gets or sets the editor's word wrap setting. The view wraps long lines as a browser does
+        /// (the pages keep a line whole with their own markup).
         /// </summary>
-        public bool WordWrap
-        {
-            get { return this.view.WordWrap; }
-            set { this.view.WordWrap = value; }
-        }
+        public bool WordWrap { get; set; }
 
         #endregion
 

@@ -32,6 +32,9 @@ namespace Evvelia.Presentation.Windows
             // The controls must exist before the culture callback sets their text, and dal must
             // exist before any search. The word constructor relies on this() having done both.
             InitializeComponent();
+            // Mono lays a ToolStripTextBox out at its preferred width, which is none here; the
+            // minimum width keeps the designer's 170.
+            this.queryBoxText.TextBox.MinimumSize = new System.Drawing.Size(170, 0);
             this.dal = new DataAccess();
             this.OnCultureRefreshCallback(Thread.CurrentThread.CurrentUICulture.Name);
         }
@@ -190,7 +193,7 @@ namespace Evvelia.Presentation.Windows
             try
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
-                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(culture);
                 this.btnSearchForWord.Text = this.resourceManager.GetString("LexiconWindowSearch");
                 this.LookUpOptionsButton.Text = this.resourceManager.GetString("ButtonAdvancedOptions");
                 this.TabText = this.resourceManager.GetString("LexiconWindowTitle");

@@ -509,7 +509,7 @@ namespace Evvelia.Presentation.Windows
             try
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(culture);
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(culture);
                 
                 this.btnBackPage.Text = this.resourceManager.GetString("WebPageWindowGoBack"); 
                 this.btnNextPage.Text = this.resourceManager.GetString("WebPageWindowGoForward"); 
