@@ -9,7 +9,7 @@ namespace Evvelia.Presentation.Controls
     /// A combo box whose drop-down is a checked list. Its text holds the names of the checked
     /// items joined by ValueSeparator.
     /// </summary>
-    public class CheckedComboBox : ComboBox
+    public class CheckedComboBox : ComboBox, IMessageFilter
     {
         #region Variables
 
@@ -138,6 +138,27 @@ namespace Evvelia.Presentation.Controls
             this.dropDown.Show(this.TopLevelControl as Form);
             this.dropDown.Activate();
             this.checkedListBox.Focus();
+            Application.AddMessageFilter(this);
+        }
+
+        /// <summary>
+        /// While the list is open, a mouse press outside it closes the list (the window is not
+        /// always told that it lost the focus).
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            const int WM_LBUTTONDOWN = 0x0201, WM_RBUTTONDOWN = 0x0204, WM_NCLBUTTONDOWN = 0x00A1;
+            if (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN || m.Msg == WM_NCLBUTTONDOWN)
+            {
+                Control target = Control.FromHandle(m.HWnd);
+                if (target == null || (target != this.dropDown && !this.dropDown.Contains(target)))
+                {
+                    this.DropDown_Deactivate(this, EventArgs.Empty);
+                    return target == this;
+                }
+            }
+
+            return false;
         }
 
         /// <summary>
@@ -145,6 +166,7 @@ namespace Evvelia.Presentation.Controls
         /// </summary>
         private void DropDown_Deactivate(object sender, EventArgs e)
         {
+            Application.RemoveMessageFilter(this);
             if (this.dropDown.Visible)
             {
                 this.dropDown.Hide();
@@ -196,6 +218,7 @@ namespace Evvelia.Presentation.Controls
         {
             if (disposing)
             {
+                Application.RemoveMessageFilter(this);
                 this.dropDown.Dispose();
             }
 
