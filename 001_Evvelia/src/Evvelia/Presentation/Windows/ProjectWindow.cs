@@ -677,7 +677,8 @@ namespace Evvelia.Presentation.Windows
         /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
         private void RemoveProjectButton_Click(object sender, EventArgs e)
         {
-            if (ProjectTreeView.SelectedNode != null)
+            // Only a project (a root node) is removed: a branch has no project, a record is removed on its own.
+            if (ProjectTreeView.SelectedNode != null && ProjectTreeView.SelectedNode.Level == 0)
             {
                 Project project = ProjectTreeView.SelectedNode.Tag as Project;
                 DialogResult result = MessageBox.Show("Are you sure you want to remove this project?", "This will delete all project data from this folder.", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
