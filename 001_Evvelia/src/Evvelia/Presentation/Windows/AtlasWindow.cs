@@ -66,6 +66,9 @@ namespace Evvelia.Presentation.Windows
             // minimum widths keep the designer's 100.
             textLatitudeInput.TextBox.MinimumSize = new Size(100, 0);
             textLongitudeInput.TextBox.MinimumSize = new Size(100, 0);
+            // Mono loses the anchor of a control that is hidden while the window is docked, so the
+            // comment box stays shown until Load hides it.
+            markerInformationTextBox.Visible = true;
             OnCultureRefreshCallback(CultureInfo.CurrentUICulture.Name);
 
             dal = new DataAccess();
@@ -82,6 +85,8 @@ namespace Evvelia.Presentation.Windows
             // Skips map and database setup when the form is shown in the designer.
             if (!DesignMode)
             {
+                markerInformationTextBox.Visible = false;
+
                 // Both paths rest on the current working directory, not on the executable's
                 // folder.
                 var cache = new MsSQLPureImageCache {ConnectionString = Path.Combine(Environment.CurrentDirectory, "Database")};
