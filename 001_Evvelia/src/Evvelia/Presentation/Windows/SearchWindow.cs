@@ -295,14 +295,15 @@ namespace Evvelia.Presentation.Windows
 
         /// <summary>
         /// Return runs a search from anywhere in the window, then still goes to the base handling.
+        /// Taken as a command key: Mono's tool strip keeps Return from the search box's dialog keys.
         /// </summary>
-        protected override bool ProcessDialogKey(Keys keyData)
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == Keys.Return)
             {
                 SearchButton_Click(this, EventArgs.Empty);
             }
-            return base.ProcessDialogKey(keyData);
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         public string Word
