@@ -28,7 +28,6 @@ namespace Evvelia.Presentation.Controls
             this.AllowUserToDeleteRows = false;
             this.AllowUserToResizeColumns = false;
             this.AllowUserToResizeRows = false;
-            this.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.MultiSelect = false;
             this.ReadOnly = true;
@@ -72,7 +71,7 @@ namespace Evvelia.Presentation.Controls
         #region Protected Methods
 
         /// <summary>
-        /// Shares the height among the weeks.
+        /// Shares the width and the height among the days and the weeks.
         /// </summary>
         /// <param name="e">event data</param>
         protected override void OnSizeChanged(EventArgs e)
@@ -154,10 +153,16 @@ namespace Evvelia.Presentation.Controls
         }
 
         /// <summary>
-        /// Makes the weeks fill the height below the column headers.
+        /// Makes the days share the width and the weeks fill the height below the column headers.
+        /// The widths are rounded down, so the grid never has a column to scroll to.
         /// </summary>
         private void SizeWeeks()
         {
+            foreach (DataGridViewColumn day in this.Columns)
+            {
+                day.Width = Math.Max(20, this.ClientSize.Width / 7);
+            }
+
             if (this.Rows.Count == 0)
             {
                 return;
