@@ -1360,7 +1360,16 @@ namespace Evvelia.Presentation.Windows
                     }
                 }
 
-                AdvancedSearch(this.databaseParameterGridView.Nodes, true);
+                // A library, book or language name that is not known throws in its look-up; the
+                // search is then logged and the results stay as they were.
+                try
+                {
+                    AdvancedSearch(this.databaseParameterGridView.Nodes, true);
+                }
+                catch (KeyNotFoundException ex)
+                {
+                    log.Write(Log.MsgType.Error, ex.Message, ex);
+                }
 
                 searchQuery = NodesToXml(databaseParameterGridView.Nodes, true);
                 TabText = this.searchToken + " ";
