@@ -43,7 +43,8 @@ namespace Evvelia.Presentation.Controls
         }
 
         /// <summary>
-        /// Gets or sets the node of the current row.
+        /// Gets the node of the selected row (Mono selects a row from its header without making it
+        /// current), else of the current row; sets the current and selected row.
         /// </summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -51,7 +52,7 @@ namespace Evvelia.Presentation.Controls
         {
             get
             {
-                return this.CurrentRow as TreeGridNode;
+                return (this.SelectedRows.Count > 0 ? this.SelectedRows[0] : this.CurrentRow) as TreeGridNode;
             }
 
             set
