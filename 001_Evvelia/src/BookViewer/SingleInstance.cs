@@ -3,19 +3,18 @@ namespace BookViewer
     using System;
     using System.Diagnostics;
     using System.IO;
-    using System.Windows.Forms;
 
     /// <summary>
     /// Tells the first running copy of the program from later ones, across processes. A lock file
-    /// beside the program holds the id of the process that runs; a named mutex would not do, as
-    /// Mono does not share one between processes.
+    /// in the working directory (the program's folder, whose database it opens) holds the id of the
+    /// process that runs; a named mutex would not do, as Mono does not share one between processes.
     /// </summary>
     public sealed class SingleInstance : IDisposable
     {
         /// <summary>
         /// Path of the lock file.
         /// </summary>
-        private readonly string lockFile = Path.Combine(Application.StartupPath, "EvveliaUI.lock");
+        private readonly string lockFile = Path.Combine(Environment.CurrentDirectory, "EvveliaUI.lock");
 
         /// <summary>
         /// Whether this copy is the first one.
