@@ -128,10 +128,10 @@ namespace Evvelia.Presentation.Windows
 
         private void OptionsPropertyGrid_PropertyValueChanged(object sender, PropertyValueChangedEventArgs e)
         {
-            // Each change is routed by the label of its category, and the first match returns, so
-            // one edit sets one category's refresh value. Renaming a category in the grid stops it
-            // from matching here.
-            if (e.ChangedItem.Parent.Label == "Document View")
+            // Each change is routed by the label of its category (the localized window title that
+            // AppSettings names the category by), and the first match returns, so one edit sets
+            // one category's refresh value.
+            if (e.ChangedItem.Parent.Label == resourceManager.GetString("VerseWindowTitle"))
             {
                 appSettings.SettingsChanged = RefreshWindowType.DocumentViewer;
                 // This test uses the property's type name, not its label.
@@ -143,7 +143,7 @@ namespace Evvelia.Presentation.Windows
                 return;
             }
 
-            if (e.ChangedItem.Parent.Label == "Cross Reference")
+            if (e.ChangedItem.Parent.Label == resourceManager.GetString("CrossReferenceWindowTitle"))
             {
                 appSettings.SettingsChanged = RefreshWindowType.CrossReference;
                 //We must refresh the documents in the BookDocWindow(s) in order to insure proper cross-reference buttons displayed
@@ -151,13 +151,13 @@ namespace Evvelia.Presentation.Windows
                 return;
             }
 
-            if (e.ChangedItem.Parent.Label == "Notebook")
+            if (e.ChangedItem.Parent.Label == resourceManager.GetString("NoteBookWindowTitle"))
             {
                 appSettings.SettingsChanged = RefreshWindowType.Notebook;
                 return;
             }
 
-            if (e.ChangedItem.Parent.Label == "Bookmark")
+            if (e.ChangedItem.Parent.Label == resourceManager.GetString("BookMarkWindowTitle"))
             {
                 appSettings.SettingsChanged = RefreshWindowType.Bookmark;
                 //We must refresh the documents in the BookDocWindow(s) in order to insure proper bookmark buttons displayed
@@ -165,13 +165,13 @@ namespace Evvelia.Presentation.Windows
                 return;
             }
 
-            if (e.ChangedItem.Parent.Label == "History")
+            if (e.ChangedItem.Parent.Label == resourceManager.GetString("HistoryWindowTitle"))
             {
                 appSettings.SettingsChanged = RefreshWindowType.History;
                 return;
             }
 
-            if (e.ChangedItem.Parent.Label == "Map")
+            if (e.ChangedItem.Parent.Label == resourceManager.GetString("AtlasWindowTitle"))
             {
                 appSettings.SettingsChanged = RefreshWindowType.Map;
                 return;
