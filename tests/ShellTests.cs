@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Evvelia.Common.Configuration;
+using Evvelia.Common.Types;
 using Evvelia.Presentation.UI;
 using Evvelia.Presentation.Windows;
 using WeifenLuo.WinFormsUI.Docking;
@@ -33,6 +34,34 @@ namespace Evvelia.Tests
                 Assert.True(window.Visible);
                 Assert.IsType<PlainTheme>(window.dockPanel.Theme);
                 Assert.Equal("Scripture", Item(window, "menuScripture").Text.Replace("&", string.Empty));
+                Assert.Empty(window.dockPanel.Contents.OfType<AdvertWindow>());
+            });
+        }
+
+        [Fact]
+        public void UnlicensedCopyGetsTheAdvertAfterFiveStarts()
+        {
+            RunProgram(window => Assert.Equal(DockState.DockTopAutoHide, window.dockPanel.Contents.OfType<AdvertWindow>().Single().DockState), 5);
+        }
+
+        [Fact]
+        public void OptionChangeIsSentForItsCategory()
+        {
+            RunProgram(window =>
+            {
+                Item(window, "menuToolsOpenOptions").PerformClick();
+                OptionWindow options = window.dockPanel.Contents.OfType<OptionWindow>().Single();
+                PropertyGrid grid = (PropertyGrid)typeof(OptionWindow).GetField("propertyGrid1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(options);
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                {
+                    root = root.Parent;
+                }
+
+                GridItem showCities = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Single(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == "ShowCities");
+                AppSettings.Instance.SettingsChanged = RefreshWindowType.None;
+                typeof(OptionWindow).GetMethod("OptionsPropertyGrid_PropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(options, new object[] { grid, new PropertyValueChangedEventArgs(showCities, true) });
+                Assert.Equal(RefreshWindowType.Map, AppSettings.Instance.SettingsChanged);
             });
         }
 
@@ -106,13 +135,14 @@ namespace Evvelia.Tests
         }
 
         /// <summary>
-        /// Runs Program.Main; once its main window has been shown for a moment the steps run on
-        /// its UI thread, then the window closes. No tip of the day and no update at this start.
+        /// Runs Program.Main after the given number of earlier starts; once its main window has
+        /// been shown for a moment the steps run on its UI thread, then the window closes. No tip
+        /// of the day and no update at this start.
         /// </summary>
-        private static void RunProgram(Action<ParentWindow> steps)
+        private static void RunProgram(Action<ParentWindow> steps, int starts = 0)
         {
             AppSettings.Instance.ShowTipOfDay = false;
-            AppSettings.Instance.ApplicationStarts = 0;
+            AppSettings.Instance.ApplicationStarts = starts;
             Exception failure = null;
             bool ran = false;
 
