@@ -143,6 +143,9 @@ namespace Evvelia.Tests
         {
             AppSettings.Instance.ShowTipOfDay = false;
             AppSettings.Instance.ApplicationStarts = starts;
+
+            // A copy left running by a failed test would hold the single-instance lock.
+            File.Delete(Path.Combine(Environment.CurrentDirectory, "EvveliaUI.lock"));
             Exception failure = null;
             bool ran = false;
 
@@ -174,10 +177,17 @@ namespace Evvelia.Tests
                     window.Close();
                 };
                 // Mono starts a timer only on a thread that already has its message queue, so
-                // it starts once the program's message loop runs.
+                // it starts once the program's message loop runs (Idle is raised by every UI
+                // thread, hence the check).
+                Thread ui = Thread.CurrentThread;
                 EventHandler idle = null;
                 idle = (sender, e) =>
                 {
+                    if (Thread.CurrentThread != ui)
+                    {
+                        return;
+                    }
+
                     Application.Idle -= idle;
                     timer.Start();
                 };
