@@ -12,6 +12,10 @@ using Evvelia.Presentation.Windows;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
+// Mono runs one Windows Forms message loop at a time reliably: the program's loop here and RendaVio's
+// (RendaVioTests, another collection) must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Evvelia.Tests
 {
     /// <summary>
@@ -141,6 +145,7 @@ namespace Evvelia.Tests
         /// </summary>
         private static void RunProgram(Action<ParentWindow> steps, int starts = 0)
         {
+            UiThread.Start();
             AppSettings.Instance.ShowTipOfDay = false;
             AppSettings.Instance.ApplicationStarts = starts;
 
