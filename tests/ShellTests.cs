@@ -12,10 +12,6 @@ using Evvelia.Presentation.Windows;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
-// Mono runs one Windows Forms message loop at a time reliably: the program's loop here and RendaVio's
-// (RendaVioTests, another collection) must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Evvelia.Tests
 {
     /// <summary>
