@@ -25,59 +25,65 @@ namespace Evvelia.Tests
         [Fact]
         public void GoingToAVersesPlacesPutsTheirMarkersOnTheMap()
         {
-            // The places of Exodus 1:1, as VerseWindow reads them before it calls GoToAtlas.
-            List<VerseAtlasMapping> places = new DataAccess().GetVerseAtlasMappingExtendedItems(new List<byte> { 1 }, 2, 1, 1, 0, 1)
-                .Where(n => n.VerseId == 1).ToList();
-            Assert.NotEmpty(places);
-
-            using (AtlasWindow window = new AtlasWindow())
+            UiThread.Run(() =>
             {
-                window.Show();
-                GMapControl map = window.Controls.OfType<ToolStripContainer>().Single().ContentPanel.Controls.OfType<GMapControl>().Single();
-                foreach (VerseAtlasMapping place in places)
-                {
-                    window.GoToAtlas(place);
+                // The places of Exodus 1:1, as VerseWindow reads them before it calls GoToAtlas.
+                List<VerseAtlasMapping> places = new DataAccess().GetVerseAtlasMappingExtendedItems(new List<byte> { 1 }, 2, 1, 1, 0, 1)
+                    .Where(n => n.VerseId == 1).ToList();
+                Assert.NotEmpty(places);
 
-                    Assert.Equal(place.Latitude, map.Position.Lat);
-                    Assert.Equal(place.Longitude, map.Position.Lng);
-                    GMapMarker marker = map.Overlays.Single(n => n.Id == "BibleSites").Markers
-                        .Single(n => ((Atlas)n.Tag).AtlasId == place.AtlasId);
-                    Assert.True(marker.IsVisible);
-                    Assert.Equal(MarkerTooltipMode.Always, marker.ToolTipMode);
+                using (AtlasWindow window = new AtlasWindow())
+                {
+                    window.Show();
+                    GMapControl map = window.Controls.OfType<ToolStripContainer>().Single().ContentPanel.Controls.OfType<GMapControl>().Single();
+                    foreach (VerseAtlasMapping place in places)
+                    {
+                        window.GoToAtlas(place);
+
+                        Assert.Equal(place.Latitude, map.Position.Lat);
+                        Assert.Equal(place.Longitude, map.Position.Lng);
+                        GMapMarker marker = map.Overlays.Single(n => n.Id == "BibleSites").Markers
+                            .Single(n => ((Atlas)n.Tag).AtlasId == place.AtlasId);
+                        Assert.True(marker.IsVisible);
+                        Assert.Equal(MarkerTooltipMode.Always, marker.ToolTipMode);
+                    }
                 }
-            }
+            });
         }
 
         [Fact]
         public void SavedMarkerIsReadBackAndDeletedInACommaDecimalCulture()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
-            try
+            UiThread.Run(() =>
             {
-                using (AtlasWindow window = new AtlasWindow())
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+                try
                 {
-                    window.Show();
-                    ToolStrip bar = window.Controls.OfType<ToolStripContainer>().Single().TopToolStripPanel.Controls.OfType<ToolStrip>().Single(n => n.Name == "addMarkerToolBar");
-                    bar.Items["textLatitudeInput"].Text = "31.7043";
-                    bar.Items["textLongitudeInput"].Text = "35.2076";
-                    bar.Items["textAtlasNameInput"].Text = "Test well";
+                    using (AtlasWindow window = new AtlasWindow())
+                    {
+                        window.Show();
+                        ToolStrip bar = window.Controls.OfType<ToolStripContainer>().Single().TopToolStripPanel.Controls.OfType<ToolStrip>().Single(n => n.Name == "addMarkerToolBar");
+                        bar.Items["textLatitudeInput"].Text = "31.7043";
+                        bar.Items["textLongitudeInput"].Text = "35.2076";
+                        bar.Items["textAtlasNameInput"].Text = "Test well";
 
-                    bar.Items["buttonSaveAtlas"].PerformClick();
-                    Atlas saved = new DataAccess().GetAtlasItems().Single(n => n.Title == "Test well");
-                    Assert.True(saved.UserCreated);
-                    Assert.Equal(31.7043, saved.Latitude);
+                        bar.Items["buttonSaveAtlas"].PerformClick();
+                        Atlas saved = new DataAccess().GetAtlasItems().Single(n => n.Title == "Test well");
+                        Assert.True(saved.UserCreated);
+                        Assert.Equal(31.7043, saved.Latitude);
 
-                    bar.Items["buttonRemoveAtlas"].PerformClick();
-                    Assert.DoesNotContain(new DataAccess().GetAtlasItems(), n => n.Title == "Test well");
+                        bar.Items["buttonRemoveAtlas"].PerformClick();
+                        Assert.DoesNotContain(new DataAccess().GetAtlasItems(), n => n.Title == "Test well");
+                    }
                 }
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-                Thread.CurrentThread.CurrentUICulture = uiCulture;
-            }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    Thread.CurrentThread.CurrentUICulture = uiCulture;
+                }
+            });
         }
     }
 }

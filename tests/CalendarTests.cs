@@ -36,28 +36,31 @@ namespace Evvelia.Tests
         [Fact]
         public void MonthLoadsItsDaysFromTheDatabaseWithTheMovableFeasts()
         {
-            using (CalendarDayWindow window = new CalendarDayWindow())
+            UiThread.Run(() =>
             {
-                ToolStrip toolStrip = window.Controls.OfType<ToolStrip>().First(strip => !(strip is StatusStrip));
-                DateTimePicker picker = (DateTimePicker)toolStrip.Items.OfType<ToolStripControlHost>().First().Control;
-                Calendar calendar = window.Controls.OfType<SplitContainer>().First().Panel1.Controls.OfType<Calendar>().First();
+                using (CalendarDayWindow window = new CalendarDayWindow())
+                {
+                    ToolStrip toolStrip = window.Controls.OfType<ToolStrip>().First(strip => !(strip is StatusStrip));
+                    DateTimePicker picker = (DateTimePicker)toolStrip.Items.OfType<ToolStripControlHost>().First().Control;
+                    Calendar calendar = window.Controls.OfType<SplitContainer>().First().Panel1.Controls.OfType<Calendar>().First();
 
-                picker.Value = new DateTime(2026, 12, 15);
+                    picker.Value = new DateTime(2026, 12, 15);
 
-                // All of December, with 29 February 2027 (a common year) skipped, not ending the load.
-                Assert.Equal(31, calendar.CalendarItems.Count(n => n.StartTime.Year == 2026 && n.StartTime.Month == 12));
-                CalendarItem gaudete = calendar.CalendarItems.Single(n => n.StartTime.Date == new DateTime(2026, 12, 13));
-                Assert.Equal("3rd Sunday of Advent\n(Gaudete Sunday)", gaudete.Description);
-                Assert.True(gaudete.IsHolyDay);
-                CalendarItem emberFriday = calendar.CalendarItems.Single(n => n.StartTime.Date == new DateTime(2026, 12, 18));
-                Assert.True(emberFriday.IsDayOfFast && emberFriday.IsDayOfAbstinence);
-                Assert.StartsWith("Dominical Letter D\n", calendar.CalendarItems.Single(n => n.StartTime.Date == new DateTime(2026, 12, 1)).Description);
+                    // All of December, with 29 February 2027 (a common year) skipped, not ending the load.
+                    Assert.Equal(31, calendar.CalendarItems.Count(n => n.StartTime.Year == 2026 && n.StartTime.Month == 12));
+                    CalendarItem gaudete = calendar.CalendarItems.Single(n => n.StartTime.Date == new DateTime(2026, 12, 13));
+                    Assert.Equal("3rd Sunday of Advent\n(Gaudete Sunday)", gaudete.Description);
+                    Assert.True(gaudete.IsHolyDay);
+                    CalendarItem emberFriday = calendar.CalendarItems.Single(n => n.StartTime.Date == new DateTime(2026, 12, 18));
+                    Assert.True(emberFriday.IsDayOfFast && emberFriday.IsDayOfAbstinence);
+                    Assert.StartsWith("Dominical Letter D\n", calendar.CalendarItems.Single(n => n.StartTime.Date == new DateTime(2026, 12, 1)).Description);
 
-                // The next month is January 2027; its grid still shows 27 to 31 December 2026.
-                toolStrip.Items["buttonNextMonth"].PerformClick();
-                Assert.Equal(new DateTime(2027, 1, 15), calendar.StartTime.Date);
-                Assert.Contains(calendar.CalendarItems, n => n.StartTime.Date == new DateTime(2026, 12, 31));
-            }
+                    // The next month is January 2027; its grid still shows 27 to 31 December 2026.
+                    toolStrip.Items["buttonNextMonth"].PerformClick();
+                    Assert.Equal(new DateTime(2027, 1, 15), calendar.StartTime.Date);
+                    Assert.Contains(calendar.CalendarItems, n => n.StartTime.Date == new DateTime(2026, 12, 31));
+                }
+            });
         }
     }
 }

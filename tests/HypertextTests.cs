@@ -30,66 +30,78 @@ namespace Evvelia.Tests
         [Fact]
         public void PageGivesTheElementUnderAPointAndTheSelectedText()
         {
-            using (Form form = new Form())
+            UiThread.Run(() =>
             {
-                HypertextBox box = new HypertextBox { Dock = DockStyle.Fill };
-                form.Controls.Add(box);
-                box.DocumentText = "<html><body><span lid=\"1\" id=\"3\"><font> In the beginning </font></span>" +
-                    "<a href=\"bookmark:42\" name=\"3\"><img src=\"bookmark_blueicon.png\"></a></body></html>";
-                form.Show();
-                Application.DoEvents();
-                Assert.Equal(ReadyState.Complete, box.ReadyState);
+                using (Form form = new Form())
+                {
+                    HypertextBox box = new HypertextBox { Dock = DockStyle.Fill };
+                    form.Controls.Add(box);
+                    box.DocumentText = "<html><body><span lid=\"1\" id=\"3\"><font> In the beginning </font></span>" +
+                        "<a href=\"bookmark:42\" name=\"3\"><img src=\"bookmark_blueicon.png\"></a></body></html>";
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal(ReadyState.Complete, box.ReadyState);
 
-                RichTextBox view = (RichTextBox)box.Controls[0];
-                Point icon = view.GetPositionFromCharIndex(view.Text.IndexOf('\u25CF'));
-                var element = box.Document.GetElementFromPoint(new Point(icon.X + 3, icon.Y + 4));
-                Assert.Equal("IMG", element.TagName);
-                Assert.Equal("bookmark:42", element.Parent.GetAttribute("href"));
-                Point word = view.GetPositionFromCharIndex(view.Text.IndexOf("beginning"));
-                Assert.Equal("3", box.Document.GetElementFromPoint(new Point(word.X + 3, word.Y + 4)).Parent.GetAttribute("id"));
+                    RichTextBox view = (RichTextBox)box.Controls[0];
+                    Point icon = view.GetPositionFromCharIndex(view.Text.IndexOf('\u25CF'));
+                    var element = box.Document.GetElementFromPoint(new Point(icon.X + 3, icon.Y + 4));
+                    Assert.Equal("IMG", element.TagName);
+                    Assert.Equal("bookmark:42", element.Parent.GetAttribute("href"));
+                    Point word = view.GetPositionFromCharIndex(view.Text.IndexOf("beginning"));
+                    Assert.Equal("3", box.Document.GetElementFromPoint(new Point(word.X + 3, word.Y + 4)).Parent.GetAttribute("id"));
 
-                IHTMLSelectionObject selection = ((IHTMLDocument2)box.Document.DomDocument).selection;
-                Assert.Equal("None", selection.type);
-                box.SelectVerseRightClick("In the beginning");
-                Assert.Equal("In the beginning", ((IHTMLTxtRange)selection.createRange()).text);
-            }
+                    IHTMLSelectionObject selection = ((IHTMLDocument2)box.Document.DomDocument).selection;
+                    Assert.Equal("None", selection.type);
+                    box.SelectVerseRightClick("In the beginning");
+                    Assert.Equal("In the beginning", ((IHTMLTxtRange)selection.createRange()).text);
+                }
+            });
         }
 
         [Fact]
         public void WebPageWindowShowsLocalPagesAndGoesBack()
         {
-            using (WebPageWindow window = new WebPageWindow())
+            UiThread.Run(() =>
             {
-                window.SetDocument(@".\Help\Abbreviations.htm");
-                window.SetDocument(@".\Devotions\Holy Rosary.htm");
-                Assert.Equal("Holy Rosary", window.Text);
+                using (WebPageWindow window = new WebPageWindow())
+                {
+                    window.SetDocument(@".\Help\Abbreviations.htm");
+                    window.SetDocument(@".\Devotions\Holy Rosary.htm");
+                    Assert.Equal("Holy Rosary", window.Text);
 
-                window.GetType().GetMethod("btnBackPage_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
-                Assert.Equal("Abbreviations", window.Text);
-                Assert.Contains("Genesis", Field<HypertextBox>(window, "BookHypertextBox").BodyText);
-            }
+                    window.GetType().GetMethod("btnBackPage_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("Abbreviations", window.Text);
+                    Assert.Contains("Genesis", Field<HypertextBox>(window, "BookHypertextBox").BodyText);
+                }
+            });
         }
 
         [Fact]
         public void LexiconWindowLooksAWordUp()
         {
-            AppSettings.Instance.LookupEnglish = true;
-            using (LexiconWindow window = new LexiconWindow("light"))
+            UiThread.Run(() =>
             {
-                Assert.Contains("That by which things are seen", Field<HypertextBox>(window, "BookDictionaryHypertextBox").BodyText);
-                window.Word = "nosuchword";
-                window.ExecuteSearch();
-                Assert.Equal(string.Empty, Field<HypertextBox>(window, "BookDictionaryHypertextBox").BodyText);
-            }
+                AppSettings.Instance.LookupEnglish = true;
+                using (LexiconWindow window = new LexiconWindow("light"))
+                {
+                    Assert.Contains("That by which things are seen", Field<HypertextBox>(window, "BookDictionaryHypertextBox").BodyText);
+                    window.Word = "nosuchword";
+                    window.ExecuteSearch();
+                    Assert.Equal(string.Empty, Field<HypertextBox>(window, "BookDictionaryHypertextBox").BodyText);
+                }
+            });
         }
 
         [Fact]
         public void AdvertWindowShowsTheFeed()
         {
-            using (AdvertWindow window = new AdvertWindow())
+            UiThread.Run(() =>
             {
-                Assert.Contains("Register Evvelia Bible Study", Field<HypertextBox>(window, "BookAdvertHypertextBox").BodyText);
-            }
+                using (AdvertWindow window = new AdvertWindow())
+                {
+                    Assert.Contains("Register Evvelia Bible Study", Field<HypertextBox>(window, "BookAdvertHypertextBox").BodyText);
+                }
+            });
         }
     }
 }

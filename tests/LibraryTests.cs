@@ -32,57 +32,63 @@ namespace Evvelia.Tests
         [Fact]
         public void TreeListsTheSampleLibrariesWithTheirBooks()
         {
-            using (LibraryWindow window = new LibraryWindow())
+            UiThread.Run(() =>
             {
-                TreeNode scripture = Field<TreeView>(window, "treeDocumentLibrary").Nodes["ScriptureNode"];
-
-                Assert.Equal(new[] { "Douay Rheims OT", "Latin Vulgate OT" }, scripture.Nodes.Cast<TreeNode>().Select(n => n.Text));
-                foreach (TreeNode library in scripture.Nodes)
+                using (LibraryWindow window = new LibraryWindow())
                 {
-                    Assert.Equal(new[] { "Genesis", "Exodus" }, library.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    TreeNode scripture = Field<TreeView>(window, "treeDocumentLibrary").Nodes["ScriptureNode"];
+
+                    Assert.Equal(new[] { "Douay Rheims OT", "Latin Vulgate OT" }, scripture.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    foreach (TreeNode library in scripture.Nodes)
+                    {
+                        Assert.Equal(new[] { "Genesis", "Exodus" }, library.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    }
                 }
-            }
+            });
         }
 
         [Fact]
         public void ProjectIsExportedRemovedImportedAndOpensItsBookmarkAgain()
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dat");
-            DataAccess dal = new DataAccess();
-            Project record = new Project { Name = "Library Test", ProjectId = Encryption.GetMD5HashGuid("LIBRARY TEST"), Type = ProjectType.BookMark, RecordId = new Guid("6f9619ff-8b86-d011-b42d-00c04fc9000a") };
-            using (Form host = new Form())
+            UiThread.Run(() =>
             {
-                DockPanel dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new PlainTheme() };
-                host.IsMdiContainer = true;
-                host.Controls.Add(dockPanel);
-                host.Show();
-                ProjectWindow window = new ProjectWindow();
-                window.Show(dockPanel, DockState.DockLeft);
-                typeof(ProjectWindow).GetField("dockPanel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, dockPanel);
-                TreeView tree = Field<TreeView>(window, "ProjectTreeView");
-                ToolStripButton refresh = Field<ToolStripButton>(window, "buttonRefresh");
-                try
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dat");
+                DataAccess dal = new DataAccess();
+                Project record = new Project { Name = "Library Test", ProjectId = Encryption.GetMD5HashGuid("LIBRARY TEST"), Type = ProjectType.BookMark, RecordId = new Guid("6f9619ff-8b86-d011-b42d-00c04fc9000a") };
+                using (Form host = new Form())
                 {
-                    window.AddRecordToProject(record);
-                    dal.ExportProjects(file);
-                    dal.DeleteProject(record.ProjectId, null);
-                    refresh.PerformClick();
-                    Assert.False(tree.Nodes.ContainsKey(record.ProjectId.ToString()));
+                    DockPanel dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new PlainTheme() };
+                    host.IsMdiContainer = true;
+                    host.Controls.Add(dockPanel);
+                    host.Show();
+                    ProjectWindow window = new ProjectWindow();
+                    window.Show(dockPanel, DockState.DockLeft);
+                    typeof(ProjectWindow).GetField("dockPanel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, dockPanel);
+                    TreeView tree = Field<TreeView>(window, "ProjectTreeView");
+                    ToolStripButton refresh = Field<ToolStripButton>(window, "buttonRefresh");
+                    try
+                    {
+                        window.AddRecordToProject(record);
+                        dal.ExportProjects(file);
+                        dal.DeleteProject(record.ProjectId, null);
+                        refresh.PerformClick();
+                        Assert.False(tree.Nodes.ContainsKey(record.ProjectId.ToString()));
 
-                    dal.ImportProjects(file);
-                    refresh.PerformClick();
-                    tree.SelectedNode = tree.Nodes[record.ProjectId.ToString()].Nodes[record.ProjectId + "BookMark"].Nodes[record.RecordId.ToString()];
-                    Field<ToolStripMenuItem>(window, "contextGoToBookMark").PerformClick();
+                        dal.ImportProjects(file);
+                        refresh.PerformClick();
+                        tree.SelectedNode = tree.Nodes[record.ProjectId.ToString()].Nodes[record.ProjectId + "BookMark"].Nodes[record.RecordId.ToString()];
+                        Field<ToolStripMenuItem>(window, "contextGoToBookMark").PerformClick();
 
-                    VerseWindow verses = dockPanel.Contents.OfType<VerseWindow>().Single();
-                    Assert.Contains("In the beginning God created heaven, and earth.", Field<HypertextBox>(verses, "BookHypertextBox").DocumentText);
+                        VerseWindow verses = dockPanel.Contents.OfType<VerseWindow>().Single();
+                        Assert.Contains("In the beginning God created heaven, and earth.", Field<HypertextBox>(verses, "BookHypertextBox").DocumentText);
+                    }
+                    finally
+                    {
+                        dal.DeleteProject(record.ProjectId, null);
+                        File.Delete(file);
+                    }
                 }
-                finally
-                {
-                    dal.DeleteProject(record.ProjectId, null);
-                    File.Delete(file);
-                }
-            }
+            });
         }
     }
 }

@@ -32,98 +32,110 @@ namespace Evvelia.Tests
         [Fact]
         public void BookmarkAddedExportedRemovedAndImportedComesBack()
         {
-            string module = Path.Combine(this.fixture.Folder, "bookmarks.dat");
-            BookMark bookMark = new BookMark { BookMarkId = Guid.NewGuid(), LibraryId = 1, BookId = 1, ChapterId = 1, VerseId = 2, Range = 1, UserCreated = true, Footnote = "<p>Second verse</p>" };
-            using (BookMarkWindow window = new BookMarkWindow())
+            UiThread.Run(() =>
             {
-                CheckedListBox list = Field<CheckedListBox>(window, "BookmarkListBox");
-                window.AddBookmark(bookMark);
+                string module = Path.Combine(this.fixture.Folder, "bookmarks.dat");
+                BookMark bookMark = new BookMark { BookMarkId = Guid.NewGuid(), LibraryId = 1, BookId = 1, ChapterId = 1, VerseId = 2, Range = 1, UserCreated = true, Footnote = "<p>Second verse</p>" };
+                using (BookMarkWindow window = new BookMarkWindow())
+                {
+                    CheckedListBox list = Field<CheckedListBox>(window, "BookmarkListBox");
+                    window.AddBookmark(bookMark);
 
-                Answer(f => FileDialog(f, module));
-                Call(window, "ExportBookmarksButton_Click");
-                list.SetItemChecked(list.Items.IndexOf(bookMark), true);
-                Call(window, "BookmarkRemove_Click");
-                Assert.Empty(this.dal.GetBookMarkExtendedItems(bookMark.BookMarkId));
+                    Answer(f => FileDialog(f, module));
+                    Call(window, "ExportBookmarksButton_Click");
+                    list.SetItemChecked(list.Items.IndexOf(bookMark), true);
+                    Call(window, "BookmarkRemove_Click");
+                    Assert.Empty(this.dal.GetBookMarkExtendedItems(bookMark.BookMarkId));
 
-                Answer(f => FileDialog(f, module));
-                Call(window, "ImportBookmarksButton_Click");
-                Assert.Equal("<p>Second verse</p>", this.dal.GetBookMarkExtendedItems(bookMark.BookMarkId).Single().Footnote);
-                Assert.Contains(list.Items.Cast<BookMark>(), b => b.BookMarkId == bookMark.BookMarkId);
-            }
+                    Answer(f => FileDialog(f, module));
+                    Call(window, "ImportBookmarksButton_Click");
+                    Assert.Equal("<p>Second verse</p>", this.dal.GetBookMarkExtendedItems(bookMark.BookMarkId).Single().Footnote);
+                    Assert.Contains(list.Items.Cast<BookMark>(), b => b.BookMarkId == bookMark.BookMarkId);
+                }
 
-            this.dal.DeleteBookMark(bookMark.BookMarkId);
+                this.dal.DeleteBookMark(bookMark.BookMarkId);
+            });
         }
 
         [Fact]
         public void CrossReferenceAddedShowsFromBothVersesAndIsRemovedFromBoth()
         {
-            CreateCrossReferenceDialog dialog = new CreateCrossReferenceDialog(new ViewState { VerseId = 3 });
-            Field<BookIndexControl>(dialog, "targetBookIndexControl").BookIndex = new ViewState { ChapterId = 2, VerseId = 2, Range = 2 };
-            Call(dialog, "AddButton_Click");
-            Assert.Equal(1, dialog.Source.Range);
-            Assert.Equal(2, dialog.Target.Range);
-
-            using (CrossReferenceWindow window = new CrossReferenceWindow())
+            UiThread.Run(() =>
             {
-                window.AddCrossReference(dialog.Source, dialog.Target);
-                Assert.Contains(Field<CheckedListBox>(window, "BookReferenceSource").Items.Cast<CrossReference>(), c => c.CrossReferenceId == dialog.Source.CrossReferenceId);
-                Assert.Equal(dialog.Target.CrossReferenceId, this.dal.GetCrossReferenceExtendedItems(false, dialog.Source.CrossReferenceId).Single().CrossReferenceId);
-                Assert.Equal(dialog.Source.CrossReferenceId, this.dal.GetCrossReferenceExtendedItems(false, dialog.Target.CrossReferenceId).Single().CrossReferenceId);
+                CreateCrossReferenceDialog dialog = new CreateCrossReferenceDialog(new ViewState { VerseId = 3 });
+                Field<BookIndexControl>(dialog, "targetBookIndexControl").BookIndex = new ViewState { ChapterId = 2, VerseId = 2, Range = 2 };
+                Call(dialog, "AddButton_Click");
+                Assert.Equal(1, dialog.Source.Range);
+                Assert.Equal(2, dialog.Target.Range);
 
-                Answer(f => Click(f as ChooseCrossReferenceDialog, "buttonOk"));
-                window.GetType().GetMethod("RemoveCrossReference", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { dialog.Source });
-                Assert.Empty(this.dal.GetCrossReferenceExtendedItems(false, dialog.Source.CrossReferenceId));
-                Assert.Empty(this.dal.GetCrossReferenceExtendedItems(false, dialog.Target.CrossReferenceId));
-            }
+                using (CrossReferenceWindow window = new CrossReferenceWindow())
+                {
+                    window.AddCrossReference(dialog.Source, dialog.Target);
+                    Assert.Contains(Field<CheckedListBox>(window, "BookReferenceSource").Items.Cast<CrossReference>(), c => c.CrossReferenceId == dialog.Source.CrossReferenceId);
+                    Assert.Equal(dialog.Target.CrossReferenceId, this.dal.GetCrossReferenceExtendedItems(false, dialog.Source.CrossReferenceId).Single().CrossReferenceId);
+                    Assert.Equal(dialog.Source.CrossReferenceId, this.dal.GetCrossReferenceExtendedItems(false, dialog.Target.CrossReferenceId).Single().CrossReferenceId);
+
+                    Answer(f => Click(f as ChooseCrossReferenceDialog, "buttonOk"));
+                    window.GetType().GetMethod("RemoveCrossReference", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { dialog.Source });
+                    Assert.Empty(this.dal.GetCrossReferenceExtendedItems(false, dialog.Source.CrossReferenceId));
+                    Assert.Empty(this.dal.GetCrossReferenceExtendedItems(false, dialog.Target.CrossReferenceId));
+                }
+            });
         }
 
         [Fact]
         public void NoteWrittenSavedAndOpenedAgainKeepsTextAndReferenceUntilDeleted()
         {
-            string folder = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = this.fixture.Folder;
-            NoteBook saved;
-            using (NoteBookWindow window = new NoteBookWindow())
+            UiThread.Run(() =>
             {
-                Call(window, "NewToolStripMenuItem_Click");
-                Field<HypertextBox>(window, "noteBookEditor").DocumentText = "<html><body><p>In the beginning</p></body></html>";
-                Call(window, "NoteBookSaveButton_Click");
-                saved = Field<NoteBook>(window, "noteBookContext");
-                Answer(f => this.PickReference(f as CreateNoteBookDialog));
-                Call(window, "EditButton_Click");
-            }
+                string folder = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = this.fixture.Folder;
+                NoteBook saved;
+                using (NoteBookWindow window = new NoteBookWindow())
+                {
+                    Call(window, "NewToolStripMenuItem_Click");
+                    Field<HypertextBox>(window, "noteBookEditor").DocumentText = "<html><body><p>In the beginning</p></body></html>";
+                    Call(window, "NoteBookSaveButton_Click");
+                    saved = Field<NoteBook>(window, "noteBookContext");
+                    Answer(f => this.PickReference(f as CreateNoteBookDialog));
+                    Call(window, "EditButton_Click");
+                }
 
-            Environment.CurrentDirectory = folder;
-            using (NoteBookWindow window = new NoteBookWindow())
-            {
-                NoteBook opened = this.dal.GetNoteBookItems(saved.NoteBookId).Single();
-                Assert.Equal((byte?)2, opened.BookId);
-                window.Initialize(opened);
-                Assert.Contains("In the beginning", Field<HypertextBox>(window, "noteBookEditor").DocumentText);
-                Assert.Equal("Reading test", Field<ToolStripStatusLabel>(window, "titleStatusLabel").Text);
-                Assert.EndsWith("1:2", Field<ToolStripStatusLabel>(window, "referenceStatusLabel").Text);
+                Environment.CurrentDirectory = folder;
+                using (NoteBookWindow window = new NoteBookWindow())
+                {
+                    NoteBook opened = this.dal.GetNoteBookItems(saved.NoteBookId).Single();
+                    Assert.Equal((byte?)2, opened.BookId);
+                    window.Initialize(opened);
+                    Assert.Contains("In the beginning", Field<HypertextBox>(window, "noteBookEditor").DocumentText);
+                    Assert.Equal("Reading test", Field<ToolStripStatusLabel>(window, "titleStatusLabel").Text);
+                    Assert.EndsWith("1:2", Field<ToolStripStatusLabel>(window, "referenceStatusLabel").Text);
 
-                ListView list = Field<ListView>(window, "NotebookListView");
-                list.Items[saved.NoteBookId.ToString()].Checked = true;
-                Answer(f => Click(f, "Yes"));
-                Call(window, "NoteBookDeleteButton_Click");
-                Assert.False(list.Items.ContainsKey(saved.NoteBookId.ToString()));
-                Assert.Empty(this.dal.GetNoteBookItems(saved.NoteBookId));
-                Assert.False(File.Exists(saved.PathName));
-            }
+                    ListView list = Field<ListView>(window, "NotebookListView");
+                    list.Items[saved.NoteBookId.ToString()].Checked = true;
+                    Answer(f => Click(f, "Yes"));
+                    Call(window, "NoteBookDeleteButton_Click");
+                    Assert.False(list.Items.ContainsKey(saved.NoteBookId.ToString()));
+                    Assert.Empty(this.dal.GetNoteBookItems(saved.NoteBookId));
+                    Assert.False(File.Exists(saved.PathName));
+                }
+            });
         }
 
         [Fact]
         public void ListPaneToggleIsStoredAsShown()
         {
-            using (NoteBookWindow window = new NoteBookWindow())
+            UiThread.Run(() =>
             {
-                SplitContainer split = Field<SplitContainer>(window, "splitContainer2");
-                bool collapsed = split.Panel2Collapsed;
-                Call(window, "ToggleNoteBookViewPane_Click");
-                Assert.Equal(!collapsed, split.Panel2Collapsed);
-                Assert.Equal(collapsed, Evvelia.Common.Configuration.AppSettings.Instance.ShowScriptureReferenceViewPane);
-            }
+                using (NoteBookWindow window = new NoteBookWindow())
+                {
+                    SplitContainer split = Field<SplitContainer>(window, "splitContainer2");
+                    bool collapsed = split.Panel2Collapsed;
+                    Call(window, "ToggleNoteBookViewPane_Click");
+                    Assert.Equal(!collapsed, split.Panel2Collapsed);
+                    Assert.Equal(collapsed, Evvelia.Common.Configuration.AppSettings.Instance.ShowScriptureReferenceViewPane);
+                }
+            });
         }
 
         private bool PickReference(CreateNoteBookDialog dialog)

@@ -110,6 +110,7 @@ namespace Evvelia.Tests
         {
             BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
             string status = null;
+            UiThread.Start();
             Thread thread = new Thread(() =>
             {
                 try

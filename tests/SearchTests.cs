@@ -37,52 +37,61 @@ namespace Evvelia.Tests
         [Fact]
         public void QuickSearchFillsGridAndHistogram()
         {
-            using (SearchWindow window = new SearchWindow())
+            UiThread.Run(() =>
             {
-                window.Show();
-                window.ExecuteSearch("God");
+                using (SearchWindow window = new SearchWindow())
+                {
+                    window.Show();
+                    window.ExecuteSearch("God");
 
-                Collection<SearchData> rows = (Collection<SearchData>)Field<DataGridView>(window, "gridSearchResults").DataSource;
-                Assert.Equal(new[] { "1:1", "1:2", "1:3", "2:2" }, rows.Select(r => r.ChapterId + ":" + r.VerseId));
-                Assert.Equal("4", Field<ToolStripStatusLabel>(window, "statusResultSetCount").Text);
+                    Collection<SearchData> rows = (Collection<SearchData>)Field<DataGridView>(window, "gridSearchResults").DataSource;
+                    Assert.Equal(new[] { "1:1", "1:2", "1:3", "2:2" }, rows.Select(r => r.ChapterId + ":" + r.VerseId));
+                    Assert.Equal("4", Field<ToolStripStatusLabel>(window, "statusResultSetCount").Text);
 
-                DataPoint bar = Field<Chart>(window, "resultSetChart").Series["Series1"].Points.Single();
-                Assert.Equal("Gen", bar.AxisLabel);
-                Assert.Equal(4, bar.YValue);
-                Assert.False(Field<SplitContainer>(window, "splitContainerChart").Panel2Collapsed);
-            }
+                    DataPoint bar = Field<Chart>(window, "resultSetChart").Series["Series1"].Points.Single();
+                    Assert.Equal("Gen", bar.AxisLabel);
+                    Assert.Equal(4, bar.YValue);
+                    Assert.False(Field<SplitContainer>(window, "splitContainerChart").Panel2Collapsed);
+                }
+            });
         }
 
         [Fact]
         public void AdvancedQueryMatchesBothClauses()
         {
-            using (SearchWindow window = new SearchWindow())
+            UiThread.Run(() =>
             {
-                window.Show();
-                TreeGridView builder = Field<TreeGridView>(window, "databaseParameterGridView");
-                builder.Nodes.Remove(builder.Nodes[0]);
-                builder.Nodes.Add(string.Empty, "And", "Verse", "Contains", "God");
-                builder.Nodes.Add(string.Empty, "And", "Chapter", "Equals", "2");
+                using (SearchWindow window = new SearchWindow())
+                {
+                    window.Show();
+                    TreeGridView builder = Field<TreeGridView>(window, "databaseParameterGridView");
+                    builder.Nodes.Remove(builder.Nodes[0]);
+                    builder.Nodes.Add(string.Empty, "And", "Verse", "Contains", "God");
+                    builder.Nodes.Add(string.Empty, "And", "Chapter", "Equals", "2");
 
-                window.ExecuteSearch("<searchquery/>");
+                    window.ExecuteSearch("<searchquery/>");
 
-                SearchData found = ((Collection<SearchData>)Field<DataGridView>(window, "gridSearchResults").DataSource).Single();
-                Assert.Equal("1:2:2", found.BookId + ":" + found.ChapterId + ":" + found.VerseId);
-            }
+                    SearchData found = ((Collection<SearchData>)Field<DataGridView>(window, "gridSearchResults").DataSource).Single();
+                    Assert.Equal("1:2:2", found.BookId + ":" + found.ChapterId + ":" + found.VerseId);
+                }
+            });
         }
 
         [Fact]
         public void EmptySearchAnswersWithNoRows()
         {
-            using (SearchWindow window = new SearchWindow())
+            UiThread.Run(() =>
             {
-                window.Show();
-                window.ExecuteSearch();
+                using (SearchWindow window = new SearchWindow())
+                {
+                    window.Show();
+                    window.ExecuteSearch();
 
-                Assert.Null(Field<DataGridView>(window, "gridSearchResults").DataSource);
-                Assert.Equal("0", Field<ToolStripStatusLabel>(window, "statusResultSetCount").Text);
-                Assert.True(Field<SplitContainer>(window, "splitContainerChart").Panel2Collapsed);
-            }
+                    Assert.Null(Field<DataGridView>(window, "gridSearchResults").DataSource);
+                    Assert.Equal("0", Field<ToolStripStatusLabel>(window, "statusResultSetCount").Text);
+                    Assert.True(Field<SplitContainer>(window, "splitContainerChart").Panel2Collapsed);
+                }
+            });
         }
     }
 }

@@ -47,65 +47,74 @@ namespace Evvelia.Tests
         [Fact]
         public void OpeningAPassageShowsItsVersesAndRecordsIt()
         {
-            using (Form host = new Form())
+            UiThread.Run(() =>
             {
-                VerseWindow window = Open(host);
-                window.GotoVerse(1, 1, 2);
+                using (Form host = new Form())
+                {
+                    VerseWindow window = Open(host);
+                    window.GotoVerse(1, 1, 2);
 
-                string page = Field<HypertextBox>(window, "BookHypertextBox").DocumentText;
-                Assert.Contains("So the heavens and the earth were finished", page);
-                Assert.Contains("on the seventh day God ended his work", page);
-                Assert.DoesNotContain("In the beginning", page);
-                Verse visited = HistoryData.Instance.HistoryList[0];
-                Assert.Equal("1 1 2", visited.LibraryId + " " + visited.BookId + " " + visited.ChapterId);
-            }
+                    string page = Field<HypertextBox>(window, "BookHypertextBox").DocumentText;
+                    Assert.Contains("So the heavens and the earth were finished", page);
+                    Assert.Contains("on the seventh day God ended his work", page);
+                    Assert.DoesNotContain("In the beginning", page);
+                    Verse visited = HistoryData.Instance.HistoryList[0];
+                    Assert.Equal("1 1 2", visited.LibraryId + " " + visited.BookId + " " + visited.ChapterId);
+                }
+            });
         }
 
         [Fact]
         public void NextChapterAtTheLastChapterMovesToTheNextBook()
         {
-            using (Form host = new Form())
+            UiThread.Run(() =>
             {
-                VerseWindow window = Open(host);
-                window.GotoVerse(1, 1, 2);
-                Field<ToolStripButton>(window, "buttonNextChapter").PerformClick();
+                using (Form host = new Form())
+                {
+                    VerseWindow window = Open(host);
+                    window.GotoVerse(1, 1, 2);
+                    Field<ToolStripButton>(window, "buttonNextChapter").PerformClick();
 
-                Assert.Contains("These are the names of the children of Israel", Field<HypertextBox>(window, "BookHypertextBox").DocumentText);
-                Assert.Equal("1", Field<ToolStripComboBox>(window, "ChapterComboBox").Text);
-            }
+                    Assert.Contains("These are the names of the children of Israel", Field<HypertextBox>(window, "BookHypertextBox").DocumentText);
+                    Assert.Equal("1", Field<ToolStripComboBox>(window, "ChapterComboBox").Text);
+                }
+            });
         }
 
         [Fact]
         public void AddBookmarkFromTheContextMenuStoresIt()
         {
-            using (Form host = new Form())
+            UiThread.Run(() =>
             {
-                VerseWindow window = Open(host);
-                window.GotoVerse(1, 1, 1);
-
-                // The right click lands on verse 3; the dialog is confirmed as it opens.
-                RichTextBox view = Field<HypertextBox>(window, "BookHypertextBox").Controls.OfType<RichTextBox>().Single();
-                typeof(VerseWindow).GetField("mouseRighClickPosition", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(window, view.GetPositionFromCharIndex(view.Text.IndexOf("Be light made")));
-                Timer confirm = new Timer { Interval = 200 };
-                confirm.Tick += (sender, e) =>
+                using (Form host = new Form())
                 {
-                    CreateBookMarkDialog dialog = Application.OpenForms.OfType<CreateBookMarkDialog>().FirstOrDefault();
-                    if (dialog != null)
-                    {
-                        confirm.Stop();
-                        Field<Button>(dialog, "buttonAdd").PerformClick();
-                    }
-                };
-                confirm.Start();
-                Field<ToolStripMenuItem>(window, "contextAddBookMark").PerformClick();
-                confirm.Dispose();
+                    VerseWindow window = Open(host);
+                    window.GotoVerse(1, 1, 1);
 
-                DataAccess dal = new DataAccess();
-                BookMark stored = dal.GetBookMarkExtendedItems(1, 1, 1, 3).Single(b => b.UserCreated);
-                dal.DeleteBookMark(stored.BookMarkId);
-                Assert.Contains("And God said", stored.Xml);
-            }
+                    // The right click lands on verse 3; the dialog is confirmed as it opens.
+                    RichTextBox view = Field<HypertextBox>(window, "BookHypertextBox").Controls.OfType<RichTextBox>().Single();
+                    typeof(VerseWindow).GetField("mouseRighClickPosition", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .SetValue(window, view.GetPositionFromCharIndex(view.Text.IndexOf("Be light made")));
+                    Timer confirm = new Timer { Interval = 200 };
+                    confirm.Tick += (sender, e) =>
+                    {
+                        CreateBookMarkDialog dialog = Application.OpenForms.OfType<CreateBookMarkDialog>().FirstOrDefault();
+                        if (dialog != null)
+                        {
+                            confirm.Stop();
+                            Field<Button>(dialog, "buttonAdd").PerformClick();
+                        }
+                    };
+                    confirm.Start();
+                    Field<ToolStripMenuItem>(window, "contextAddBookMark").PerformClick();
+                    confirm.Dispose();
+
+                    DataAccess dal = new DataAccess();
+                    BookMark stored = dal.GetBookMarkExtendedItems(1, 1, 1, 3).Single(b => b.UserCreated);
+                    dal.DeleteBookMark(stored.BookMarkId);
+                    Assert.Contains("And God said", stored.Xml);
+                }
+            });
         }
     }
 }
