@@ -110,8 +110,7 @@ namespace Evvelia.Tests
         {
             BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
             string status = null;
-            UiThread.Start();
-            Thread thread = new Thread(() =>
+            UiThread.Run(() =>
             {
                 try
                 {
@@ -138,9 +137,6 @@ namespace Evvelia.Tests
                     status = ex.ToString();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(60000));
             return status;
         }
 

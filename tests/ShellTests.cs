@@ -135,13 +135,12 @@ namespace Evvelia.Tests
         }
 
         /// <summary>
-        /// Runs Program.Main after the given number of earlier starts; once its main window has
-        /// been shown for a moment the steps run on its UI thread, then the window closes. No tip
-        /// of the day and no update at this start.
+        /// Runs Program.Main on the tests' UI thread (UiThread) after the given number of earlier
+        /// starts; once its main window has been shown for a moment the steps run on that thread,
+        /// then the window closes. No tip of the day and no update at this start.
         /// </summary>
         private static void RunProgram(Action<ParentWindow> steps, int starts = 0)
         {
-            UiThread.Start();
             AppSettings.Instance.ShowTipOfDay = false;
             AppSettings.Instance.ApplicationStarts = starts;
 
@@ -150,7 +149,7 @@ namespace Evvelia.Tests
             Exception failure = null;
             bool ran = false;
 
-            Thread thread = new Thread(() =>
+            UiThread.Run(() =>
             {
                 // As under LANG=en_US.UTF-8: the start picks the UI language from the culture.
                 Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
@@ -196,10 +195,7 @@ namespace Evvelia.Tests
                 BookViewer.Program.Main();
                 timer.Dispose();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
 
-            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "Program.Main did not return.");
             if (failure != null)
             {
                 throw new Exception("A step failed on the UI thread.", failure);

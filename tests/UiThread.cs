@@ -78,6 +78,7 @@ namespace Evvelia.Tests
             ManualResetEvent done = new ManualResetEvent(false);
             marshal.BeginInvoke((MethodInvoker)delegate
             {
+                SynchronizationContext context = SynchronizationContext.Current;
                 try
                 {
                     Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = culture;
@@ -91,6 +92,7 @@ namespace Evvelia.Tests
                 }
                 finally
                 {
+                    SynchronizationContext.SetSynchronizationContext(context);
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
                     {
                         form.Dispose();
