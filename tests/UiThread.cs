@@ -16,8 +16,8 @@ namespace Evvelia.Tests
     /// One long-lived UI thread with its own message loop, on which the tests that make windows run.
     /// Under Mono, SynchronizationContext posts (BackgroundWorker reports) go to the first thread
     /// that ever made a control, so this thread makes the first one and keeps pumping for the whole
-    /// run. Before each test it puts back what one test may leave behind for the next: the working
-    /// directory (Mono's file dialogs change it), the culture and the open forms.
+    /// run. Around each test it puts back what one test may leave behind for the next: the working
+    /// directory (Mono's file dialogs change it), the culture, the synchronization context and the open forms.
     /// Use: UiThread.Run(() => { ... }); tests that run their own UI thread (Program.Main, RendaVio)
     /// call UiThread.Start() before they start it.
     /// </summary>
@@ -93,6 +93,7 @@ namespace Evvelia.Tests
                 finally
                 {
                     SynchronizationContext.SetSynchronizationContext(context);
+                    Environment.CurrentDirectory = Folder;
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
                     {
                         form.Dispose();
