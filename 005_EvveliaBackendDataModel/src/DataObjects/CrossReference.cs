@@ -28,6 +28,16 @@ namespace Evvelia.Backend.DataModel.DataObjects
         public Boolean UserCreated { get; set; }
 
         /// <summary>
+        /// Gets or sets the Author property.
+        /// </summary>
+        public string Author { get; set; }
+
+        /// <summary>
+        /// Gets or sets the Title property.
+        /// </summary>
+        public string Title { get; set; }
+
+        /// <summary>
         /// Formatted string representation of this DataObject.
         /// </summary>
         public override string ToString()
