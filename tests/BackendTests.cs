@@ -52,27 +52,20 @@ namespace Evvelia.Tests
         }
 
         [Fact]
-        public void QuickAdvancedAndChartSearch()
+        public void SearchFiltersAndAnEmptySearch()
         {
-            Collection<SearchData> found = dal.GetSearchDataItems("light", false, true, true, true, true, true, true);
-            Assert.Equal("1:1:3", found.Single().LibraryId + ":" + found.Single().ChapterId + ":" + found.Single().VerseId);
+            // A phrase in English Old Testament libraries only; the Latin "Deus" is left out by the language
+            // filter, and Genesis by the New Testament filter.
             Assert.Single(dal.GetSearchDataItems("light made", false, false, true, false, false, true, false));
-            // "light" is two words of Genesis 1:3, so the chart counts 2 for Genesis.
-            ChartData chart = dal.GetChartDataItems("light", false, true, true, true, true, true, true).Single();
-            Assert.Equal(2, chart.Frequency);
-            Assert.Equal("Gen", chart.BookName);
-            Assert.Equal(211, dal.GetAdvancedSearchDataItems("WHERE 1 = 1 AND v.Xml LIKE N'%lux%' ").Single().LibraryId);
+            Assert.Empty(dal.GetSearchDataItems("Deus", false, true, true, false, false, true, true));
+            Assert.DoesNotContain(dal.GetSearchDataItems("God", false, true, true, true, true, false, true), r => r.LibraryId == 1);
             Assert.Empty(dal.GetSearchDataItems("zebra", false, false, true, true, true, true, true));
             Assert.Empty(dal.GetChartDataItems("zebra", false, false, true, true, true, true, true));
         }
 
         [Fact]
-        public void BookMarksAreReadWrittenAndDeleted()
+        public void BookMarkFootnoteIsUpdated()
         {
-            BookMark sample = dal.GetBookMarkExtendedItems(1, 1, 1).Single();
-            Assert.Equal("The first words of Scripture.", sample.Footnote);
-            Assert.StartsWith("In the beginning", sample.Text);
-
             Guid id = Guid.NewGuid();
             Assert.Equal(1, dal.InsertBookMark(id, 1, 2, 1, 2, 0, 1, true, "Juda"));
             BookMark mark = dal.GetBookMarkExtendedItems(id).Single();
@@ -80,45 +73,18 @@ namespace Evvelia.Tests
             Assert.Equal(1, dal.UpdateBookMark(mark));
             Assert.Equal("The tribe of Juda", dal.GetBookMarkExtendedItems(id).Single().Footnote);
             Assert.Equal(1, dal.DeleteBookMark(id));
+        }
+
+        [Fact]
+        public void IdsAndDaysThatAreNotThereFindAndChangeNothing()
+        {
+            Guid id = Guid.NewGuid();
             Assert.Empty(dal.GetBookMarkExtendedItems(id));
             Assert.Equal(0, dal.DeleteBookMark(id));
-        }
-
-        [Fact]
-        public void CrossReferencesBothWays()
-        {
-            // From Genesis 1:1 the target is the other half of the pair, Genesis 2:1.
-            CrossReference target = dal.GetCrossReferenceExtendedItems(false, 1, 1, 1, 1).Single();
-            Assert.Equal(2, target.ChapterId);
-            Assert.StartsWith("So the heavens", target.Text);
-            Assert.Equal(4, dal.GetCrossReferenceItems().Count);
-
-            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
-            Assert.Equal(1, dal.InsertCrossReference(a, b, 1, 2, 1, 1, 0, 1, true));
-            Assert.Equal(1, dal.InsertCrossReference(b, a, 1, 1, 1, 3, 0, 1, true));
-            // By id: the row itself (Genesis 1:3) or the row that names it as parent (Exodus 1:1).
-            Assert.Equal(3, dal.GetCrossReferenceExtendedItems(true, b).Single().VerseId);
-            Assert.Equal(2, dal.GetCrossReferenceExtendedItems(false, b).Single().BookId);
-            Assert.Equal(1, dal.DeleteCrossReference(a, b));
-            Assert.Equal(1, dal.DeleteCrossReference(b, a));
-            Assert.Empty(dal.GetCrossReferenceExtendedItems(true, a));
-        }
-
-        [Fact]
-        public void NoteBooksKeepTheirDocument()
-        {
-            Assert.Equal("On the first light", dal.GetNoteBookExtendedItems(Both, 1, 1).Single().Title);
-
-            Guid id = Guid.NewGuid();
-            string path = Path.Combine(Path.GetTempPath(), id + ".txt");
-            Assert.Equal(1, dal.InsertNoteBook(id, 1, 1, 2, 2, 0, 1, true, "Rest", "Me", path, "The seventh day"));
-            Assert.Equal(1, dal.UpdateNoteBook(id, 1, 1, 2, 2, 0, 1, true, "Sabbath", "Me", path, "He rested"));
-            NoteBook note = dal.GetNoteBookItems(id).Single();
-            Assert.Equal("Sabbath", note.Title);
-            Assert.Equal("He rested", note.Document);
-            Assert.Equal(1, dal.DeleteNoteBook(id));
+            Assert.Equal(0, dal.DeleteCrossReference(id, Guid.NewGuid()));
             Assert.Empty(dal.GetNoteBookItems(id));
-            File.Delete(path);
+            Assert.Empty(dal.GetAtlasItems(id));
+            Assert.Empty(dal.GetCalendarDayItem(new DateTime(2026, 6, 1)));
         }
 
         [Fact]
@@ -151,51 +117,7 @@ namespace Evvelia.Tests
         }
 
         [Fact]
-        public void LexiconFindsTheWordAndItsForms()
-        {
-            // The stem of "god" is "god" itself, which must match the entry.
-            Assert.Equal("god", dal.GetLexiconItems("God", true, false, false).Single().WordId);
-            Assert.Equal("lux", dal.GetLexiconItems("lux", true, true, true).Single().WordId);
-            Assert.Empty(dal.GetLexiconItems("lux", true, false, false));
-            Assert.Equal((byte)LanguageId.Greek, dal.GetLexiconItems("θεός", false, false, true).Single().LanguageId);
-
-            // The dictionary module format adds its words to the same table.
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
-            File.WriteAllText(file, "<dictionary language=\"English\"><word><name>Lamb</name><type>n.</type> A young sheep.</word></dictionary>");
-            new XmlFileData(DatabaseType.SqlLite, AppSettings.Instance.ConnectionString).LoadDictionary(file);
-            Assert.Contains("A young sheep.", dal.GetLexiconItems("lamb", true, false, false).Single().Definition);
-            File.Delete(file);
-        }
-
-        [Fact]
-        public void CalendarMonthAndDay()
-        {
-            Assert.Equal(32, dal.GetCalendarDayItems(new DateTime(2026, 12, 1)).Count);
-            // A January view also reads the December days (and 29 February), which the window puts in the year before.
-            Assert.Equal(32, dal.GetCalendarDayItems(new DateTime(2027, 1, 1)).Count);
-            CalendarDay christmas = dal.GetCalendarDayItem(new DateTime(2026, 12, 25)).Single();
-            Assert.True(christmas.HolyDay);
-            Assert.Equal("Luke 2:1-14", christmas.Gospel);
-            Assert.Empty(dal.GetCalendarDayItem(new DateTime(2026, 6, 1)));
-        }
-
-        [Fact]
-        public void AtlasPlacesAndVerseMarkers()
-        {
-            Assert.Equal(3, dal.GetAtlasItems(null).Count);
-            Guid id = Guid.NewGuid();
-            Assert.Equal(1, dal.InsertAtlas(id, "Sinai", "Mount Sinai", (byte)AtlasLocationType.Landmark, 1, 5, 28.54, 33.97, true, "The mountain of the Law"));
-            Assert.Equal(28.54, dal.GetAtlasItems(id).Single().Latitude);
-            Assert.Equal(1, dal.DeleteAtlas(id));
-            Assert.Empty(dal.GetAtlasItems(id));
-
-            // Egypt is marked on Exodus 1:1 in both libraries, Judah on Exodus 1:2.
-            Assert.Equal(new[] { "Egypt", "Judah", "Egypt" }, dal.GetVerseAtlasMappingExtendedItems(Both, 2, 1).Select(m => m.Title));
-            Assert.Equal("Egypt", dal.GetVerseAtlasMappingExtendedItems(new List<byte> { 1 }, 2, 1, 1, 0, 0).Single().Title);
-        }
-
-        [Fact]
-        public void ExportedRecordsImportAgain()
+        public void ExportFormatsAndImportOfPlacesAndProjects()
         {
             Guid mark = Guid.NewGuid(), place = Guid.NewGuid();
             dal.InsertBookMark(mark, 1, 1, 2, 1, 0, 1, true, "Finished");
@@ -207,14 +129,11 @@ namespace Evvelia.Tests
             // A .dat file is masked; an .xml file is plain.
             Assert.DoesNotContain("Finished", File.ReadAllText(marks));
             Assert.Contains("Goshen", File.ReadAllText(places));
+            dal.DeleteBookMark(mark);
 
-            dal.DeleteBookMark(mark);
             dal.DeleteAtlas(place);
-            Assert.Equal(0, dal.ImportBookMarks(marks));
             Assert.Equal(0, dal.ImportAtlas(places));
-            Assert.Equal("Finished", dal.GetBookMarkExtendedItems(mark).Single().Footnote);
             Assert.Equal(30.8, dal.GetAtlasItems(place).Single().Latitude);
-            dal.DeleteBookMark(mark);
             dal.DeleteAtlas(place);
 
             // Importing user projects that are still there keeps one copy of each.

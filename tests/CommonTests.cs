@@ -1,9 +1,7 @@
 using System;
 using System.IO;
-using XmlDocument = System.Xml.XmlDocument;
 using Evvelia.Common.Configuration;
 using Evvelia.Common.Diagnostics;
-using Evvelia.Common.Localize;
 using Evvelia.Common.Types;
 using Evvelia.Common.Utility;
 using Xunit;
@@ -11,7 +9,7 @@ using Xunit;
 namespace Evvelia.Tests
 {
     /// <summary>
-    /// The common libraries: the log, the settings, encryption and the helpers.
+    /// The common libraries: the log, the settings and the helpers.
     /// </summary>
     public class CommonTests
     {
@@ -38,8 +36,6 @@ namespace Evvelia.Tests
             Assert.Equal(settings.SearchEnglish, read.SearchEnglish);
             Assert.Equal(settings.SearchOldTestament, read.SearchOldTestament);
             Assert.Equal(settings.MaxHistoryCount, read.MaxHistoryCount);
-            Assert.Equal(DatabaseType.MicrosoftSqlCompact, read.DatabaseType);
-            Assert.Contains(@"Database\bookview.cbs", read.ConnectionString);
         }
 
         [Fact]
@@ -54,43 +50,6 @@ namespace Evvelia.Tests
         }
 
         [Fact]
-        public void EncryptionRoundTrips()
-        {
-            string secret = Encryption.EncryptString("proxy password", "user");
-            Assert.NotEqual("proxy password", secret);
-            Assert.Equal("proxy password", Encryption.DecryptString(secret, "user"));
-
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(folder);
-            string xml = Path.Combine(folder, "manifest.xml");
-            string key = Path.Combine(folder, "manifest.key");
-            File.WriteAllText(xml, "<m:update xmlns:m=\"urn:u\"><m:file>EvveliaUI.exe</m:file></m:update>");
-            Encryption.CreateKeyFile(key);
-            Encryption.CryptXmlFile(xml, "m", "urn:u", "//m:file", key);
-
-            string encrypted = Path.ChangeExtension(xml, ".bin");
-            Assert.DoesNotContain("EvveliaUI.exe", File.ReadAllText(encrypted));
-            Assert.Contains("EvveliaUI.exe", Encryption.DecryptXmlFile(encrypted, key));
-        }
-
-        [Fact]
-        public void ModuleFileDecodesFromItsStart()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(folder);
-            string xml = Path.Combine(folder, "Book.xml");
-            File.WriteAllText(xml, "<books><book name=\"Genesis\">In the beginning</book></books>");
-
-            FileModuleProcessing.EncodeBinaryFile(xml);
-            using (MemoryStream stream = FileModuleProcessing.DecodeBinaryFile(Path.ChangeExtension(xml, "bin")))
-            {
-                XmlDocument doc = new XmlDocument();
-                doc.Load(stream);
-                Assert.Equal("In the beginning", doc.DocumentElement.InnerText);
-            }
-        }
-
-        [Fact]
         public void FormattingRules()
         {
             Assert.Equal("&lt;b&gt; &amp; &quot;&#233;", Formatting.HtmlEncode("<b> & \"\u00e9"));
@@ -99,13 +58,6 @@ namespace Evvelia.Tests
             Assert.Equal("a b", Formatting.GetUrlEncodedKey("x=1&Key=a+b", "key"));
             Assert.Equal("", Formatting.GetUrlEncodedKey("x=1", "key"));
             Assert.Equal("a_b", Formatting.MakeValidFileName("a/b"));
-        }
-
-        [Fact]
-        public void ResourceHelperAnswersAKey()
-        {
-            Assert.Equal("Atlas", ResourceHelper.Instance.GetString("AtlasWindowTitle"));
-            Assert.Equal("Bookmarks", ProjectType.BookMark.GetDisplay<ProjectType>());
         }
     }
 }

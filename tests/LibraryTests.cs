@@ -15,7 +15,7 @@ using Xunit;
 namespace Evvelia.Tests
 {
     /// <summary>
-    /// The Library tree and the project window (issue 11) on the sample database.
+    /// The Library tree and the project window on the sample database.
     /// </summary>
     [Collection(DatabaseCollection.Name)]
     public class LibraryTests

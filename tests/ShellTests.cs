@@ -15,7 +15,7 @@ using Xunit;
 namespace Evvelia.Tests
 {
     /// <summary>
-    /// The program's start and its main window (issue 5): BookViewer.Program.Main runs on a UI
+    /// The program's start and its main window: BookViewer.Program.Main runs on a UI
     /// thread of its own, on the sample database, and the steps of a test run on that thread once
     /// the main window is up; then the window is closed and Main returns.
     /// </summary>

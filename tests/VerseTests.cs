@@ -13,7 +13,7 @@ using Xunit;
 namespace Evvelia.Tests
 {
     /// <summary>
-    /// The scripture window (issue 7) on the sample database (Douay Rheims OT = library 1:
+    /// The scripture window on the sample database (Douay Rheims OT = library 1:
     /// Genesis 1-2, Exodus 1), shown as a document of a dock panel.
     /// </summary>
     [Collection(DatabaseCollection.Name)]

@@ -20,12 +20,10 @@ namespace Evvelia.Backend.DataModel.Readers
     {
         private string matchData;
         private bool wholeWord;
-        private bool english;
-        private bool latin;
-        private bool greek;
         private bool oldTestment;
         private bool newTestment;
         private bool phrase;
+        private Dictionary<string, byte> languages = new Dictionary<string, byte>();
 
         private string caseParameter;
 
@@ -35,12 +33,26 @@ namespace Evvelia.Backend.DataModel.Readers
         {
             this.matchData = matchData.Trim().RemoveDiacritics();
             this.wholeWord = wholeWord;
-            this.english = english;
-            this.latin = latin;
-            this.greek = greek;
             this.oldTestment = oldTestment;
             this.newTestment = newTestment;
             this.phrase = this.matchData.Contains(" ");
+            if (english)
+            {
+                this.languages.Add("@English", evveliaDefinition.GetLanguageIdByName(LanguageId.English));
+            }
+            if (latin)
+            {
+                this.languages.Add("@Latin", evveliaDefinition.GetLanguageIdByName(LanguageId.Latin));
+            }
+            if (greek)
+            {
+                this.languages.Add("@Greek", evveliaDefinition.GetLanguageIdByName(LanguageId.Greek));
+            }
+            // All three or none leave every language.
+            if (this.languages.Count == 3)
+            {
+                this.languages.Clear();
+            }
             this.caseParameter = (caseSensitive) ? string.Empty : "LOWER";
         }
 
@@ -57,26 +69,17 @@ namespace Evvelia.Backend.DataModel.Readers
                 // One testament only narrows the libraries; both or neither leave them all.
                 if (this.oldTestment != this.newTestment)
                 {
-                    builder.AppendFormat("AND l.Type={0} ", (byte)(this.oldTestment ? LibraryType.OldTestament : LibraryType.NewTestament));
+                    builder.Append("AND l.Type = @Type ");
                 }
 
-                List<string> languages = new List<string>();
-                if (this.english)
+                if (this.languages.Count > 0)
                 {
-                    languages.Add("l.LanguageId = " + evveliaDefinition.GetLanguageIdByName(LanguageId.English));
-                }
-                if (this.latin)
-                {
-                    languages.Add("l.LanguageId = " + evveliaDefinition.GetLanguageIdByName(LanguageId.Latin));
-                }
-                if (this.greek)
-                {
-                    languages.Add("l.LanguageId = " + evveliaDefinition.GetLanguageIdByName(LanguageId.Greek));
-                }
-                // All three or none leave every language.
-                if (languages.Count > 0 && languages.Count < 3)
-                {
-                    builder.AppendFormat("AND ( {0} ) ", string.Join(" OR ", languages.ToArray()));
+                    List<string> conditions = new List<string>();
+                    foreach (string name in this.languages.Keys)
+                    {
+                        conditions.Add("l.LanguageId = " + name);
+                    }
+                    builder.AppendFormat("AND ( {0} ) ", string.Join(" OR ", conditions.ToArray()));
                 }
 
                 builder.Append("INNER JOIN VerseWordMapping AS vwm ON b.LibraryId = vwm.LibraryId AND b.BookId = vwm.BookId ");
@@ -127,6 +130,24 @@ namespace Evvelia.Backend.DataModel.Readers
                 phraseParam.DbType = DbType.String;
                 phraseParam.Value = "%" + this.matchData + "%";
                 parameters.Add(phraseParam);
+            }
+
+            if (this.oldTestment != this.newTestment)
+            {
+                DbParameter typeParam = DatabaseAdapter.CreateParameter();
+                typeParam.ParameterName = "@Type";
+                typeParam.DbType = DbType.Byte;
+                typeParam.Value = (byte)(this.oldTestment ? LibraryType.OldTestament : LibraryType.NewTestament);
+                parameters.Add(typeParam);
+            }
+
+            foreach (KeyValuePair<string, byte> language in this.languages)
+            {
+                DbParameter languageParam = DatabaseAdapter.CreateParameter();
+                languageParam.ParameterName = language.Key;
+                languageParam.DbType = DbType.Byte;
+                languageParam.Value = language.Value;
+                parameters.Add(languageParam);
             }
 
             return parameters;
