@@ -14,7 +14,8 @@ namespace Evvelia.Tests
 {
     /// <summary>
     /// The data layer through DataAccess, on the database that DatabaseFixture builds from the
-    /// sample modules (Douay Rheims OT = 1 and Latin Vulgate OT = 211; Genesis 1-2, Exodus 1).
+    /// sample modules (Douay Rheims OT = 1 and Latin Vulgate OT = 211; Genesis 1-2, Exodus 1; their New
+    /// Testament counterparts Douay Rheims NT = 2 and Latin Vulgate NT = 212: Matthew 1).
     /// </summary>
     [Collection(DatabaseCollection.Name)]
     public class BackendTests
@@ -29,11 +30,11 @@ namespace Evvelia.Tests
         [Fact]
         public void LibrariesBooksAndChaptersInOrder()
         {
-            Assert.Equal(new[] { "Douay Rheims OT", "Latin Vulgate OT" }, dal.GetLibraryItems().Select(l => l.LongName));
-            Assert.Equal(4, dal.GetBookItems().Count);
+            Assert.Equal(new[] { "Douay Rheims OT", "Latin Vulgate OT", "Douay Rheims NT", "Latin Vulgate NT" }, dal.GetLibraryItems().Select(l => l.LongName));
+            Assert.Equal(6, dal.GetBookItems().Count);
             Assert.Equal(new[] { "Genesis", "Exodus" }, dal.GetBookExtendedItems(1, null).Select(b => b.LongName));
             Assert.Equal(LanguageId.Latin, (LanguageId)dal.GetBookExtendedItems(211, 1).Single().LanguageId);
-            Assert.Equal(6, dal.GetChapterItems().Count);
+            Assert.Equal(8, dal.GetChapterItems().Count);
             // The last chapter of Genesis is followed by the first of Exodus.
             Assert.Equal(new[] { "1:1", "1:2", "2:1" }, dal.GetChapterExtendedItems(1, null).Select(c => c.BookId + ":" + c.ChapterId));
             Assert.Equal(1, dal.GetSchemaVersion().SchemaVersionId);

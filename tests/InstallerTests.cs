@@ -35,7 +35,7 @@ namespace Evvelia.Tests
             try
             {
                 DataAccess dal = new DataAccess();
-                Assert.Equal(new[] { "Douay Rheims OT", "Latin Vulgate OT" }, dal.GetLibraryItems().Select(l => l.LongName));
+                Assert.Equal(new[] { "Douay Rheims OT", "Latin Vulgate OT", "Douay Rheims NT", "Latin Vulgate NT" }, dal.GetLibraryItems().Select(l => l.LongName));
                 Assert.Equal("In the beginning God created heaven, and earth.", dal.GetVerseExtendedItems(1, 1, 1)[0].Text);
             }
             finally

@@ -38,10 +38,10 @@ namespace Evvelia.Tests
                 {
                     TreeNode scripture = Field<TreeView>(window, "treeDocumentLibrary").Nodes["ScriptureNode"];
 
-                    Assert.Equal(new[] { "Douay Rheims OT", "Latin Vulgate OT" }, scripture.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    Assert.Equal(new[] { "Douay Rheims OT", "Latin Vulgate OT", "Douay Rheims NT", "Latin Vulgate NT" }, scripture.Nodes.Cast<TreeNode>().Select(n => n.Text));
                     foreach (TreeNode library in scripture.Nodes)
                     {
-                        Assert.Equal(new[] { "Genesis", "Exodus" }, library.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                        Assert.Equal(library.Text.EndsWith("OT") ? new[] { "Genesis", "Exodus" } : new[] { "Matthew" }, library.Nodes.Cast<TreeNode>().Select(n => n.Text));
                     }
                 }
             });

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -77,6 +78,38 @@ namespace Evvelia.Tests
 
                     Assert.Contains("These are the names of the children of Israel", Field<HypertextBox>(window, "BookHypertextBox").DocumentText);
                     Assert.Equal("1", Field<ToolStripComboBox>(window, "ChapterComboBox").Text);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Two libraries of one half of the library list (the Old Testament ones) show side by side;
+        /// a library of the other half clears them and opens its own book (Matthew).
+        /// </summary>
+        [Fact]
+        public void LibrariesOfOneHalfShowSideBySideAndTheOtherHalfOpensItsBook()
+        {
+            UiThread.Run(() =>
+            {
+                using (Form host = new Form())
+                {
+                    VerseWindow window = Open(host);
+                    window.GotoVerse(1, 1, 1);
+                    CheckComboBoxToolStrip libraries = Field<CheckComboBoxToolStrip>(window, "LibraryComboBox");
+                    MethodInfo closed = typeof(VerseWindow).GetMethod("LibraryComboBox_DropDownClosed", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                    libraries.SetItemChecked(1, true);
+                    closed.Invoke(window, new object[] { libraries, EventArgs.Empty });
+                    string page = Field<HypertextBox>(window, "BookHypertextBox").DocumentText;
+                    Assert.Contains("In the beginning God created", page);
+                    Assert.Contains("In principio creavit Deus", page);
+
+                    libraries.SetItemChecked(2, true);
+                    closed.Invoke(window, new object[] { libraries, EventArgs.Empty });
+                    page = Field<HypertextBox>(window, "BookHypertextBox").DocumentText;
+                    Assert.Contains("The book of the generation of Jesus Christ", page);
+                    Assert.DoesNotContain("In principio", page);
+                    Assert.Equal("Matthew", Field<ToolStripComboBox>(window, "BookComboBox").Text);
                 }
             });
         }
