@@ -81,6 +81,20 @@ namespace Evvelia.Presentation.Dialogs
             }
         }
 
+        /// <summary>
+        /// Repaints the splash screen with its title and bar at once. Mono's Refresh paints only the
+        /// form's own window and leaves its child windows to the message loop, which does not run
+        /// before the main window has started.
+        /// </summary>
+        public override void Refresh()
+        {
+            base.Refresh();
+            foreach (Control control in this.Controls)
+            {
+                control.Update();
+            }
+        }
+
         private void InitializeComponent()
         {
             this.titleLabel = new System.Windows.Forms.Label();
