@@ -41,7 +41,17 @@ namespace Evvelia.Tests
         [Fact]
         public void UnlicensedCopyGetsTheAdvertAfterFiveStarts()
         {
-            RunProgram(window => Assert.Equal(DockState.DockTopAutoHide, window.dockPanel.Contents.OfType<AdvertWindow>().Single().DockState), 5);
+            RunProgram(
+                window =>
+                {
+                    AdvertWindow advert = window.dockPanel.Contents.OfType<AdvertWindow>().Single();
+                    Assert.Equal(DockState.DockTopAutoHide, advert.DockState);
+
+                    // Slid out of its tab, the pane shows the advert across the panel.
+                    window.dockPanel.ActiveAutoHideContent = advert;
+                    Assert.True(advert.Width > window.dockPanel.Width / 2 && advert.Height > 20, advert.Size.ToString());
+                },
+                5);
         }
 
         [Fact]

@@ -155,7 +155,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
             public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel)
             {
-                return new DockPanel.AutoHideWindowControl(panel);
+                return new PlainAutoHideWindow(panel);
             }
 
             public DockWindow CreateDockWindow(DockPanel dockPanel, DockState dockState)
@@ -535,6 +535,48 @@ namespace WeifenLuo.WinFormsUI.Docking
 
                     offset += 8;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Window that slides out of the auto-hide strip. The library's base lays out none of its
+        /// children, so this puts the splitter on the side facing the panel and gives the active
+        /// pane the rest; the other panes wait outside it.
+        /// </summary>
+        private class PlainAutoHideWindow : DockPanel.AutoHideWindowControl
+        {
+            public PlainAutoHideWindow(DockPanel dockPanel)
+                : base(dockPanel)
+            {
+            }
+
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                // The two pixels between pane and splitter and the splitter's side are those
+                // that DisplayingRectangle leaves out.
+                DockState state = this.DockState;
+                this.Padding = new Padding(
+                    state == DockState.DockRightAutoHide ? 2 : 0,
+                    state == DockState.DockBottomAutoHide ? 2 : 0,
+                    state == DockState.DockLeftAutoHide ? 2 : 0,
+                    state == DockState.DockTopAutoHide ? 2 : 0);
+                this.m_splitter.Dock =
+                    state == DockState.DockLeftAutoHide ? DockStyle.Right :
+                    state == DockState.DockRightAutoHide ? DockStyle.Left :
+                    state == DockState.DockTopAutoHide ? DockStyle.Bottom :
+                    state == DockState.DockBottomAutoHide ? DockStyle.Top : DockStyle.None;
+
+                Rectangle shown = this.DisplayingRectangle;
+                foreach (Control control in this.Controls)
+                {
+                    DockPane pane = control as DockPane;
+                    if (pane != null)
+                    {
+                        pane.Bounds = pane == this.ActivePane ? shown : new Rectangle(-shown.Width, shown.Y, shown.Width, shown.Height);
+                    }
+                }
+
+                base.OnLayout(levent);
             }
         }
 
