@@ -55,6 +55,25 @@ namespace Evvelia.Tests
         }
 
         [Fact]
+        public void EachLanguageRelabelsTheMenus()
+        {
+            RunProgram(window =>
+            {
+                // Each item of Tools > Language, English first: every other language is found in
+                // its own satellite resources through the culture the item sets.
+                List<string> tools = new List<string>();
+                foreach (ToolStripItem language in Item(window, "menuToolsLanguage").DropDownItems)
+                {
+                    language.PerformClick();
+                    tools.Add(Item(window, "menuTools").Text);
+                }
+
+                Assert.Equal("&Tools", tools[0]);
+                Assert.Equal(9, tools.Distinct().Count());
+            });
+        }
+
+        [Fact]
         public void OptionChangeIsSentForItsCategory()
         {
             RunProgram(window =>
