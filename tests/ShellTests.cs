@@ -41,7 +41,36 @@ namespace Evvelia.Tests
         [Fact]
         public void UnlicensedCopyGetsTheAdvertAfterFiveStarts()
         {
-            RunProgram(window => Assert.Equal(DockState.DockTopAutoHide, window.dockPanel.Contents.OfType<AdvertWindow>().Single().DockState), 5);
+            RunProgram(
+                window =>
+                {
+                    AdvertWindow advert = window.dockPanel.Contents.OfType<AdvertWindow>().Single();
+                    Assert.Equal(DockState.DockTopAutoHide, advert.DockState);
+
+                    // Slid out of its tab, the pane shows the advert across the panel.
+                    window.dockPanel.ActiveAutoHideContent = advert;
+                    Assert.True(advert.Width > window.dockPanel.Width / 2 && advert.Height > 20, advert.Size.ToString());
+                },
+                5);
+        }
+
+        [Fact]
+        public void EachLanguageRelabelsTheMenus()
+        {
+            RunProgram(window =>
+            {
+                // Each item of Tools > Language, English first: every other language is found in
+                // its own satellite resources through the culture the item sets.
+                List<string> tools = new List<string>();
+                foreach (ToolStripItem language in Item(window, "menuToolsLanguage").DropDownItems)
+                {
+                    language.PerformClick();
+                    tools.Add(Item(window, "menuTools").Text);
+                }
+
+                Assert.Equal("&Tools", tools[0]);
+                Assert.Equal(9, tools.Distinct().Count());
+            });
         }
 
         [Fact]
