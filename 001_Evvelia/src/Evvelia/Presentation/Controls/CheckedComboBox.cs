@@ -16,6 +16,7 @@ namespace Evvelia.Presentation.Controls
         private CheckedListBox checkedListBox;
         private Form dropDown;
         private string valueSeparator = ", ";
+        private bool closedByPress;
 
         #endregion
 
@@ -121,6 +122,33 @@ namespace Evvelia.Presentation.Controls
         }
 
         /// <summary>
+        /// A click on the text part opens the list as the arrow does (Mono opens its list from the
+        /// arrow alone), unless the same press closed the list.
+        /// </summary>
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (!this.closedByPress && !this.dropDown.Visible)
+            {
+                this.OnDropDown(e);
+            }
+
+            this.closedByPress = false;
+        }
+
+        /// <summary>
+        /// F4 and Alt+Down open the list (Mono's combo box opens only a list that has items).
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode == Keys.F4 || (e.KeyCode == Keys.Down && e.Alt))
+            {
+                this.OnDropDown(EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
         /// Keeps the combo box text to the checked names: typing does not change it.
         /// </summary>
         protected override void OnKeyPress(KeyPressEventArgs e)
@@ -132,6 +160,11 @@ namespace Evvelia.Presentation.Controls
         private void ShowCheckedList()
         {
             this.DroppedDown = false;
+            if (this.dropDown.Visible)
+            {
+                return;
+            }
+
             int itemHeight = this.checkedListBox.ItemHeight > 0 ? this.checkedListBox.ItemHeight : this.Font.Height;
             int height = Math.Min(Math.Max(this.checkedListBox.Items.Count, 1), 12) * itemHeight + 6;
             this.dropDown.Bounds = new Rectangle(this.PointToScreen(new Point(0, this.Height)), new Size(Math.Max(this.DropDownWidth, this.Width), height));
@@ -153,6 +186,7 @@ namespace Evvelia.Presentation.Controls
                 Control target = Control.FromHandle(m.HWnd);
                 if (target == null || (target != this.dropDown && !this.dropDown.Contains(target)))
                 {
+                    this.closedByPress = target != null && (target == this || target.Parent == this);
                     this.DropDown_Deactivate(this, EventArgs.Empty);
                     return target == this;
                 }
@@ -178,6 +212,7 @@ namespace Evvelia.Presentation.Controls
         {
             if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.Enter)
             {
+                this.Focus();
                 this.DropDown_Deactivate(this, EventArgs.Empty);
             }
         }
