@@ -820,13 +820,14 @@ namespace Evvelia.Presentation.Windows
         #endregion
 
         #region KeyProcessing
-        protected override bool ProcessDialogKey(Keys keyData)
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Return anywhere in the window runs the place lookup. The key is still passed on to
-            // the base class.
+            // the base class. Taken as a command key: Mono's tool strip keeps Return from the
+            // place-name box's dialog keys.
             if (keyData == Keys.Return)
                 ComboBoxMarkers_Click(this, EventArgs.Empty);
-            return base.ProcessDialogKey(keyData);
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         #endregion
 

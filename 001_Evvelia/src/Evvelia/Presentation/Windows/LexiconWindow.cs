@@ -80,11 +80,13 @@ namespace Evvelia.Presentation.Windows
         #region Protected Methods
 
         /// <summary>
-        /// Processes a dialog key
+        /// Processes a command key; Return is taken here because Mono's tool strip keeps it from
+        /// the word box's dialog keys
         /// </summary>
+        /// <param name="msg">The key message</param>
         /// <param name="keyData">Enter key</param>
         /// <returns>true if key was processed</returns>
-        protected override bool ProcessDialogKey(Keys keyData)
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Enter anywhere in the window runs a search, and the key is then still passed to the
             // base handler for its normal processing.
@@ -93,7 +95,7 @@ namespace Evvelia.Presentation.Windows
                 this.LookUpWordButton_Click(this, EventArgs.Empty);
             }
 
-            return base.ProcessDialogKey(keyData);
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         #endregion
