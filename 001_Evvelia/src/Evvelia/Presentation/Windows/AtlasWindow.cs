@@ -66,6 +66,9 @@ namespace Evvelia.Presentation.Windows
             // minimum widths keep the designer's 100.
             textLatitudeInput.TextBox.MinimumSize = new Size(100, 0);
             textLongitudeInput.TextBox.MinimumSize = new Size(100, 0);
+            // Mono sizes the top tool strip panel as one flow, so a window wide enough for both
+            // tool strips side by side gets one row and cuts the second off; both rows are kept.
+            toolStripContainer1.TopToolStripPanel.MinimumSize = new Size(0, mainToolBar.Height + addMarkerToolBar.Height);
             // Mono loses the anchor of a control that is hidden while the window is docked, so the
             // comment box stays shown until Load hides it.
             markerInformationTextBox.Visible = true;
