@@ -49,6 +49,9 @@ namespace Evvelia.Tests
                     Assert.Equal("bookmark:42", element.Parent.GetAttribute("href"));
                     Point word = view.GetPositionFromCharIndex(view.Text.IndexOf("beginning"));
                     Assert.Equal("3", box.Document.GetElementFromPoint(new Point(word.X + 3, word.Y + 4)).Parent.GetAttribute("id"));
+                    // The right half of a character is that character too, not the next one.
+                    Point space = view.GetPositionFromCharIndex(view.Text.IndexOf("beginning") + "beginning".Length);
+                    Assert.Equal("3", box.Document.GetElementFromPoint(new Point(space.X - 2, space.Y + 4)).Parent.GetAttribute("id"));
 
                     IHTMLSelectionObject selection = ((IHTMLDocument2)box.Document.DomDocument).selection;
                     Assert.Equal("None", selection.type);

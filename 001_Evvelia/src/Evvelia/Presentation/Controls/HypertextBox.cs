@@ -1168,6 +1168,13 @@ namespace Evvelia.Presentation.Controls
             }
 
             int index = this.view.GetCharIndexFromPosition(point);
+            // Mono gives the nearest caret place, which for a point on the right half of a
+            // character is the next one.
+            if (index > 0 && (index >= length || this.view.GetPositionFromCharIndex(index).X > point.X))
+            {
+                index--;
+            }
+
             if (index < 0 || index >= length || this.view.Text[index] == '\n')
             {
                 return -1;
