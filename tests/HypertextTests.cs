@@ -62,6 +62,20 @@ namespace Evvelia.Tests
         }
 
         [Fact]
+        public void OrderedListItemsAreNumberedAndOthersBulleted()
+        {
+            UiThread.Run(() =>
+            {
+                using (HypertextBox box = new HypertextBox())
+                {
+                    box.DocumentText = "<html><body><ol><li>Creed</li><li>Our Father</li></ol><ul><li>Glory Be</li></ul></body></html>";
+                    Assert.Contains("1. Creed\n2. Our Father\n", box.BodyText);
+                    Assert.Contains("\u2022 Glory Be", box.BodyText);
+                }
+            });
+        }
+
+        [Fact]
         public void WebPageWindowShowsLocalPagesAndGoesBack()
         {
             UiThread.Run(() =>

@@ -960,7 +960,15 @@ namespace Evvelia.Presentation.Controls
                     Append(text, runs, style, new string('\u2500', 40));
                     break;
                 case "li":
-                    Append(text, runs, style, "\u2022 ");
+                    // An ordered list's items are numbered by their place among its items.
+                    int number = 1;
+                    for (HtmlNode before = node.PreviousSibling; before != null; before = before.PreviousSibling)
+                    {
+                        number += string.Equals(before.Name, "li", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
+                    }
+
+                    bool ordered = node.ParentNode != null && string.Equals(node.ParentNode.Name, "ol", StringComparison.OrdinalIgnoreCase);
+                    Append(text, runs, style, ordered ? number + ". " : "\u2022 ");
                     break;
                 case "td":
                 case "th":
