@@ -144,6 +144,8 @@ namespace Evvelia.Tests
             Guid id = Guid.NewGuid();
             Assert.Equal(1, dal.InsertProject(new Project { ProjectId = id, RecordId = Guid.Empty, Type = ProjectType.Project, Name = "Exodus" }));
             Assert.Equal(1, dal.InsertProject(id, Guid.NewGuid(), (byte)ProjectType.Atlas, "Egypt"));
+            // The project's own row is read before its records, whose names may sort first.
+            Assert.Equal("Exodus", dal.GetProjectItems().First(p => p.ProjectId == id).Name);
             Assert.Equal(1, dal.UpdateProject(id, ProjectType.Project, "Exodus study"));
             Assert.Contains(dal.GetProjectItems(), p => p.Name == "Exodus study");
             Assert.Equal(2, dal.DeleteProject(id, null));

@@ -47,7 +47,9 @@ namespace Evvelia.Backend.DataModel.Readers
                 {
                     sb.Append("AND Type=@Type ");
                 }
-                sb.Append("ORDER BY Name");
+                // A project's own row (type Project, 0) comes before its records: the project tree
+                // names each project from its first row.
+                sb.Append("ORDER BY Type, Name");
 
                 return sb.ToString();
             }
