@@ -960,7 +960,15 @@ namespace Evvelia.Presentation.Controls
                     Append(text, runs, style, new string('\u2500', 40));
                     break;
                 case "li":
-                    Append(text, runs, style, "\u2022 ");
+                    // An ordered list's items are numbered by their place among its items.
+                    int number = 1;
+                    for (HtmlNode before = node.PreviousSibling; before != null; before = before.PreviousSibling)
+                    {
+                        number += string.Equals(before.Name, "li", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
+                    }
+
+                    bool ordered = node.ParentNode != null && string.Equals(node.ParentNode.Name, "ol", StringComparison.OrdinalIgnoreCase);
+                    Append(text, runs, style, ordered ? number + ". " : "\u2022 ");
                     break;
                 case "td":
                 case "th":
@@ -1168,6 +1176,13 @@ namespace Evvelia.Presentation.Controls
             }
 
             int index = this.view.GetCharIndexFromPosition(point);
+            // Mono gives the nearest caret place, which for a point on the right half of a
+            // character is the next one.
+            if (index > 0 && (index >= length || this.view.GetPositionFromCharIndex(index).X > point.X))
+            {
+                index--;
+            }
+
             if (index < 0 || index >= length || this.view.Text[index] == '\n')
             {
                 return -1;
