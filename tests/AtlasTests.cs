@@ -27,10 +27,12 @@ namespace Evvelia.Tests
         {
             UiThread.Run(() =>
             {
-                // The places of Exodus 1:1, as VerseWindow reads them before it calls GoToAtlas.
-                List<VerseAtlasMapping> places = new DataAccess().GetVerseAtlasMappingExtendedItems(new List<byte> { 1 }, 2, 1, 1, 0, 1)
-                    .Where(n => n.VerseId == 1).ToList();
-                Assert.NotEmpty(places);
+                // The places of Exodus 1 as VerseWindow reads them, verse 1 with a range of 1: both bounds
+                // are included, so Egypt (verse 1) and Judah (verse 2); with a range of 0, Egypt alone.
+                DataAccess dal = new DataAccess();
+                List<VerseAtlasMapping> places = dal.GetVerseAtlasMappingExtendedItems(new List<byte> { 1 }, 2, 1, 1, 0, 1).ToList();
+                Assert.Equal(new[] { 1, 2 }, places.Select(n => (int)n.VerseId));
+                Assert.Equal(new[] { 1 }, dal.GetVerseAtlasMappingExtendedItems(new List<byte> { 1 }, 2, 1, 1, 0, 0).Select(n => (int)n.VerseId));
 
                 using (AtlasWindow window = new AtlasWindow())
                 {

@@ -120,33 +120,18 @@ namespace Evvelia.Tests
         }
 
         [Fact]
-        public void ExportFormatsAndImportOfPlacesAndProjects()
+        public void PlacesExportedAsPlainXmlAreImported()
         {
-            Guid mark = Guid.NewGuid(), place = Guid.NewGuid();
-            dal.InsertBookMark(mark, 1, 1, 2, 1, 0, 1, true, "Finished");
+            Guid place = Guid.NewGuid();
             dal.InsertAtlas(place, "Goshen", "Goshen", (byte)AtlasLocationType.Region, 1, 5, 30.8, 31.8, true, string.Empty);
-            string marks = Path.Combine(Path.GetTempPath(), mark + ".dat");
             string places = Path.Combine(Path.GetTempPath(), place + ".xml");
-            Assert.Equal(0, dal.ExportBookMarks(marks));
             Assert.Equal(0, dal.ExportAtlas(places));
-            // A .dat file is masked; an .xml file is plain.
-            Assert.DoesNotContain("Finished", File.ReadAllText(marks));
             Assert.Contains("Goshen", File.ReadAllText(places));
-            dal.DeleteBookMark(mark);
 
             dal.DeleteAtlas(place);
             Assert.Equal(0, dal.ImportAtlas(places));
             Assert.Equal(30.8, dal.GetAtlasItems(place).Single().Latitude);
             dal.DeleteAtlas(place);
-
-            // Importing user projects that are still there keeps one copy of each.
-            Guid project = Guid.NewGuid();
-            dal.InsertProject(project, Guid.Empty, (byte)ProjectType.Project, "Goshen");
-            string projects = Path.Combine(Path.GetTempPath(), project + ".dat");
-            Assert.Equal(0, dal.ExportProjects(projects));
-            Assert.Equal(0, dal.ImportProjects(projects));
-            Assert.Single(dal.GetProjectItems(project, null, null));
-            dal.DeleteProject(project, null);
         }
     }
 }

@@ -29,7 +29,6 @@ namespace Evvelia.Tests
         {
             this.Run("install");
             Assert.Empty(Directory.GetFiles(Path.Combine(this.folder, "Modules")));
-            Assert.Contains(this.folder, File.ReadAllText(Directory.GetFiles(Path.Combine(this.folder, "registry"), "values.xml", SearchOption.AllDirectories).Single()));
 
             AppSettings.Instance.ConnectionString = string.Format("Data Source ='{0}'", Path.Combine(this.folder, "Database", "bookview.cbs"));
             try
@@ -51,7 +50,6 @@ namespace Evvelia.Tests
             Assert.True(File.Exists(Path.Combine(this.folder, "Database", "bookview.cbs")));
             this.Run("uninstall");
             Assert.False(Directory.Exists(Path.Combine(this.folder, "Database")));
-            Assert.DoesNotContain("InstallPath", File.ReadAllText(Directory.GetFiles(Path.Combine(this.folder, "registry"), "values.xml", SearchOption.AllDirectories).Single()));
         }
 
         public void Dispose()

@@ -74,7 +74,11 @@ namespace Evvelia.Tests
                         refresh.PerformClick();
                         Assert.False(tree.Nodes.ContainsKey(record.ProjectId.ToString()));
 
+                        // Imported while it is there again, the project keeps one copy of each row.
                         dal.ImportProjects(file);
+                        int rows = dal.GetProjectItems(record.ProjectId, null, null).Count;
+                        dal.ImportProjects(file);
+                        Assert.Equal(rows, dal.GetProjectItems(record.ProjectId, null, null).Count);
                         refresh.PerformClick();
                         tree.SelectedNode = tree.Nodes[record.ProjectId.ToString()].Nodes[record.ProjectId + "BookMark"].Nodes[record.RecordId.ToString()];
                         Field<ToolStripMenuItem>(window, "contextGoToBookMark").PerformClick();

@@ -43,6 +43,8 @@ namespace Evvelia.Tests
 
                     Answer(f => FileDialog(f, module));
                     Call(window, "ExportBookmarksButton_Click");
+                    // The .dat module is masked.
+                    Assert.DoesNotContain("Second verse", File.ReadAllText(module));
                     list.SetItemChecked(list.Items.IndexOf(bookMark), true);
                     Call(window, "BookmarkRemove_Click");
                     Assert.Empty(this.dal.GetBookMarkExtendedItems(bookMark.BookMarkId));

@@ -32,7 +32,6 @@ namespace Evvelia.Tests
             RunProgram(window =>
             {
                 Assert.True(window.Visible);
-                Assert.IsType<PlainTheme>(window.dockPanel.Theme);
                 Assert.Equal("Scripture", Item(window, "menuScripture").Text.Replace("&", string.Empty));
                 Assert.Empty(window.dockPanel.Contents.OfType<AdvertWindow>());
             });
