@@ -1,5 +1,8 @@
 using System;
+using System.Configuration;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Evvelia.Common.Configuration;
 using Evvelia.Common.Diagnostics;
 using Evvelia.Common.Types;
@@ -29,13 +32,27 @@ namespace Evvelia.Tests
             // SearchEnglish is kept apart from SearchOldTestament.
             settings.SearchEnglish = !settings.SearchOldTestament;
             settings.MaxHistoryCount = settings.MaxHistoryCount + 1;
+            settings.WindowFont = new System.Drawing.Font(settings.WindowFont.FontFamily, 14.25f);
             settings.SettingsChanged = RefreshWindowType.DocumentViewer;
-            settings.Save();
 
+            // Saved while German (decimal comma) is chosen, read back in English.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                settings.Save();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            ((ApplicationSettingsBase)typeof(AppSettings).Assembly.GetType("Evvelia.Common.Configuration.Settings").GetProperty("Default").GetValue(null)).Reload();
             AppSettings read = (AppSettings)Activator.CreateInstance(typeof(AppSettings), true);
             Assert.Equal(settings.SearchEnglish, read.SearchEnglish);
             Assert.Equal(settings.SearchOldTestament, read.SearchOldTestament);
             Assert.Equal(settings.MaxHistoryCount, read.MaxHistoryCount);
+            Assert.Equal(14.25f, read.WindowFont.SizeInPoints);
         }
 
         [Fact]

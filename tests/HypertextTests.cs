@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Evvelia.Common.Configuration;
 using Evvelia.Presentation.Controls;
 using Evvelia.Presentation.Windows;
+using LocalServer;
 using mshtml;
 using Xunit;
 
@@ -62,35 +63,72 @@ namespace Evvelia.Tests
         }
 
         [Fact]
-        public void OrderedListItemsAreNumberedAndOthersBulleted()
+        public void MarkupRulesNumberOrderedListsAndBoldenAStyledWeight()
         {
             UiThread.Run(() =>
             {
                 using (HypertextBox box = new HypertextBox())
                 {
-                    box.DocumentText = "<html><body><ol><li>Creed</li><li>Our Father</li></ol><ul><li>Glory Be</li></ul></body></html>";
+                    box.DocumentText = "<html><body><ol><li>Creed</li><li>Our Father</li></ol><ul><li>Glory Be</li></ul>" +
+                        "<font style=\"font-size:14px; font-weight:bolder\">Lead</font> <font style=\"font-weight:normal\">Other</font></body></html>";
                     Assert.Contains("1. Creed\n2. Our Father\n", box.BodyText);
                     Assert.Contains("\u2022 Glory Be", box.BodyText);
+
+                    RichTextBox view = (RichTextBox)box.Controls[0];
+                    view.Select(view.Text.IndexOf("Lead"), 4);
+                    Assert.True(view.SelectionFont.Bold);
+                    view.Select(view.Text.IndexOf("Other"), 5);
+                    Assert.False(view.SelectionFont.Bold);
                 }
             });
         }
 
         [Fact]
-        public void WebPageWindowShowsLocalPagesAndGoesBack()
+        public void WebPageWindowGoesBackAndForwardThroughPagesAndFollowedLinks()
         {
-            UiThread.Run(() =>
+            // Served pages with relative links: first.html links second.html, which links third.html.
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "first.html"), "<html><body><a href=\"second.html\">second</a></body></html>");
+            File.WriteAllText(Path.Combine(folder, "second.html"), "<html><body><a href=\"third.html\">third</a></body></html>");
+            File.WriteAllText(Path.Combine(folder, "third.html"), "<html><body>end</body></html>");
+            int port = RendaVioTests.FreePort();
+            using (FileServer server = new FileServer(port, folder))
             {
-                using (WebPageWindow window = new WebPageWindow())
+                server.Start();
+                UiThread.Run(() =>
                 {
-                    window.SetDocument(@".\Help\Abbreviations.htm");
-                    window.SetDocument(@".\Devotions\Holy Rosary.htm");
-                    Assert.Equal("Holy Rosary", window.Text);
+                    using (WebPageWindow window = new WebPageWindow())
+                    {
+                        HypertextBox box = Field<HypertextBox>(window, "BookHypertextBox");
+                        Action<string> click = name => window.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+                        window.SetDocument(@".\Help\Abbreviations.htm");
+                        window.SetDocument(@".\Devotions\Holy Rosary.htm");
+                        Assert.Equal("Holy Rosary", window.Text);
+                        click("btnBackPage_Click");
+                        Assert.Equal("Abbreviations", window.Text);
+                        Assert.Contains("Genesis", box.BodyText);
 
-                    window.GetType().GetMethod("btnBackPage_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
-                    Assert.Equal("Abbreviations", window.Text);
-                    Assert.Contains("Genesis", Field<HypertextBox>(window, "BookHypertextBox").BodyText);
-                }
-            });
+                        window.Show();
+                        window.SetPage(string.Format("http://127.0.0.1:{0}/first.html", port));
+                        foreach (string link in new[] { "second", "third" })
+                        {
+                            RichTextBox view = (RichTextBox)box.Controls[0];
+                            Point at = view.GetPositionFromCharIndex(view.Text.IndexOf(link));
+                            box.GetType().GetMethod("View_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, at.X + 3, at.Y + 4, 0) });
+                        }
+
+                        Assert.Equal("end", box.BodyText.Trim());
+                        click("btnBackPage_Click");
+                        Assert.Equal("third", box.BodyText.Trim());
+                        click("btnBackPage_Click");
+                        Assert.Equal("second", box.BodyText.Trim());
+                        click("btnNextPage_Click");
+                        click("btnNextPage_Click");
+                        Assert.Equal("end", box.BodyText.Trim());
+                    }
+                });
+            }
         }
 
         [Fact]

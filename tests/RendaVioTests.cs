@@ -164,7 +164,7 @@ namespace Evvelia.Tests
             return Encryption.GenerateHashDigest(System.Text.Encoding.UTF8.GetBytes(text), HashType.MD5);
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

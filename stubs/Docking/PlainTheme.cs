@@ -235,6 +235,11 @@ namespace WeifenLuo.WinFormsUI.Docking
                 get { return new Rectangle(this.Width - this.Height, 1, this.Height - 2, this.Height - 2); }
             }
 
+            private bool CloseButtonShown
+            {
+                get { return this.DockPane.ActiveContent != null && this.DockPane.ActiveContent.DockHandler.CloseButtonVisible; }
+            }
+
             protected override int MeasureHeight()
             {
                 return this.TextFont.Height + 6;
@@ -260,13 +265,16 @@ namespace WeifenLuo.WinFormsUI.Docking
                     e.Graphics.DrawString(this.DockPane.CaptionText, this.TextFont, brush, text, format);
                 }
 
-                DrawCloseGlyph(e.Graphics, this.CloseButtonBounds, gradient.TextColor);
+                if (this.CloseButtonShown)
+                {
+                    DrawCloseGlyph(e.Graphics, this.CloseButtonBounds, gradient.TextColor);
+                }
             }
 
             protected override void OnMouseDown(MouseEventArgs e)
             {
                 // A press on the close button must not start dragging the pane.
-                if (!this.CloseButtonBounds.Contains(e.Location))
+                if (!this.CloseButtonShown || !this.CloseButtonBounds.Contains(e.Location))
                 {
                     base.OnMouseDown(e);
                 }
@@ -274,7 +282,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
             protected override void OnMouseUp(MouseEventArgs e)
             {
-                if (e.Button == MouseButtons.Left && this.CloseButtonBounds.Contains(e.Location))
+                if (e.Button == MouseButtons.Left && this.CloseButtonShown && this.CloseButtonBounds.Contains(e.Location))
                 {
                     this.DockPane.CloseActiveContent();
                     return;

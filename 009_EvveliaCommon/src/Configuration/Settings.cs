@@ -1061,5 +1061,54 @@ namespace Evvelia.Common.Configuration
             }
         }
         #endregion
+
+        #region Methods
+        /// <summary>
+        /// Gets or sets a stored value. Mono's settings store converts values with the current
+        /// culture, so a value is read, like Save writes it, under the invariant culture: it comes
+        /// back as it was saved whatever language UpdateCulture chose.
+        /// </summary>
+        /// <param name="propertyName">the setting's name</param>
+        /// <returns>the value</returns>
+        public override object this[string propertyName]
+        {
+            get
+            {
+                return Invariant(() => base[propertyName]);
+            }
+
+            set
+            {
+                base[propertyName] = value;
+            }
+        }
+
+        /// <summary>
+        /// Writes the user settings under the invariant culture.
+        /// </summary>
+        public override void Save()
+        {
+            Invariant(() =>
+            {
+                base.Save();
+                return null;
+            });
+        }
+
+        private static object Invariant(System.Func<object> action)
+        {
+            System.Threading.Thread thread = System.Threading.Thread.CurrentThread;
+            System.Globalization.CultureInfo culture = thread.CurrentCulture;
+            thread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
+                return action();
+            }
+            finally
+            {
+                thread.CurrentCulture = culture;
+            }
+        }
+        #endregion
     }
 }

@@ -184,7 +184,17 @@ namespace Evvelia.Presentation.Controls
         /// <returns>the value</returns>
         public string GetAttribute(string attributeName)
         {
-            return System.Net.WebUtility.HtmlDecode(this.node.GetAttributeValue(attributeName, string.Empty));
+            string value = System.Net.WebUtility.HtmlDecode(this.node.GetAttributeValue(attributeName, string.Empty));
+
+            // As in a browser's DOM, a relative href comes back resolved against the page's address.
+            Uri link;
+            if (attributeName == "href" && value.Length > 0 && this.document.Owner.BaseUri != null &&
+                !System.Text.RegularExpressions.Regex.IsMatch(value, "^[A-Za-z][A-Za-z0-9+.-]*:") && Uri.TryCreate(this.document.Owner.BaseUri, value, out link))
+            {
+                return link.AbsoluteUri;
+            }
+
+            return value;
         }
 
         #endregion

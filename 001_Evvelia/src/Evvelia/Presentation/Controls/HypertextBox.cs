@@ -391,6 +391,14 @@ namespace Evvelia.Presentation.Controls
         }
 
         /// <summary>
+        /// Gets the address of the loaded page; null for text set directly.
+        /// </summary>
+        internal Uri BaseUri
+        {
+            get { return this.baseUri; }
+        }
+
+        /// <summary>
         /// Gets or sets the selected text; setting replaces the selection while the document can be
         /// changed.
         /// </summary>
@@ -886,6 +894,11 @@ namespace Evvelia.Presentation.Controls
             }
 
             string tag = node.Name.ToLowerInvariant();
+            if (Regex.IsMatch(node.GetAttributeValue("style", string.Empty), @"font-weight\s*:\s*bold(er)?\b", RegexOptions.IgnoreCase))
+            {
+                style.Style |= FontStyle.Bold;
+            }
+
             switch (tag)
             {
                 case "head":
