@@ -9,6 +9,7 @@ using Evvelia.Presentation.Windows;
 using LocalServer;
 using mshtml;
 using Xunit;
+using static Evvelia.Tests.Members;
 
 namespace Evvelia.Tests
 {
@@ -21,11 +22,6 @@ namespace Evvelia.Tests
     {
         public HypertextTests(DatabaseFixture database)
         {
-        }
-
-        private static T Field<T>(object window, string name)
-        {
-            return (T)window.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
         }
 
         [Fact]
@@ -101,11 +97,10 @@ namespace Evvelia.Tests
                     using (WebPageWindow window = new WebPageWindow())
                     {
                         HypertextBox box = Field<HypertextBox>(window, "BookHypertextBox");
-                        Action<string> click = name => window.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
                         window.SetDocument(@".\Help\Abbreviations.htm");
                         window.SetDocument(@".\Devotions\Holy Rosary.htm");
                         Assert.Equal("Holy Rosary", window.Text);
-                        click("btnBackPage_Click");
+                        Call(window, "btnBackPage_Click");
                         Assert.Equal("Abbreviations", window.Text);
                         Assert.Contains("Genesis", box.BodyText);
 
@@ -119,12 +114,12 @@ namespace Evvelia.Tests
                         }
 
                         Assert.Equal("end", box.BodyText.Trim());
-                        click("btnBackPage_Click");
+                        Call(window, "btnBackPage_Click");
                         Assert.Equal("third", box.BodyText.Trim());
-                        click("btnBackPage_Click");
+                        Call(window, "btnBackPage_Click");
                         Assert.Equal("second", box.BodyText.Trim());
-                        click("btnNextPage_Click");
-                        click("btnNextPage_Click");
+                        Call(window, "btnNextPage_Click");
+                        Call(window, "btnNextPage_Click");
                         Assert.Equal("end", box.BodyText.Trim());
                     }
                 });

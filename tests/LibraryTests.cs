@@ -11,6 +11,7 @@ using Evvelia.Presentation.Controls;
 using Evvelia.Presentation.Windows;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using static Evvelia.Tests.Members;
 
 namespace Evvelia.Tests
 {
@@ -22,11 +23,6 @@ namespace Evvelia.Tests
     {
         public LibraryTests(DatabaseFixture database)
         {
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         [Fact]

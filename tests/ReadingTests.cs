@@ -10,6 +10,7 @@ using Evvelia.Presentation.Dialogs;
 using Evvelia.Presentation.Views;
 using Evvelia.Presentation.Windows;
 using Xunit;
+using static Evvelia.Tests.Members;
 
 namespace Evvelia.Tests
 {
@@ -150,16 +151,6 @@ namespace Evvelia.Tests
             Field<BookIndexControl>(dialog, "bookIndexControl").BookIndex = new ViewState { BookId = 2, VerseId = 2 };
             Field<TextBox>(dialog, "textTitle").Text = "Reading test";
             return Click(dialog, "buttonOk");
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        private static void Call(object owner, string handler)
-        {
-            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Evvelia.Backend.DataModel.DataObjects;
@@ -8,6 +7,7 @@ using Evvelia.Common.Configuration;
 using Evvelia.Presentation.Controls;
 using Evvelia.Presentation.Windows;
 using Xunit;
+using static Evvelia.Tests.Members;
 
 namespace Evvelia.Tests
 {
@@ -27,11 +27,6 @@ namespace Evvelia.Tests
             AppSettings.Instance.SearchWholeWord = true;
             AppSettings.Instance.SearchMatchCase = false;
             AppSettings.Instance.SearchShowHistogram = true;
-        }
-
-        private static T Field<T>(SearchWindow window, string name)
-        {
-            return (T)typeof(SearchWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
         }
 
         [Fact]

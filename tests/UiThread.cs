@@ -123,4 +123,20 @@ namespace Evvelia.Tests
             }
         }
     }
+
+    /// <summary>
+    /// Reaches the windows' private fields and event handlers, as the tests drive them.
+    /// </summary>
+    internal static class Members
+    {
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        internal static void Call(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+    }
 }

@@ -10,6 +10,7 @@ using Evvelia.Presentation.Dialogs;
 using Evvelia.Presentation.Windows;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using static Evvelia.Tests.Members;
 
 namespace Evvelia.Tests
 {
@@ -22,11 +23,6 @@ namespace Evvelia.Tests
     {
         public VerseTests(DatabaseFixture database)
         {
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>
