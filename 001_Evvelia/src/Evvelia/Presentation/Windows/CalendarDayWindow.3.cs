@@ -344,7 +344,7 @@ namespace Evvelia.Presentation.Windows
 
             DateTime thirdSndDay = secondSndDay.AddDays(7);
 
-            if (itemDay.StartTime.Day == thirdSndDay.Day)
+            if (itemDay.StartTime.Month == thirdSndDay.Month && itemDay.StartTime.Day == thirdSndDay.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -355,7 +355,7 @@ namespace Evvelia.Presentation.Windows
 
             DateTime fourthSndDay = thirdSndDay.AddDays(7);
 
-            if (itemDay.StartTime.Day == fourthSndDay.Day)
+            if (itemDay.StartTime.Month == fourthSndDay.Month && itemDay.StartTime.Day == fourthSndDay.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -367,7 +367,7 @@ namespace Evvelia.Presentation.Windows
 
             DateTime fifthSndDay = fourthSndDay.AddDays(7);
 
-            if (itemDay.StartTime.Day == fifthSndDay.Day)
+            if (itemDay.StartTime.Month == fifthSndDay.Month && itemDay.StartTime.Day == fifthSndDay.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -379,7 +379,7 @@ namespace Evvelia.Presentation.Windows
 
             DateTime sixthSndDay = fifthSndDay.AddDays(7);
 
-            if (itemDay.StartTime.Day == sixthSndDay.Day)
+            if (itemDay.StartTime.Month == sixthSndDay.Month && itemDay.StartTime.Day == sixthSndDay.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
