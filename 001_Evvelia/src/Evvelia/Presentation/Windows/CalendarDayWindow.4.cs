@@ -117,14 +117,14 @@ namespace Evvelia.Presentation.Windows
                     // January and February of the next year, and a January start November and
                     // December of the previous one. For example, StartTime 2023-12-15 with an item
                     // for 5 January gives 2024-01-05.
-                    if (calendarControl.StartTime.Month == 12)
+                    if (calendarControl.StartTime.Month >= 11)
                     {
                         if (month == 1 || month == 2)
                         {
                             y++;
                         }
                     }
-                    if (calendarControl.StartTime.Month == 1)
+                    if (calendarControl.StartTime.Month <= 2)
                     {
                         if (month == 12 || month == 11)
                         {
