@@ -78,6 +78,15 @@ namespace Evvelia.Tests
                     Assert.Equal(dialog.Target.CrossReferenceId, this.dal.GetCrossReferenceExtendedItems(false, dialog.Source.CrossReferenceId).Single().CrossReferenceId);
                     Assert.Equal(dialog.Source.CrossReferenceId, this.dal.GetCrossReferenceExtendedItems(false, dialog.Target.CrossReferenceId).Single().CrossReferenceId);
 
+                    // Adding from a listed verse of another chapter leaves the shared location as it was.
+                    ViewState location = new ViewState { VerseId = 3 };
+                    window.UpdateLocation(new ViewState { ChapterId = 2 });
+                    window.UpdateLocation(location);
+                    Field<ListBox>(window, "BookReferenceTarget").SelectedIndex = 0;
+                    Answer(f => Click(f as CreateCrossReferenceDialog, "buttonCancel"));
+                    Call(window, "AddCrossReferenceToolStripMenuItem_Click");
+                    Assert.Equal(1, location.ChapterId);
+
                     Answer(f => Click(f as ChooseCrossReferenceDialog, "buttonOk"));
                     window.GetType().GetMethod("RemoveCrossReference", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { dialog.Source });
                     Assert.Empty(this.dal.GetCrossReferenceExtendedItems(false, dialog.Source.CrossReferenceId));

@@ -80,8 +80,7 @@ namespace Evvelia.Presentation.Windows
                 state.BookId    != viewState.BookId    ||
                 state.ChapterId != viewState.ChapterId)
             {
-                // state now refers to the caller's object, not a copy. Writes to state elsewhere
-                // in this window, such as in the context-menu add handler, change that object too.
+                // state now refers to the caller's object, not a copy.
                 state = viewState;
                 this.InitSourceReferences();
             }
@@ -284,19 +283,27 @@ namespace Evvelia.Presentation.Windows
                 selectedItems = this.BookReferenceTarget.SelectedItems;
             }
 
+            IViewState dialogState = this.state;
             if (selectedItems.Count > 0)
             {
                 CrossReference crossReference = selectedItems[0] as CrossReference;
-                // Copying the selected row into state makes the add dialog start at that verse.
+                // Copying the selected row into a separate view state makes the add dialog start at that verse.
                 // With no selection, the dialog opens at the current location.
-                this.state.LibraryId = crossReference.LibraryId;
-                this.state.BookId    = crossReference.BookId;
-                this.state.ChapterId = crossReference.ChapterId;
-                this.state.VerseId   = crossReference.VerseId;
-                this.state.Addendum  = crossReference.Addendum;
+                dialogState = new ViewState();
+                dialogState.LibraryId = crossReference.LibraryId;
+                dialogState.BookId    = crossReference.BookId;
+                dialogState.ChapterId = crossReference.ChapterId;
+                dialogState.VerseId   = crossReference.VerseId;
+                dialogState.Addendum  = crossReference.Addendum;
             }
 
-            this.AddCrossReference_Click(this, EventArgs.Empty);
+            using (Evvelia.Presentation.Dialogs.CreateCrossReferenceDialog crossReferenceDialog = new CreateCrossReferenceDialog(dialogState))
+            {
+                if (DialogResult.OK == crossReferenceDialog.ShowDialog(this))
+                {
+                    this.AddCrossReference(crossReferenceDialog.Source, crossReferenceDialog.Target);
+                }
+            }
         }
 
         private void RemoveReferenceToolStripMenuItem_Click(object sender, EventArgs e)
