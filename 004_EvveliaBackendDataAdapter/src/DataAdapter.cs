@@ -271,9 +271,9 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                // Only CloseOnExit closes the connection here; under any other state it stays open
-                // for the next call.
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State)
+                // Only CloseOnExit closes the connection here, and not while a transaction is
+                // active; otherwise it stays open for the next call.
+                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection))
                 {
                     connection.Close();
                 }
@@ -316,7 +316,7 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State)
+                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection))
                 {
                     connection.Close();
                 }
@@ -351,7 +351,7 @@ namespace Evvelia.Backend.DataAdapter
                     connection.Open();
                 }
 
-                reader = command.ExecuteReader();
+                reader = command.ExecuteReader(ConnectionLifetimeState.CloseOnExit == connectionState ? CommandBehavior.CloseConnection : CommandBehavior.Default);
             }
             catch (Exception ex)
             {
@@ -359,7 +359,7 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State)
+                if (null == reader && ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State)
                 {
                     connection.Close();
                 }
@@ -399,7 +399,7 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State)
+                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection))
                 {
                     connection.Close();
                 }
@@ -441,7 +441,7 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State)
+                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection))
                 {
                     connection.Close();
                 }
@@ -703,6 +703,7 @@ namespace Evvelia.Backend.DataAdapter
                                 if (scriptCommand.Trim().Length > 0)
                                 {
                                     command.Connection = connection;
+                                    command.Transaction = transaction;
                                     command.CommandText = scriptCommand;
                                     command.ExecuteNonQuery();
                                 }
