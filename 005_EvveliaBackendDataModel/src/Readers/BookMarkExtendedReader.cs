@@ -46,8 +46,7 @@ namespace Evvelia.Backend.DataModel.Readers
         }
 
         /// <summary>
-        /// Any filter may be null, but with all of them null the join condition starts straight
-        /// with "AND", which is invalid SQL when ShowBookmarks is off.
+        /// Any filter may be null; with all of them null no filter is applied to the join.
         /// </summary>
         public BookMarkExtendedReader(byte? libraryId, byte? bookId, byte? chapterId, byte? verseId = null)
             : this()
@@ -88,6 +87,10 @@ namespace Evvelia.Backend.DataModel.Readers
                 {
                     sb.Append("FROM Library c WITH (NOLOCK) ");
                     sb.Append("INNER JOIN BookMark r ON ");
+                    if (this.libraryId == null && this.bookId == null && this.chapterId == null && this.verseId == null)
+                    {
+                        sb.Append("1=1 ");
+                    }
 
                     // Each filter appends "AND " only when a later filter follows, so the
                     // conditions chain without a trailing AND.
@@ -123,14 +126,14 @@ namespace Evvelia.Backend.DataModel.Readers
                         sb.Append("r.VerseId=@VerseId ");
                     }
                     
-                    // Needs at least one filter before it, since it starts with AND.
+                    // Needs a condition before it, since it starts with AND.
                     if(!this.showAll)
                     {
                         sb.Append(" AND r.UserCreated=@UserCreated ");    
                     }
 
-                    // This AND follows the last filter or the UserCreated condition, so at least
-                    // one of them must be present.
+                    // This AND follows the last filter, the 1=1 condition or the UserCreated
+                    // condition.
                     sb.Append("AND r.LibraryId=c.LibraryId ");
                     sb.Append("INNER JOIN Book b ON ");
                     sb.Append("r.LibraryId=b.LibraryId AND r.BookId=b.BookId ");
