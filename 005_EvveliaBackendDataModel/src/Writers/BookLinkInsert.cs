@@ -119,24 +119,24 @@ namespace Evvelia.Backend.DataModel.Writers
             userCreatedIdParam.Value = userCreated;
             parameters.Add(userCreatedIdParam);
 
-            // The string parameters carry null exactly as given.
+            // The string parameters store a null as SQL NULL.
             DbParameter titleParam = DatabaseAdapter.CreateParameter();
             titleParam.ParameterName = "@Title";
             titleParam.DbType = DbType.String;
-            titleParam.Value = title;
+            titleParam.Value = (object)title ?? DBNull.Value;
             parameters.Add(titleParam);
 
 
             DbParameter authorParam = DatabaseAdapter.CreateParameter();
             authorParam.ParameterName = "@Author";
             authorParam.DbType = DbType.String;
-            authorParam.Value = author;
+            authorParam.Value = (object)author ?? DBNull.Value;
             parameters.Add(authorParam);
 
             DbParameter urlParam = DatabaseAdapter.CreateParameter();
             urlParam.ParameterName = "@Url";
             urlParam.DbType = DbType.String;
-            urlParam.Value = url;
+            urlParam.Value = (object)url ?? DBNull.Value;
             parameters.Add(urlParam);           
 
             return parameters;
