@@ -32,6 +32,7 @@ namespace Evvelia.Common.Diagnostics
         internal static readonly bool isDebugBuild = false;
 
         private Log.LogLevel logLevel = LogLevel.Normal;
+        private Log.LogLevel suppressedLevel = LogLevel.None;
         private static volatile Log instance;
 
         /// <summary>
@@ -481,7 +482,7 @@ namespace Evvelia.Common.Diagnostics
                 // The mutex is named, so every process using this logger serializes appends to the
                 // same file. A wait longer than LogMutexTimeoutMs skips this message instead of
                 // blocking the caller.
-                if (logMutex.WaitOne(TimeSpan.FromMilliseconds(LogMutexTimeoutMs), true))
+                if (WaitForLogMutex())
                 {
                     hasMutex = true;
                     // Append with FileShare.ReadWrite lets other processes and viewers keep the
@@ -520,6 +521,22 @@ namespace Evvelia.Common.Diagnostics
                     logMutex.ReleaseMutex();
                     hasMutex = false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Waits for the log mutex. A mutex left by an ended process is owned once the wait
+        /// returns, so that case counts as acquired.
+        /// </summary>
+        private bool WaitForLogMutex()
+        {
+            try
+            {
+                return logMutex.WaitOne(TimeSpan.FromMilliseconds(LogMutexTimeoutMs), true);
+            }
+            catch (AbandonedMutexException)
+            {
+                return true;
             }
         }
 
@@ -710,7 +727,17 @@ namespace Evvelia.Common.Diagnostics
             // Changes as of v1.2.0 that provides administrator direction not to log anything..
             if (FileLogEnabled == false && EventLogEnabled == false)
             {
+                if (Level != LogLevel.None)
+                {
+                    suppressedLevel = Level;
+                }
+
                 Level = LogLevel.None;
+            }
+            else if (suppressedLevel != LogLevel.None)
+            {
+                Level = suppressedLevel;
+                suppressedLevel = LogLevel.None;
             }
         }
 
