@@ -144,6 +144,7 @@ namespace Evvelia.Common.Utility
 
             MemoryStream stream = new MemoryStream();
             doc.Save(stream);
+            stream.Position = 0;
             return stream;
         }
 

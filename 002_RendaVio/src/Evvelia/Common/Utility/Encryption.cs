@@ -193,6 +193,7 @@ namespace Evvelia.Common.Utility
 
             MemoryStream stream = new MemoryStream();
             xmlDocument.Save(stream);
+            stream.Position = 0;
 
             return stream;
         }
