@@ -24,9 +24,9 @@ namespace Evvelia.Common.Localize
 		
 		private ResourceHelper()
 		{
-            // The path is resolved against the process working directory, not the executable's
-            // folder, so a different start directory makes this load fail.
-            Assembly a = Assembly.LoadFrom(Path.Combine(Environment.CurrentDirectory, "Localize.dll"));
+            // The path is resolved against the application's base directory, so the start
+            // directory of the process does not matter.
+            Assembly a = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Localize.dll"));
 		    resourceManager = new ResourceManager(
                 "Evvelia.Common.Localize.Resources",
                 a
