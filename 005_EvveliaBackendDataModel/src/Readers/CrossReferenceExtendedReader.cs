@@ -119,6 +119,10 @@ namespace Evvelia.Backend.DataModel.Readers
                     // The filters below are chained with AND only between conditions that are
                     // present, so the WHERE text depends on which ids are non-null.
                     commandText.Append("WHERE ");
+                    if (libraryId == null && bookId == null && chapterId == null && verseId == null)
+                    {
+                        commandText.Append("1=1 ");
+                    }
                     if (libraryId != null)
                     {
                         commandText.Append("r.LibraryId=@LibraryId ");
@@ -147,8 +151,7 @@ namespace Evvelia.Backend.DataModel.Readers
                     {
                         commandText.Append("r.VerseId=@VerseId ");
                     }
-                    // This clause starts with AND, so it relies on at least one id filter being
-                    // present before it.
+                    // This clause starts with AND, so it follows an id filter or the 1=1 condition.
                     if(!showAll)
                     {
                         commandText.Append(" AND r.UserCreated=@UserCreated ");
