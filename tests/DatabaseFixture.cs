@@ -9,7 +9,7 @@ using Xunit;
 namespace Evvelia.Tests
 {
     /// <summary>
-    /// A database file built in a temp folder from the sample modules (008_EvveliaCustomAction/Modules,
+    /// A database file built in a temp folder from the sample modules (EvveliaCustomAction/Modules,
     /// copied beside the tests) through the project's own import code, in the installer's order:
     /// CreateDatabase and CreateTables, XmlFileData.LoadBook and InsertBibles for Book.xml,
     /// ImportStreamToTable for each table module, then keys and indexes. AppSettings is then
