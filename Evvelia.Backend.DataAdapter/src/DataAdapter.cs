@@ -582,12 +582,11 @@ namespace Evvelia.Backend.DataAdapter
                     {
                         try
                         {
-                            var data = new DataTable();
                             var sqlText = new StringBuilder();
 
                             sqlText.AppendFormat("SELECT * FROM {0} WHERE UserCreated=1", QuoteTableName(sourceTableName));
 
-                            data = ExecuteDataTable(sqlText.ToString(), CommandType.Text, new List<IDataParameter>());
+                            var data = ExecuteDataTable(sqlText.ToString(), CommandType.Text, new List<IDataParameter>());
                             // WriteXml needs a table name; it is also the row element ImportModule reads.
                             data.TableName = sourceTableName;
 

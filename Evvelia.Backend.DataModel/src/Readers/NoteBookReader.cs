@@ -41,7 +41,7 @@ namespace Evvelia.Backend.DataModel.Readers {
                 paramNoteBookId.ParameterName = "@NoteBookId";
                 paramNoteBookId.DbType = DbType.Guid;
                 // The Nullable is boxed as its underlying Guid, because HasValue has been checked.
-                paramNoteBookId.Value = (object)noteBookId;
+                paramNoteBookId.Value = noteBookId;
                 list.Add(paramNoteBookId);
             }
 

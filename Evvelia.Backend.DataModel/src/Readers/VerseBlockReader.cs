@@ -82,42 +82,42 @@ namespace Evvelia.Backend.DataModel.Readers {
             var paramLibraryId = DatabaseAdapter.CreateParameter();
             paramLibraryId.ParameterName = "@LibraryId";
             paramLibraryId.DbType = DbType.Byte;
-            paramLibraryId.Value = (object)libraryId;
+            paramLibraryId.Value = libraryId;
 
             list.Add(paramLibraryId);
             
             var paramBookId = DatabaseAdapter.CreateParameter();
             paramBookId.ParameterName = "@BookId";
             paramBookId.DbType = DbType.Byte;
-            paramBookId.Value = (object)bookId;
+            paramBookId.Value = bookId;
 
             list.Add(paramBookId);
             
             var paramChapterId = DatabaseAdapter.CreateParameter();
             paramChapterId.ParameterName = "@ChapterId";
             paramChapterId.DbType = DbType.Byte;
-            paramChapterId.Value = (object)chapterId;
+            paramChapterId.Value = chapterId;
 
             list.Add(paramChapterId);
             
             var paramVerseId = DatabaseAdapter.CreateParameter();
             paramVerseId.ParameterName = "@VerseId";
             paramVerseId.DbType = DbType.Byte;
-            paramVerseId.Value = (object)verseId;
+            paramVerseId.Value = verseId;
 
             list.Add(paramVerseId);
             
             var paramAddendum = DatabaseAdapter.CreateParameter();
             paramAddendum.ParameterName = "@Addendum";
             paramAddendum.DbType = DbType.Byte;
-            paramAddendum.Value = (object)addendum;
+            paramAddendum.Value = addendum;
 
             list.Add(paramAddendum);
             
             var paramRangeId = DatabaseAdapter.CreateParameter();
             paramRangeId.ParameterName = "@RangeId";
             paramRangeId.DbType = DbType.Byte;
-            paramRangeId.Value = (object)range;
+            paramRangeId.Value = range;
 
             list.Add(paramRangeId);
 

@@ -55,27 +55,27 @@ namespace Evvelia.Backend.DataModel.Writers {
             var paramProjectId = DatabaseAdapter.CreateParameter();
             paramProjectId.ParameterName = "@ProjectId";
             paramProjectId.DbType = DbType.Guid;
-            paramProjectId.Value = (object)projectId;
+            paramProjectId.Value = projectId;
             list.Add(paramProjectId);
 
             var paramRecordId = DatabaseAdapter.CreateParameter();
             paramRecordId.ParameterName = "@RecordId";
             paramRecordId.DbType = DbType.Guid;
-            paramRecordId.Value = (object)recordId;
+            paramRecordId.Value = recordId;
             list.Add(paramRecordId);
 
             var paramType = DatabaseAdapter.CreateParameter();
             paramType.ParameterName = "@Type";
             paramType.DbType = DbType.Byte;
             // The byte is boxed as given, so any value from 0 to 255 reaches the database.
-            paramType.Value = (object)type;
+            paramType.Value = type;
             list.Add(paramType);
 
             var paramName = DatabaseAdapter.CreateParameter();
             paramName.ParameterName = "@Name";
             paramName.DbType = DbType.String;
             // The name is passed through without a length or null check.
-            paramName.Value = (object)name;
+            paramName.Value = name;
             list.Add(paramName);
 
             return list;

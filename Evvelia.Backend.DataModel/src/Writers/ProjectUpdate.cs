@@ -49,7 +49,7 @@ namespace Evvelia.Backend.DataModel.Writers {
             var paramProjectId = DatabaseAdapter.CreateParameter();
             paramProjectId.ParameterName = "@ProjectId";
             paramProjectId.DbType = DbType.Guid;
-            paramProjectId.Value = (object)projectId;
+            paramProjectId.Value = projectId;
             list.Add(paramProjectId);
 
             var paramProjectType = DatabaseAdapter.CreateParameter();
@@ -57,7 +57,7 @@ namespace Evvelia.Backend.DataModel.Writers {
             paramProjectType.DbType = DbType.Byte;
             // The enum is cast to byte so that its value matches the DbType.Byte parameter and the
             // tinyint column.
-            paramProjectType.Value = (object)(byte)projectType;
+            paramProjectType.Value = (byte)projectType;
             list.Add(paramProjectType);
 
             var paramName = DatabaseAdapter.CreateParameter();
@@ -65,7 +65,7 @@ namespace Evvelia.Backend.DataModel.Writers {
             paramName.DbType = DbType.String;
             // A null name is passed through as is, so whether it writes NULL or fails depends on
             // the provider.
-            paramName.Value = (object)name;
+            paramName.Value = name;
             list.Add(paramName);
 
             return list;
