@@ -1199,8 +1199,7 @@ namespace Evvelia.Backend.DataAccess {
         public int InsertAtlas(Atlas atlas) {
             int rows = 0;
             try {
-                // The enum Type is cast to byte, so values above 255 would wrap. MatchId and Title
-                // are passed into the phraseId and display positions of the constructor.
+                // The enum Type is cast to byte, so values above 255 would wrap.
                 var inserter = new AtlasInsert(atlas.AtlasId, atlas.MatchId, atlas.Title,
                     (byte)atlas.Type, atlas.Weight, atlas.ZoomVisible, 
                     atlas.Latitude, atlas.Longitude, atlas.UserCreated, atlas.Comment);
@@ -1216,8 +1215,8 @@ namespace Evvelia.Backend.DataAccess {
         /// Inserts the atlas.
         /// </summary>
         /// <param name="id">The id.</param>
-        /// <param name="phraseId">The phrase id.</param>
-        /// <param name="display">The display.</param>
+        /// <param name="matchId">The match id.</param>
+        /// <param name="title">The title.</param>
         /// <param name="type">The type.</param>
         /// <param name="weight">The weight.</param>
         /// <param name="latitude">The latitude.</param>
@@ -1225,14 +1224,14 @@ namespace Evvelia.Backend.DataAccess {
         /// <param name="userCreated">if set to <c>true</c> [user created].</param>
         /// <param name="comment">The comment.</param>
         /// <returns></returns>
-        public int InsertAtlas(Guid id, string phraseId, string display,
+        public int InsertAtlas(Guid id, string matchId, string title,
             byte type, byte weight, byte zoomVisible,
             double latitude, double longitude, bool userCreated, string comment) {
             int rows = 0;
             try {
                 // Argument order follows the AtlasInsert constructor. The three string positions
                 // must not be swapped.
-                var inserter = new AtlasInsert(id, phraseId, display,
+                var inserter = new AtlasInsert(id, matchId, title,
                     type, weight, zoomVisible,
                     latitude, longitude, userCreated, comment);
                 rows = inserter.ExecuteNonQuery();

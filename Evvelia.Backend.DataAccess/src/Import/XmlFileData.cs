@@ -213,7 +213,7 @@ namespace Evvelia.Backend.DataAccess.Import
                         else if (TAG_VERSE == tagHash)
                         {
                             string xml = string.Empty;
-                            bool endOfVerse = true;
+                            bool insideVerse = true;
                             // Reset for every verse because the current record is reused. Without
                             // this, a verse lacking an addendum attribute would inherit the
                             // previous verse's addendum.
@@ -239,7 +239,7 @@ namespace Evvelia.Backend.DataAccess.Import
                             currentVerseTable.LibraryId = currentChapterTable.LibraryId;
 
                             // parse all verse text and surrounding XML
-                            while (endOfVerse && reader.Read())
+                            while (insideVerse && reader.Read())
                             {
                                 switch (reader.NodeType)
                                 {
@@ -259,7 +259,7 @@ namespace Evvelia.Backend.DataAccess.Import
                                         }
                                         else
                                         {
-                                            endOfVerse = false;
+                                            insideVerse = false;
                                         }
                                         break;
                                     case XmlNodeType.Attribute:
@@ -380,20 +380,20 @@ namespace Evvelia.Backend.DataAccess.Import
                         }
                         else if (TAG_WORD == tag)
                         {
-                            string xmlData2 = string.Empty;
+                            string definitionXml = string.Empty;
                             string word = string.Empty;
-                            bool endOfVerse = true;
+                            bool insideWord = true;
                             bool name = false;
                             bool type = false;
 
                             // parse all word/definition text and surrounding XML
-                            while (endOfVerse && reader.Read())
+                            while (insideWord && reader.Read())
                             {
                                 switch (reader.NodeType)
                                 {
                                     case XmlNodeType.Element:
-                                        xmlData2 += "<" + reader.Name + ' ';
-                                        xmlData2 += ">";
+                                        definitionXml += "<" + reader.Name + ' ';
+                                        definitionXml += ">";
                                         // This check is case-sensitive, unlike the word end-tag
                                         // test, which lowercases the name first.
                                         if (TAG_NAME == reader.Name) name = true;
@@ -406,17 +406,17 @@ namespace Evvelia.Backend.DataAccess.Import
                                         if (name) { name = false; word = reader.Value; }
                                         if (type) { type = false; }
 
-                                        xmlData2 += reader.Value;
+                                        definitionXml += reader.Value;
 
                                         break;
                                     case XmlNodeType.EndElement:
                                         if (reader.Name.ToLower() != TAG_WORD)
                                         {
-                                            xmlData2 += "</" + reader.Name + ">";
+                                            definitionXml += "</" + reader.Name + ">";
                                         }
                                         else
                                         {
-                                            endOfVerse = false;
+                                            insideWord = false;
                                         }
                                         break;
                                     case XmlNodeType.Attribute:
@@ -431,7 +431,7 @@ namespace Evvelia.Backend.DataAccess.Import
                             word = word.Replace("•", string.Empty);
                             word = word.Replace("-", string.Empty);
 
-                            this.AddLexicon(word, languageId, xmlData2);
+                            this.AddLexicon(word, languageId, definitionXml);
                         }
                     }
                 }
@@ -466,9 +466,7 @@ namespace Evvelia.Backend.DataAccess.Import
         {
             try
             {
-                Library libRecord = new Library(currentLibraryTable);
-
-                listLibrary.Add(libRecord);
+                listLibrary.Add(new Library(currentLibraryTable));
             }
             catch (Exception ex)
             {
@@ -495,8 +493,7 @@ namespace Evvelia.Backend.DataAccess.Import
         {
             try
             {
-                Book bookTable = new Book(currentBookTable);
-                listBook.Add(bookTable);
+                listBook.Add(new Book(currentBookTable));
             }
             catch (Exception ex)
             {
@@ -523,8 +520,7 @@ namespace Evvelia.Backend.DataAccess.Import
         {
             try
             {
-                Chapter chapterTable = new Chapter(currentChapterTable);
-                listChapter.Add(chapterTable);
+                listChapter.Add(new Chapter(currentChapterTable));
             }
             catch (Exception ex)
             {
@@ -640,17 +636,17 @@ namespace Evvelia.Backend.DataAccess.Import
 
                     // A mapping row is added for every occurrence, including repeated words; only
                     // Word rows are deduplicated.
-                    VerseWordMapping vwrecord = new VerseWordMapping();
-                    vwrecord.Sequence = i;
-                    vwrecord.WordId = wordRecord.WordId;
-                    vwrecord.LanguageId = currentLanguageTable.LanguageId;
-                    vwrecord.Addendum = currentVerseTable.Addendum;
-                    vwrecord.VerseId = currentVerseTable.VerseId;
-                    vwrecord.ChapterId = currentVerseTable.ChapterId;
-                    vwrecord.BookId = currentVerseTable.BookId;
-                    vwrecord.LibraryId = currentVerseTable.LibraryId;
+                    VerseWordMapping mappingRecord = new VerseWordMapping();
+                    mappingRecord.Sequence = i;
+                    mappingRecord.WordId = wordRecord.WordId;
+                    mappingRecord.LanguageId = currentLanguageTable.LanguageId;
+                    mappingRecord.Addendum = currentVerseTable.Addendum;
+                    mappingRecord.VerseId = currentVerseTable.VerseId;
+                    mappingRecord.ChapterId = currentVerseTable.ChapterId;
+                    mappingRecord.BookId = currentVerseTable.BookId;
+                    mappingRecord.LibraryId = currentVerseTable.LibraryId;
 
-                    listVerseWordMapping.Add(vwrecord);
+                    listVerseWordMapping.Add(mappingRecord);
 
                     i++;
                 }

@@ -20,10 +20,10 @@ namespace Evvelia.Backend.DataModel.Readers
         /// A null argument means no filter on that column. With all of them null, every atlas row
         /// is selected.
         /// </summary>
-        public AtlasExtendedReader(int? atlasId, byte? phraseId, byte? type, byte? weight, byte? zoomVisible, bool? userCreated)
+        public AtlasExtendedReader(int? atlasId, byte? matchId, byte? type, byte? weight, byte? zoomVisible, bool? userCreated)
         {
             this.atlasId = atlasId;
-            this.phraseId = phraseId;
+            this.matchId = matchId;
             this.type = type;
             this.weight = weight;
             this.zoomVisible = zoomVisible;
@@ -34,7 +34,7 @@ namespace Evvelia.Backend.DataModel.Readers
         /// Each field controls both a WHERE term and its parameter, so the two stay in step.
         /// </summary>
         private int? atlasId;
-        private byte? phraseId;
+        private byte? matchId;
         private byte? type;
         private byte? weight;
         private byte? zoomVisible;
@@ -48,7 +48,7 @@ namespace Evvelia.Backend.DataModel.Readers
                 commandText.Append("SELECT * FROM Atlas WITH (NOLOCK) ");
 
                 // The WHERE clause is opened only when at least one filter is set.
-                bool hasFilter = this.atlasId.HasValue || this.phraseId.HasValue || this.type.HasValue || this.weight.HasValue || this.zoomVisible.HasValue || this.userCreated.HasValue;
+                bool hasFilter = this.atlasId.HasValue || this.matchId.HasValue || this.type.HasValue || this.weight.HasValue || this.zoomVisible.HasValue || this.userCreated.HasValue;
                 if (hasFilter)
                     commandText.Append("WHERE (");
 
@@ -58,8 +58,7 @@ namespace Evvelia.Backend.DataModel.Readers
                 if (this.atlasId.HasValue)
                     commandText.Append("AtlasId=@AtlasId,");
 
-                // The phraseId filter is matched against the MatchId column.
-                if (this.phraseId.HasValue)
+                if (this.matchId.HasValue)
                     commandText.Append("MatchId=@MatchId,");
 
                 if (this.type.HasValue)
@@ -110,13 +109,12 @@ namespace Evvelia.Backend.DataModel.Readers
                 parameter.Value = this.atlasId;
                 parameters.Add(parameter);
             }
-            if (this.phraseId.HasValue)
+            if (this.matchId.HasValue)
             {
                 DbParameter parameter = DatabaseAdapter.CreateParameter();
-                // The name must match the MatchId placeholder, even though the field is phraseId.
                 parameter.ParameterName = "@MatchId";
                 parameter.DbType = DbType.String;
-                parameter.Value = this.phraseId;
+                parameter.Value = this.matchId;
                 parameters.Add(parameter);
             }
             if (this.type.HasValue)

@@ -27,7 +27,7 @@ namespace Evvelia.Backend.DataModel.Readers
         private bool newTestment;        
         private bool phrase;
 
-        private string caseParameter;
+        private string caseFunction;
 
         private EvveliaDefinitions evveliaDefinition = EvveliaDefinitions.Instance;
 
@@ -51,7 +51,7 @@ namespace Evvelia.Backend.DataModel.Readers
             // When matching ignores case, both sides are wrapped in LOWER(); when it is case
             // sensitive, the wrapper is empty and the column and parameter are compared as they
             // are.
-            this.caseParameter = (caseSensitive) ? string.Empty : "LOWER"; 
+            this.caseFunction = (caseSensitive) ? string.Empty : "LOWER"; 
 		}
         
         protected override String CommandText
@@ -153,16 +153,16 @@ namespace Evvelia.Backend.DataModel.Readers
                 builder.Append("INNER JOIN Word AS w ");
                 // WordId is matched against the longest word only. The full phrase is checked
                 // later against the verse text.
-                builder.AppendFormat("ON {0}(w.WordId) ", caseParameter);
+                builder.AppendFormat("ON {0}(w.WordId) ", caseFunction);
 
                 if (wholeWord)
                 {
                     // With whole word, equality is used, and @Word carries no wildcards.
-                    builder.AppendFormat("= {0}(@Word) ", caseParameter);
+                    builder.AppendFormat("= {0}(@Word) ", caseFunction);
                 }
                 else
                 {
-                    builder.AppendFormat("LIKE {0}(@Word) ", caseParameter);
+                    builder.AppendFormat("LIKE {0}(@Word) ", caseFunction);
                 }
 
                 builder.Append("INNER JOIN VerseWordMapping AS vwm ");
@@ -178,7 +178,7 @@ namespace Evvelia.Backend.DataModel.Readers
                 // query.
                 if(phrase)
                 {
-                    builder.AppendFormat("WHERE {0}(v.Xml) LIKE {1}(@Phrase) ", caseParameter, caseParameter);                    
+                    builder.AppendFormat("WHERE {0}(v.Xml) LIKE {1}(@Phrase) ", caseFunction, caseFunction);                    
                 }
                 
                 // The counts are grouped after the phrase filter, so Frequency counts the word

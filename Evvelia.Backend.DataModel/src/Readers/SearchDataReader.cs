@@ -25,7 +25,7 @@ namespace Evvelia.Backend.DataModel.Readers
         private bool phrase;
         private Dictionary<string, byte> languages = new Dictionary<string, byte>();
 
-        private string caseParameter;
+        private string caseFunction;
 
         private EvveliaDefinitions evveliaDefinition = EvveliaDefinitions.Instance;
 
@@ -53,7 +53,7 @@ namespace Evvelia.Backend.DataModel.Readers
             {
                 this.languages.Clear();
             }
-            this.caseParameter = (caseSensitive) ? string.Empty : "LOWER";
+            this.caseFunction = (caseSensitive) ? string.Empty : "LOWER";
         }
 
         protected override String CommandText
@@ -83,13 +83,13 @@ namespace Evvelia.Backend.DataModel.Readers
                 }
 
                 builder.Append("INNER JOIN VerseWordMapping AS vwm ON b.LibraryId = vwm.LibraryId AND b.BookId = vwm.BookId ");
-                builder.AppendFormat("INNER JOIN Word AS w ON w.WordId = vwm.WordId AND w.LanguageId = vwm.LanguageId AND {0}(w.WordId) ", caseParameter);
-                builder.AppendFormat(this.wholeWord ? "= {0}(@Word) " : "LIKE {0}(@Word) ", caseParameter);
+                builder.AppendFormat("INNER JOIN Word AS w ON w.WordId = vwm.WordId AND w.LanguageId = vwm.LanguageId AND {0}(w.WordId) ", caseFunction);
+                builder.AppendFormat(this.wholeWord ? "= {0}(@Word) " : "LIKE {0}(@Word) ", caseFunction);
                 builder.Append("INNER JOIN Verse AS v ON vwm.LibraryId = v.LibraryId AND vwm.BookId = v.BookId AND vwm.ChapterId = v.ChapterId AND vwm.VerseId = v.VerseId AND vwm.Addendum = v.Addendum ");
 
                 if (this.phrase)
                 {
-                    builder.AppendFormat("WHERE {0}(v.Xml) LIKE {0}(@Phrase) ", caseParameter);
+                    builder.AppendFormat("WHERE {0}(v.Xml) LIKE {0}(@Phrase) ", caseFunction);
                 }
 
                 builder.Append("ORDER BY corder, border, v.ChapterId, v.VerseId, v.Addendum");

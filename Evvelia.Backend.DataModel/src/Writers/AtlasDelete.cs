@@ -43,11 +43,11 @@ namespace Evvelia.Backend.DataModel.Writers
         {
             // The parameter name must match the @AtlasId placeholder in CommandText.
             List<IDataParameter> parms = new List<IDataParameter>();
-            DbParameter prm0 = DatabaseAdapter.CreateParameter();
-            prm0.ParameterName = "@AtlasId";
-            prm0.DbType = DbType.Guid;
-            prm0.Value = atlasId;
-            parms.Add(prm0);
+            DbParameter atlasIdParam = DatabaseAdapter.CreateParameter();
+            atlasIdParam.ParameterName = "@AtlasId";
+            atlasIdParam.DbType = DbType.Guid;
+            atlasIdParam.Value = atlasId;
+            parms.Add(atlasIdParam);
             return parms;
         }
         #endregion

@@ -101,23 +101,23 @@ namespace Evvelia.Backend.DataModel.Writers
             libraryIdParam.Value = libraryId;
             parameters.Add(libraryIdParam);
 
-            DbParameter addendumIdParam = DatabaseAdapter.CreateParameter();
-            addendumIdParam.ParameterName = "@Addendum";
-            addendumIdParam.DbType = DbType.Byte;
-            addendumIdParam.Value = addendum;
-            parameters.Add(addendumIdParam);
+            DbParameter addendumParam = DatabaseAdapter.CreateParameter();
+            addendumParam.ParameterName = "@Addendum";
+            addendumParam.DbType = DbType.Byte;
+            addendumParam.Value = addendum;
+            parameters.Add(addendumParam);
             
-            DbParameter rangeIdParam = DatabaseAdapter.CreateParameter();
-            rangeIdParam.ParameterName = "@Range";
-            rangeIdParam.DbType = DbType.Byte;
-            rangeIdParam.Value = range;
-            parameters.Add(rangeIdParam);
+            DbParameter rangeParam = DatabaseAdapter.CreateParameter();
+            rangeParam.ParameterName = "@Range";
+            rangeParam.DbType = DbType.Byte;
+            rangeParam.Value = range;
+            parameters.Add(rangeParam);
            
-            DbParameter userCreatedIdParam = DatabaseAdapter.CreateParameter();
-            userCreatedIdParam.ParameterName = "@UserCreated";
-            userCreatedIdParam.DbType = DbType.Boolean;
-            userCreatedIdParam.Value = userCreated;
-            parameters.Add(userCreatedIdParam);
+            DbParameter userCreatedParam = DatabaseAdapter.CreateParameter();
+            userCreatedParam.ParameterName = "@UserCreated";
+            userCreatedParam.DbType = DbType.Boolean;
+            userCreatedParam.Value = userCreated;
+            parameters.Add(userCreatedParam);
 
             // The string parameters store a null as SQL NULL.
             DbParameter titleParam = DatabaseAdapter.CreateParameter();

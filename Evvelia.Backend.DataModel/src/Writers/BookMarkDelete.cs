@@ -34,11 +34,11 @@ namespace Evvelia.Backend.DataModel.Writers
         protected override List<IDataParameter> GetParameters()
         {
             List<IDataParameter> parms = new List<IDataParameter>();
-            DbParameter prm0 = DatabaseAdapter.CreateParameter();
-            prm0.ParameterName = "@BookMarkId";
-            prm0.DbType = DbType.Guid;
-            prm0.Value = bookMarkId;
-            parms.Add(prm0);
+            DbParameter bookMarkIdParam = DatabaseAdapter.CreateParameter();
+            bookMarkIdParam.ParameterName = "@BookMarkId";
+            bookMarkIdParam.DbType = DbType.Guid;
+            bookMarkIdParam.Value = bookMarkId;
+            parms.Add(bookMarkIdParam);
             return parms;
         }
 

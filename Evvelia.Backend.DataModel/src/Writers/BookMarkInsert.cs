@@ -67,69 +67,69 @@ namespace Evvelia.Backend.DataModel.Writers
         {
             List<IDataParameter> parms = new List<IDataParameter>();
 
-            DbParameter prm0 = DatabaseAdapter.CreateParameter();
-            prm0.ParameterName = "@BookMarkId";
-            prm0.DbType = DbType.Guid;
-            prm0.Value = bookMarkId;
-            parms.Add(prm0);
+            DbParameter bookMarkIdParam = DatabaseAdapter.CreateParameter();
+            bookMarkIdParam.ParameterName = "@BookMarkId";
+            bookMarkIdParam.DbType = DbType.Guid;
+            bookMarkIdParam.Value = bookMarkId;
+            parms.Add(bookMarkIdParam);
 
-            DbParameter prm1 = DatabaseAdapter.CreateParameter();
-            prm1.ParameterName = "@VerseId";
-            prm1.DbType = DbType.Byte;
-            prm1.Value = verseId;
-            parms.Add(prm1);
+            DbParameter verseIdParam = DatabaseAdapter.CreateParameter();
+            verseIdParam.ParameterName = "@VerseId";
+            verseIdParam.DbType = DbType.Byte;
+            verseIdParam.Value = verseId;
+            parms.Add(verseIdParam);
             
-            DbParameter prm2 = DatabaseAdapter.CreateParameter();
-            prm2.ParameterName = "@ChapterId";
-            prm2.DbType = DbType.Byte;
-            prm2.Value = chapterId;
-            parms.Add(prm2);
+            DbParameter chapterIdParam = DatabaseAdapter.CreateParameter();
+            chapterIdParam.ParameterName = "@ChapterId";
+            chapterIdParam.DbType = DbType.Byte;
+            chapterIdParam.Value = chapterId;
+            parms.Add(chapterIdParam);
             
-            DbParameter prm3 = DatabaseAdapter.CreateParameter();
-            prm3.ParameterName = "@BookId";
-            prm3.DbType = DbType.Byte;
-            prm3.Value = bookId;
-            parms.Add(prm3);
+            DbParameter bookIdParam = DatabaseAdapter.CreateParameter();
+            bookIdParam.ParameterName = "@BookId";
+            bookIdParam.DbType = DbType.Byte;
+            bookIdParam.Value = bookId;
+            parms.Add(bookIdParam);
             
-            DbParameter prm4 = DatabaseAdapter.CreateParameter();
-            prm4.ParameterName = "@LibraryId";
-            prm4.DbType = DbType.Byte;
-            prm4.Value = libraryId;
-            parms.Add(prm4);
+            DbParameter libraryIdParam = DatabaseAdapter.CreateParameter();
+            libraryIdParam.ParameterName = "@LibraryId";
+            libraryIdParam.DbType = DbType.Byte;
+            libraryIdParam.Value = libraryId;
+            parms.Add(libraryIdParam);
             
-            DbParameter prm5 = DatabaseAdapter.CreateParameter();
-            prm5.ParameterName = "@Addendum";
-            prm5.DbType = DbType.Byte;
-            prm5.Value = addendum;
-            parms.Add(prm5);
+            DbParameter addendumParam = DatabaseAdapter.CreateParameter();
+            addendumParam.ParameterName = "@Addendum";
+            addendumParam.DbType = DbType.Byte;
+            addendumParam.Value = addendum;
+            parms.Add(addendumParam);
             
-            DbParameter prm6 = DatabaseAdapter.CreateParameter();
-            prm6.ParameterName = "@Range";
-            prm6.DbType = DbType.Byte;
-            prm6.Value = range;
-            parms.Add(prm6);
+            DbParameter rangeParam = DatabaseAdapter.CreateParameter();
+            rangeParam.ParameterName = "@Range";
+            rangeParam.DbType = DbType.Byte;
+            rangeParam.Value = range;
+            parms.Add(rangeParam);
             
-            DbParameter prm7 = DatabaseAdapter.CreateParameter();
-            prm7.ParameterName = "@UserCreated";
-            prm7.DbType = DbType.Byte;
+            DbParameter userCreatedParam = DatabaseAdapter.CreateParameter();
+            userCreatedParam.ParameterName = "@UserCreated";
+            userCreatedParam.DbType = DbType.Byte;
             // A bool value is sent under DbType.Byte, as in BookMarkUpdate.
-            prm7.Value = userCreated;
-            parms.Add(prm7);
+            userCreatedParam.Value = userCreated;
+            parms.Add(userCreatedParam);
 
-            DbParameter prm8 = DatabaseAdapter.CreateParameter();
-            prm8.ParameterName = "@Footnote";
-            prm8.DbType = DbType.String;
+            DbParameter footnoteParam = DatabaseAdapter.CreateParameter();
+            footnoteParam.ParameterName = "@Footnote";
+            footnoteParam.DbType = DbType.String;
             // A null footnote becomes SQL NULL, since a null Value would not be sent as a
             // parameter value.
             if (footnote == null)
             {
-                prm8.Value = DBNull.Value;
+                footnoteParam.Value = DBNull.Value;
             }
             else
             {
-                prm8.Value = footnote;
+                footnoteParam.Value = footnote;
             }
-            parms.Add(prm8);
+            parms.Add(footnoteParam);
 
             return parms;
         }

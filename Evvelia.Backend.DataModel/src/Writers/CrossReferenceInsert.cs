@@ -104,25 +104,25 @@ namespace Evvelia.Backend.DataModel.Writers
             libraryIdParam.Value = libraryId;
             parameters.Add(libraryIdParam);
 
-            DbParameter addendumIdParam = DatabaseAdapter.CreateParameter();
-            addendumIdParam.ParameterName = "@Addendum";
-            addendumIdParam.DbType = DbType.Byte;
-            addendumIdParam.Value = addendum;
-            parameters.Add(addendumIdParam);
+            DbParameter addendumParam = DatabaseAdapter.CreateParameter();
+            addendumParam.ParameterName = "@Addendum";
+            addendumParam.DbType = DbType.Byte;
+            addendumParam.Value = addendum;
+            parameters.Add(addendumParam);
             
             // Range is a byte, so the span is limited to 255.
-            DbParameter rangeIdParam = DatabaseAdapter.CreateParameter();
-            rangeIdParam.ParameterName = "@Range";
-            rangeIdParam.DbType = DbType.Byte;
-            rangeIdParam.Value = range;
-            parameters.Add(rangeIdParam);
+            DbParameter rangeParam = DatabaseAdapter.CreateParameter();
+            rangeParam.ParameterName = "@Range";
+            rangeParam.DbType = DbType.Byte;
+            rangeParam.Value = range;
+            parameters.Add(rangeParam);
            
             // Flags rows the user entered, as distinct from supplied data.
-            DbParameter userCreatedIdParam = DatabaseAdapter.CreateParameter();
-            userCreatedIdParam.ParameterName = "@UserCreated";
-            userCreatedIdParam.DbType = DbType.Boolean;
-            userCreatedIdParam.Value = userCreated;
-            parameters.Add(userCreatedIdParam);                    
+            DbParameter userCreatedParam = DatabaseAdapter.CreateParameter();
+            userCreatedParam.ParameterName = "@UserCreated";
+            userCreatedParam.DbType = DbType.Boolean;
+            userCreatedParam.Value = userCreated;
+            parameters.Add(userCreatedParam);                    
 
             return parameters;
         }

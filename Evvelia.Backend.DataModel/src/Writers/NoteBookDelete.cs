@@ -14,10 +14,10 @@ namespace Evvelia.Backend.DataModel.Writers
     /// </summary>
     public class NoteBookDelete : ObjectWriter<NoteBook>
     {
-        private Guid bookNoteId;
-        public NoteBookDelete(Guid bookNoteId)
+        private Guid noteBookId;
+        public NoteBookDelete(Guid noteBookId)
         {
-            this.bookNoteId = bookNoteId;
+            this.noteBookId = noteBookId;
         }
 
         #region ObjectWriter<NoteBook> Members
@@ -43,11 +43,11 @@ namespace Evvelia.Backend.DataModel.Writers
         {
             // The parameter name must match the @NoteBookId placeholder in CommandText.
             List<IDataParameter> parms = new List<IDataParameter>();
-            DbParameter prm0 = DatabaseAdapter.CreateParameter();
-            prm0.ParameterName = "@NoteBookId";
-            prm0.DbType = DbType.Guid;
-            prm0.Value = bookNoteId;
-            parms.Add(prm0);
+            DbParameter noteBookIdParam = DatabaseAdapter.CreateParameter();
+            noteBookIdParam.ParameterName = "@NoteBookId";
+            noteBookIdParam.DbType = DbType.Guid;
+            noteBookIdParam.Value = noteBookId;
+            parms.Add(noteBookIdParam);
             return parms;
         }
         #endregion

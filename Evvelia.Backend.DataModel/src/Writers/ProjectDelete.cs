@@ -53,19 +53,19 @@ namespace Evvelia.Backend.DataModel.Writers
             List<IDataParameter> parms = new List<IDataParameter>();
             if (this.projectId.HasValue)
             {
-                DbParameter prm0 = DatabaseAdapter.CreateParameter();
-                prm0.ParameterName = "@ProjectId";
-                prm0.DbType = DbType.Guid;
-                prm0.Value = this.projectId.Value;
-                parms.Add(prm0);
+                DbParameter projectIdParam = DatabaseAdapter.CreateParameter();
+                projectIdParam.ParameterName = "@ProjectId";
+                projectIdParam.DbType = DbType.Guid;
+                projectIdParam.Value = this.projectId.Value;
+                parms.Add(projectIdParam);
             }
             if (this.recordId.HasValue)
             {
-                DbParameter prm1 = DatabaseAdapter.CreateParameter();
-                prm1.ParameterName = "@RecordId";
-                prm1.DbType = DbType.Guid;
-                prm1.Value = this.recordId.Value;
-                parms.Add(prm1);
+                DbParameter recordIdParam = DatabaseAdapter.CreateParameter();
+                recordIdParam.ParameterName = "@RecordId";
+                recordIdParam.DbType = DbType.Guid;
+                recordIdParam.Value = this.recordId.Value;
+                parms.Add(recordIdParam);
             }
             return parms;
         }

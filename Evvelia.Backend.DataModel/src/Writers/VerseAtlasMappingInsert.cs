@@ -68,12 +68,11 @@ namespace Evvelia.Backend.DataModel.Writers
             List<IDataParameter> parameters = new List<IDataParameter>();
 
             //set paramenters
-            DbParameter noteBookIdParam = DatabaseAdapter.CreateParameter();
-            // The variable is named for notebooks, but it carries the atlas mapping id.
-            noteBookIdParam.ParameterName = "@VerseAtlasMappingId";
-            noteBookIdParam.DbType = DbType.Guid;
-            noteBookIdParam.Value = verseAtlasMappingId;
-            parameters.Add(noteBookIdParam);            
+            DbParameter verseAtlasMappingIdParam = DatabaseAdapter.CreateParameter();
+            verseAtlasMappingIdParam.ParameterName = "@VerseAtlasMappingId";
+            verseAtlasMappingIdParam.DbType = DbType.Guid;
+            verseAtlasMappingIdParam.Value = verseAtlasMappingId;
+            parameters.Add(verseAtlasMappingIdParam);            
 
             DbParameter atlasIdParam = DatabaseAdapter.CreateParameter();
             atlasIdParam.ParameterName = "@AtlasId";
@@ -107,24 +106,24 @@ namespace Evvelia.Backend.DataModel.Writers
             libraryIdParam.Value = libraryId;
             parameters.Add(libraryIdParam);
 
-            DbParameter addendumIdParam = DatabaseAdapter.CreateParameter();
-            addendumIdParam.ParameterName = "@Addendum";
-            addendumIdParam.DbType = DbType.Byte;
-            addendumIdParam.Value = addendum;
-            parameters.Add(addendumIdParam);
+            DbParameter addendumParam = DatabaseAdapter.CreateParameter();
+            addendumParam.ParameterName = "@Addendum";
+            addendumParam.DbType = DbType.Byte;
+            addendumParam.Value = addendum;
+            parameters.Add(addendumParam);
             
-            DbParameter rangeIdParam = DatabaseAdapter.CreateParameter();
-            rangeIdParam.ParameterName = "@Range";
-            rangeIdParam.DbType = DbType.Byte;
-            rangeIdParam.Value = range;
-            parameters.Add(rangeIdParam);
+            DbParameter rangeParam = DatabaseAdapter.CreateParameter();
+            rangeParam.ParameterName = "@Range";
+            rangeParam.DbType = DbType.Byte;
+            rangeParam.Value = range;
+            parameters.Add(rangeParam);
            
             // Marks the row as entered by the user rather than supplied with the data.
-            DbParameter userCreatedIdParam = DatabaseAdapter.CreateParameter();
-            userCreatedIdParam.ParameterName = "@UserCreated";
-            userCreatedIdParam.DbType = DbType.Boolean;
-            userCreatedIdParam.Value = userCreated;
-            parameters.Add(userCreatedIdParam);                    
+            DbParameter userCreatedParam = DatabaseAdapter.CreateParameter();
+            userCreatedParam.ParameterName = "@UserCreated";
+            userCreatedParam.DbType = DbType.Boolean;
+            userCreatedParam.Value = userCreated;
+            parameters.Add(userCreatedParam);                    
 
             return parameters;
         }
