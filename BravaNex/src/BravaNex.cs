@@ -6,8 +6,7 @@ namespace BravaNex
     {
         static void Main(string[] args)
         {
-            BackgroundInstaller b = new BackgroundInstaller();
-            b.Run();
+            new BackgroundInstaller().Run();
         }
     }
 

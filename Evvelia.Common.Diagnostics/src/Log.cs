@@ -89,7 +89,7 @@ namespace Evvelia.Common.Diagnostics
             try
             {
                 // This needs to come from environment
-                string logFileDir = System.Environment.CurrentDirectory.ToString();
+                string logFileDir = System.Environment.CurrentDirectory;
 
                 // Get the configured debug level.
                 using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey("Software\\Meldeza Corporation\\Evvelia Bible Study", false))
@@ -100,7 +100,7 @@ namespace Evvelia.Common.Diagnostics
                         // as something other than a DWORD makes the cast throw, and the outer
                         // catch then disables all logging.
                         int debugLevel = (int)subKey.GetValue("DebugLevel", (int)LogLevel.Detail);
-                        if ((debugLevel >= 0) && (debugLevel <= 5))
+                        if ((debugLevel >= (int)LogLevel.None) && (debugLevel <= (int)LogLevel.Trace))
                         {
                             Level = (LogLevel)debugLevel;
                         }
@@ -500,9 +500,7 @@ namespace Evvelia.Common.Diagnostics
                 }
                 else
                 {
-                    string timeoutMessage = "Mutex timed out!!!!";
-
-                    WriteToEventLog(Log.MsgType.Error, string.Format(timeoutMessage, LogMutexTimeoutMs / 1000, message));
+                    WriteToEventLog(Log.MsgType.Error, string.Format("Mutex timed out!!!!", LogMutexTimeoutMs / 1000, message));
                 }
             }
             catch (Exception exception)
@@ -597,7 +595,6 @@ namespace Evvelia.Common.Diagnostics
         /// </returns>
         private static string FormatMessage(Log.MsgType type, string message, int level)
         {
-            string logMessage = string.Empty;
             string tag = string.Empty;
 
             tag = GetMsgTypeString(type);
@@ -652,11 +649,10 @@ namespace Evvelia.Common.Diagnostics
             // right-aligned to width 5, e.g. process 1234 and thread 7 become "( 1234-    7)". The
             // timestamp uses the invariant culture, so day and month names do not change with the
             // user's locale.
-            logMessage = string.Format("{0} ({1,5:G}-{2,5:G}), \"{3}: {4}\"",
+            return string.Format("{0} ({1,5:G}-{2,5:G}), \"{3}: {4}\"",
               DateTime.Now.ToString("ddd MMM dd HH:mm:ss yyyy", DateTimeFormatInfo.InvariantInfo),
               Process.GetCurrentProcess().Id, Thread.CurrentThread.ManagedThreadId,
               tag, message);
-            return logMessage;
         }
 
         private static string FormatExceptionPreamble(bool englishOnly, string message)
@@ -681,14 +677,14 @@ namespace Evvelia.Common.Diagnostics
         /// to the running state as needed.
         /// </summary>
         ///
-        /// <param name="o">
+        /// <param name="sender">
         /// Not used.
         /// </param>
         ///
         /// <param name="e">
         /// Not used.
         /// </param>
-        private void OnTimer(Object o, ElapsedEventArgs e)
+        private void OnTimer(Object sender, ElapsedEventArgs e)
         {
             // disabledTimer is set by any constructor failure. The timer keeps firing, but then
             // does nothing.
@@ -774,34 +770,34 @@ namespace Evvelia.Common.Diagnostics
 
         private static string GetMsgTypeString(Log.MsgType type)
         {
-            string logMessage;
+            string tag;
 
             switch (type)
             {
                 case Log.MsgType.Information:
-                    logMessage = "INFO";
+                    tag = "INFO";
                     break;
                 case Log.MsgType.Warning:
-                    logMessage = "WARN";
+                    tag = "WARN";
                     break;
                 case Log.MsgType.Error:
-                    logMessage = "FAIL";
+                    tag = "FAIL";
                     break;
                 case Log.MsgType.Exception:
-                    logMessage = "XCPT";
+                    tag = "XCPT";
                     break;
                 // Detail and Trace share the DIAG tag, so the file does not distinguish between
                 // them.
                 case Log.MsgType.Detail:
                 case Log.MsgType.Trace:
-                    logMessage = "DIAG";
+                    tag = "DIAG";
                     break;
                 default:
-                    logMessage = "INFO";
+                    tag = "INFO";
                     break;
             }
 
-            return logMessage;
+            return tag;
         }
     }
 }

@@ -26,10 +26,10 @@ namespace Evvelia.Common.Localize
 		{
             // The path is resolved against the application's base directory, so the start
             // directory of the process does not matter.
-            Assembly a = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Localize.dll"));
+            Assembly localizeAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Localize.dll"));
 		    resourceManager = new ResourceManager(
                 "Evvelia.Common.Localize.Resources",
-                a
+                localizeAssembly
                 );
 		}
 		#endregion

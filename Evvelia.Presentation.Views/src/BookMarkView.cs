@@ -60,19 +60,19 @@ namespace Evvelia.Presentation.Views
         #endregion
 
         #region Public Methods
-        public void OnAddEntity(BookMark book)
+        public void OnAddEntity(BookMark bookMark)
         {
-            this.viewAlertsController.RaiseEvent<BookMark>("OnAddEntity", book);
+            this.viewAlertsController.RaiseEvent<BookMark>("OnAddEntity", bookMark);
         }
 
-        public void OnRemoveEntity(BookMark book)
+        public void OnRemoveEntity(BookMark bookMark)
         {
-            this.viewAlertsController.RaiseEvent<BookMark>("OnRemoveEntity", book);
+            this.viewAlertsController.RaiseEvent<BookMark>("OnRemoveEntity", bookMark);
         }
 
-        public void OnUpdateEntity(BookMark book)
+        public void OnUpdateEntity(BookMark bookMark)
         {
-            this.viewAlertsController.RaiseEvent<BookMark>("OnUpdateEntity", book);
+            this.viewAlertsController.RaiseEvent<BookMark>("OnUpdateEntity", bookMark);
         }
 
         /// <summary>

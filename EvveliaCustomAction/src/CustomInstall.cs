@@ -51,8 +51,7 @@ namespace EvveliaCustomAction
 
         public void Uninstall( Session session ) {
             try {
-                string installDir = session.CustomActionData["INSTALLDIR"];
-                String installPath = installDir.TrimEnd( new char[] { '\\' } );
+                String installPath = session.CustomActionData["INSTALLDIR"].TrimEnd( new char[] { '\\' } );
                 String modulesPath = Path.Combine(installPath, "Modules");
                 String databasePath = Path.Combine(installPath, "Database");
                 String videosPath = Path.Combine(installPath, "Videos");
@@ -106,16 +105,15 @@ namespace EvveliaCustomAction
             Session session = (Session)state;
 
             string logName = "EvveliaInstall.log";
-            string installDir = session.CustomActionData["INSTALLDIR"];
-            String installPath = installDir.TrimEnd( new char[] {'\\'} );
+            String installPath = session.CustomActionData["INSTALLDIR"].TrimEnd( new char[] {'\\'} );
             String databasePath = Path.Combine(installPath, "Database");
             String databasePathName = Path.Combine(installPath, "Database", "bookview.cbs");
             String modulesPath = Path.Combine(installPath, "Modules");
 
             AddAccessRules( installPath );
 
-            string appPath = Path.Combine(Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData ), logName );
-            FileStream stream = new FileStream(appPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite );
+            string installLogPath = Path.Combine(Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData ), logName );
+            FileStream stream = new FileStream(installLogPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite );
             TextWriterTraceListener logfile = new System.Diagnostics.TextWriterTraceListener(stream);
             Trace.Listeners.Add(logfile);
             Trace.AutoFlush = true;
@@ -252,8 +250,8 @@ namespace EvveliaCustomAction
                 Trace.WriteLine( String.Format("[{0}:{1:00}] Exiting EvveliaInstall.", sw.Elapsed.Minutes, sw.Elapsed.Seconds) );
                 Trace.Close();
 
-                if( File.Exists( appPath ) ) {
-                    File.Copy( appPath, Path.Combine(installPath, "Program.log" ), true );
+                if( File.Exists( installLogPath ) ) {
+                    File.Copy( installLogPath, Path.Combine(installPath, "Program.log" ), true );
                 }
             }
         }
@@ -267,19 +265,19 @@ namespace EvveliaCustomAction
         }
 
 
-        #region private bool InstallDictionaryFile( string connString, string filePath, string fileName ) {
+        #region private bool InstallDictionaryFile( string connString, string modulesPath, string fileName ) {
 
-        private bool InstallDictionaryFile( string connString, string filePath, string fileName ) {
+        private bool InstallDictionaryFile( string connString, string modulesPath, string fileName ) {
 
             bool success = false;
             
             try {
                 XmlFileData xmlData = new XmlFileData(DatabaseType.SqlLite,connString);
-                string moduleName = Path.Combine( filePath, fileName );
+                string modulePath = Path.Combine( modulesPath, fileName );
 
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
-                using (MemoryStream ms = FileModuleProcessing.DecodeBinaryFile( moduleName )) {
+                using (MemoryStream ms = FileModuleProcessing.DecodeBinaryFile( modulePath )) {
                     xmlData.LoadDictionary( ms );
                 }
                 sw.Stop();
@@ -298,7 +296,7 @@ namespace EvveliaCustomAction
         #endregion
 
 
-        private bool InstallModuleFiles( string connString, string filePath, List<String>fileNameList, string xsdName ) {
+        private bool InstallModuleFiles( string connString, string modulesPath, List<String>fileNameList, string xsdName ) {
 
             bool success = false;
             
@@ -309,9 +307,9 @@ namespace EvveliaCustomAction
                 sw.Start();
 
                 foreach( String fileName in fileNameList ) {
-                    string moduleName = Path.Combine( filePath, fileName );
-                    using (MemoryStream ms = FileModuleProcessing.DecodeBinaryFile( moduleName )) {
-                        string xsdFilePath = Path.Combine(filePath, xsdName);
+                    string modulePath = Path.Combine( modulesPath, fileName );
+                    using (MemoryStream ms = FileModuleProcessing.DecodeBinaryFile( modulePath )) {
+                        string xsdFilePath = Path.Combine(modulesPath, xsdName);
                         xmlData.LoadBook(ms, xsdFilePath);
                     }
                 }
@@ -329,16 +327,16 @@ namespace EvveliaCustomAction
             return success;
         }
 
-        private bool InstallDataFile(string connString, string filePath, string fileName, String tableName ) {
+        private bool InstallDataFile(string connString, string modulesPath, string fileName, String tableName ) {
             bool success = false;
             
             try {
                 XmlFileData xmlData = new XmlFileData(DatabaseType.SqlLite,connString);
-                string moduleName = Path.Combine( filePath, fileName );
+                string modulePath = Path.Combine( modulesPath, fileName );
 
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
-                using (MemoryStream ms = FileModuleProcessing.DecodeBinaryFile( moduleName )) {
+                using (MemoryStream ms = FileModuleProcessing.DecodeBinaryFile( modulePath )) {
                     xmlData.ImportStreamToTable(ms, tableName);
                 }
                 sw.Stop();
@@ -402,12 +400,12 @@ namespace EvveliaCustomAction
             return success;
         }
 
-        private void DeleteInstalledFile(String filePath, String fileName) {
+        private void DeleteInstalledFile(String folderPath, String fileName) {
             try {
-                if (Directory.Exists(filePath)) {
-                    String fileDel = Path.Combine(filePath, fileName);
-                    if (File.Exists(fileDel))
-                        File.Delete(fileDel);
+                if (Directory.Exists(folderPath)) {
+                    String fullPath = Path.Combine(folderPath, fileName);
+                    if (File.Exists(fullPath))
+                        File.Delete(fullPath);
                 }
             }
             catch (Exception error) {

@@ -160,16 +160,16 @@ namespace Evvelia.BusinessLogic.ServiceController.Controllers
         /// </summary>
         protected override void SetViewState()
         {
-            // Get a COPY of the viewstate
-            IViewState newViewState = this.View.ViewState;
+            // Get the view's own viewstate
+            IViewState viewState = this.View.ViewState;
 
             // Set it's values
-            newViewState.LibraryId = Model.ViewState.LibraryId;
-            newViewState.BookId = Model.ViewState.BookId;
-            newViewState.ChapterId = Model.ViewState.ChapterId;
+            viewState.LibraryId = Model.ViewState.LibraryId;
+            viewState.BookId = Model.ViewState.BookId;
+            viewState.ChapterId = Model.ViewState.ChapterId;
 
             // Reset the state
-            this.View.ViewState = newViewState;
+            this.View.ViewState = viewState;
         }
 
         #endregion

@@ -228,19 +228,19 @@ namespace Evvelia.Common.Resources {
             // bookInfoById keeps it. Later duplicates are skipped rather than passed to Add, which
             // would throw. Matching ignores case, so "Jud" (Judges and Judith) also resolves to
             // one book only.
-            foreach (KeyValuePair<BookId, BookInformation> i in bookInfoById) {
-                foreach (string w in i.Value.LongNameList) {
-                    if (!bookIdByLongName.ContainsKey(w)) {
-                        bookIdByLongName.Add(w, i.Key);
+            foreach (KeyValuePair<BookId, BookInformation> entry in bookInfoById) {
+                foreach (string name in entry.Value.LongNameList) {
+                    if (!bookIdByLongName.ContainsKey(name)) {
+                        bookIdByLongName.Add(name, entry.Key);
                     }
                 }
              }
             // Short names follow the same first-one-wins rule. A short name equal to a long name
             // of another book does not conflict, since the two maps are separate.
-            foreach (KeyValuePair<BookId, BookInformation> i in bookInfoById) {
-                foreach (string w in i.Value.ShortNameList) {
-                    if (!bookIdByShortName.ContainsKey(w)) {
-                        bookIdByShortName.Add(w, i.Key);
+            foreach (KeyValuePair<BookId, BookInformation> entry in bookInfoById) {
+                foreach (string name in entry.Value.ShortNameList) {
+                    if (!bookIdByShortName.ContainsKey(name)) {
+                        bookIdByShortName.Add(name, entry.Key);
                     }
                 }
             }

@@ -7,18 +7,18 @@ namespace Evvelia.Common.Utility
 		{
 		public static void EncodeBinaryFile(String xmlFilePathName)
 			{
-			String LZMAEncodedMaskedFileName = Path.ChangeExtension(xmlFilePathName, "dat");
-			String LZMAEncodedFileName = Path.ChangeExtension(xmlFilePathName, "bin");
+			String lzmaFileName = Path.ChangeExtension(xmlFilePathName, "dat");
+			String maskedFileName = Path.ChangeExtension(xmlFilePathName, "bin");
 
 			// Old .dat and .bin outputs are removed first, so the results come only from this run.
-			if (File.Exists(LZMAEncodedMaskedFileName))
-				File.Delete(LZMAEncodedMaskedFileName);
-			if (File.Exists(LZMAEncodedFileName))
-				File.Delete(LZMAEncodedFileName);
+			if (File.Exists(lzmaFileName))
+				File.Delete(lzmaFileName);
+			if (File.Exists(maskedFileName))
+				File.Delete(maskedFileName);
 
 			SevenZip.Compression.LZMA.SevenZipHelper.CompressFile(xmlFilePathName);
 			// The 0xFF mask key must match the one used in DecodeBinaryFile.
-			Encryption.MaskFile(LZMAEncodedMaskedFileName, 0xFF);
+			Encryption.MaskFile(lzmaFileName, 0xFF);
 			}
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace Evvelia.Common.Utility
 			byte[] file = File.ReadAllBytes(pathFileName);
 			using (var inStream = new System.IO.MemoryStream(file))
 				{
-				using (var decodeStream = (MemoryStream)Encryption.MaskFile(inStream, 0xFF))
+				using (var decodeStream = Encryption.MaskFile(inStream, 0xFF))
 					{
 					byte[] newFile = decodeStream.ToArray();
 					SevenZip.Compression.LZMA.SevenZipHelper.Decompress(newFile, outStream);

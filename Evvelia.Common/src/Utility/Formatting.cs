@@ -58,15 +58,15 @@ namespace Evvelia.Common.Utility
                 if (fullText[i] == ' ' && space > maxLength)     // space characters, at least maxLength between line feeds
                 {
                     space = 0;
-                    int LF = fullText.IndexOf('\n', i);
-                    if (-1 == LF || (-1 != LF && (LF - i > 5)))
+                    int nextLineFeed = fullText.IndexOf('\n', i);
+                    if (-1 == nextLineFeed || (-1 != nextLineFeed && (nextLineFeed - i > 5)))
                         fullText = fullText.Insert(i, Environment.NewLine);
                 }
                 if (space > maxLength + 10)                    // word length  at least maxLength between line feeds
                 {
                     space = 0;
-                    int LF = fullText.IndexOf('\n', i);
-                    if (-1 == LF || (-1 != LF && (LF - i > 5)))
+                    int nextLineFeed = fullText.IndexOf('\n', i);
+                    if (-1 == nextLineFeed || (-1 != nextLineFeed && (nextLineFeed - i > 5)))
                         fullText = fullText.Insert(i, Environment.NewLine);
                 }
                 space++;
@@ -197,8 +197,7 @@ namespace Evvelia.Common.Utility
                     stringBuilder.Append(normalizedString[i]);
             }
 
-            string result = stringBuilder.ToString().Normalize(NormalizationForm.FormC);
-            return result;
+            return stringBuilder.ToString().Normalize(NormalizationForm.FormC);
         }
         #endregion
 

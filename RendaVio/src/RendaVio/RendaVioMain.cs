@@ -398,8 +398,7 @@ namespace RendaVio
                         @"//cbs:azoiccorporation//cbs:credobiblestudy//cbs:binarylist//cbs:binary", xmlns);
                 if (nodes.Count != 0)
                 {
-                    string processName = "EvveliaUI";
-                    Process[] processByName = Process.GetProcessesByName(processName);
+                    Process[] processByName = Process.GetProcessesByName("EvveliaUI");
                     foreach (Process process in processByName)
                     {
                         DialogResult result = (DialogResult)this.Invoke(new Func<DialogResult>(() =>
@@ -428,13 +427,13 @@ namespace RendaVio
                         byte[] data = File.ReadAllBytes(installed);
                         FileVersionInfo verInfo = FileVersionInfo.GetVersionInfo(installed);
                         string checksum = Encryption.GenerateHashDigest(data, Evvelia.Common.Types.HashType.MD5);
-                        string newVersion = verInfo.FileVersion.ToString();
+                        string installedVersion = verInfo.FileVersion;
 
                         char[] delimiterChars = { '.', ' ' };
                         string[] ver = version.Split(delimiterChars, 4, StringSplitOptions.RemoveEmptyEntries);
-                        string[] nVer = newVersion.Split(delimiterChars, 4, StringSplitOptions.RemoveEmptyEntries);
+                        string[] installedParts = installedVersion.Split(delimiterChars, 4, StringSplitOptions.RemoveEmptyEntries);
 
-                        if (ver.Length != 4 || nVer.Length != 4)
+                        if (ver.Length != 4 || installedParts.Length != 4)
                         {
                             updateCbsThread.ReportProgress(0,
                                                            new ListViewItem("The update manifest is corrupt.",
@@ -448,10 +447,10 @@ namespace RendaVio
                         int v3 = Convert.ToInt32(ver[2]);
                         int v4 = Convert.ToInt32(ver[3]);
 
-                        int cv1 = Convert.ToInt32(nVer[0]);
-                        int cv2 = Convert.ToInt32(nVer[1]);
-                        int cv3 = Convert.ToInt32(nVer[2]);
-                        int cv4 = Convert.ToInt32(nVer[3]);
+                        int cv1 = Convert.ToInt32(installedParts[0]);
+                        int cv2 = Convert.ToInt32(installedParts[1]);
+                        int cv3 = Convert.ToInt32(installedParts[2]);
+                        int cv4 = Convert.ToInt32(installedParts[3]);
 
                         if (function == "remove" && File.Exists(installed))
                         {
@@ -508,8 +507,7 @@ namespace RendaVio
 
                 if (nodes.Count != 0)
                 {
-                    string processName = "EvveliaUI";
-                    Process[] processByName = Process.GetProcessesByName(processName);
+                    Process[] processByName = Process.GetProcessesByName("EvveliaUI");
                     foreach (Process process in processByName)
                     {
                         DialogResult result = (DialogResult)this.Invoke(new Func<DialogResult>(() =>
@@ -559,8 +557,8 @@ namespace RendaVio
                             copyList.Add(updateInfo);
                             fileHashes[full] = hash;
 
-                            char[] tc = {'.','\\','/'};
-                            string path = downloadPath + directory.TrimStart(tc);
+                            char[] leadingPathChars = {'.','\\','/'};
+                            string path = downloadPath + directory.TrimStart(leadingPathChars);
                             if (!Directory.Exists(path))
                             {
                                 Directory.CreateDirectory(path);
@@ -621,8 +619,8 @@ namespace RendaVio
                     }
                 }
 
-                char[] tc = { '.', '\\', '/' };
-                string path = GetPathWithinFolder(downloadPath, oInfo.TargetPath.TrimStart(tc));
+                char[] leadingPathChars = { '.', '\\', '/' };
+                string path = GetPathWithinFolder(downloadPath, oInfo.TargetPath.TrimStart(leadingPathChars));
 
                 log.Write(Log.MsgType.Trace, "Download {0} -> {1}", oInfo.SourcePath, path);
                 client.DownloadFile(oInfo.SourcePath, path);
@@ -688,10 +686,10 @@ namespace RendaVio
         private void UpdateItem(UpdateInformation oInfo)
         {
             log.Write(Log.MsgType.Trace, "Enter UpdateItem()");
-            char[] tc = { '.', '\\', '/' };
-            string dp = oInfo.TargetPath.TrimStart(tc);
-            string sourcePath = GetPathWithinFolder(downloadPath, dp);
-            string targetPath = GetPathWithinFolder(installPath, dp);
+            char[] leadingPathChars = { '.', '\\', '/' };
+            string relativePath = oInfo.TargetPath.TrimStart(leadingPathChars);
+            string sourcePath = GetPathWithinFolder(downloadPath, relativePath);
+            string targetPath = GetPathWithinFolder(installPath, relativePath);
 
             string targetFolder = Path.GetDirectoryName(targetPath);
             if (!Directory.Exists(targetFolder))
@@ -743,12 +741,12 @@ namespace RendaVio
         /// <param name="oInfo">The UpdateInformation object.</param>
         private void RestoreItem(UpdateInformation oInfo)
         {
-            char[] tc = { '.', '\\', '/' };
-            string dp = GetPathWithinFolder(restorePointPath, oInfo.TargetPath.TrimStart(tc));
-            string targetPath = GetPathWithinFolder(installPath, oInfo.TargetPath.TrimStart(tc));
-            if (File.Exists(dp))
+            char[] leadingPathChars = { '.', '\\', '/' };
+            string restorePointFile = GetPathWithinFolder(restorePointPath, oInfo.TargetPath.TrimStart(leadingPathChars));
+            string targetPath = GetPathWithinFolder(installPath, oInfo.TargetPath.TrimStart(leadingPathChars));
+            if (File.Exists(restorePointFile))
             {
-                File.Copy(dp, targetPath, true);
+                File.Copy(restorePointFile, targetPath, true);
             }
         }
 
