@@ -17,9 +17,7 @@ namespace Evvelia.Presentation.Windows
             // changes results on any day two blocks share. The feast table is looked up by the
             // calendar year of the day. Every movable date below, including the Advent dates used
             // for December days, therefore belongs to that same year.
-            BookViewer.TableOfMovableFeasts ft = feastTable;
-
-            BookViewer.FeastInformation fi = ft.GetFeastInformationByYear(itemDay.StartTime.Year);
+            BookViewer.FeastInformation fi = feastTable.GetFeastInformationByYear(itemDay.StartTime.Year);
 
             //if year is a leap year the date may be 29th may be 24 th
             if (IsLeapYear(itemDay.StartTime.Year) &&
@@ -115,10 +113,10 @@ namespace Evvelia.Presentation.Windows
                 itemDay.ClassOfDay = 3;
             }
 
-            DateTime before13 = new DateTime(itemDay.StartTime.Year, 1, 13);
+            DateTime jan13 = new DateTime(itemDay.StartTime.Year, 1, 13);
 
             if (itemDay.IsFeria &&
-                itemDay.StartTime > before13 &&
+                itemDay.StartTime > jan13 &&
                 itemDay.StartTime < (fi.Septuagesima)
                 )
             {
@@ -304,10 +302,10 @@ namespace Evvelia.Presentation.Windows
                 }
             }
 
-            DateTime jan7withSndDayOd = FindSundayFromDate(new DateTime(itemDay.StartTime.Year, 1, 7), 1);
+            DateTime firstSundayAfterEpiphany = FindSundayFromDate(new DateTime(itemDay.StartTime.Year, 1, 7), 1);
 
             if (itemDay.StartTime.Month == 1 &&
-                itemDay.StartTime.Day == jan7withSndDayOd.Day)
+                itemDay.StartTime.Day == firstSundayAfterEpiphany.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -464,10 +462,10 @@ namespace Evvelia.Presentation.Windows
             // The first Sunday of Lent is Ash Wednesday + 4 days. The week-one weekdays below are
             // chained from it one day at a time, except Ember Wednesday, which is taken as Sunday
             // + 3.
-            DateTime afterAshWednesday = FindSundayFromDate(fi.AshWednesday, 1);
+            DateTime firstSundayOfLent = FindSundayFromDate(fi.AshWednesday, 1);
 
-            if (afterAshWednesday.Month == itemDay.StartTime.Month &&
-                afterAshWednesday.Day == itemDay.StartTime.Day)
+            if (firstSundayOfLent.Month == itemDay.StartTime.Month &&
+                firstSundayOfLent.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -476,9 +474,9 @@ namespace Evvelia.Presentation.Windows
                 }
             }
 
-            var mondayAfterAshWednesday = afterAshWednesday.AddDays(1);
-            if (mondayAfterAshWednesday.Month == itemDay.StartTime.Month &&
-                mondayAfterAshWednesday.Day == itemDay.StartTime.Day)
+            var mondayInLentweek1 = firstSundayOfLent.AddDays(1);
+            if (mondayInLentweek1.Month == itemDay.StartTime.Month &&
+                mondayInLentweek1.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Monday)
                 {
@@ -486,9 +484,9 @@ namespace Evvelia.Presentation.Windows
                 }
             }
 
-            var tuesdayAfterAshWednesday = mondayAfterAshWednesday.AddDays(1);
-            if (tuesdayAfterAshWednesday.Month == itemDay.StartTime.Month &&
-                tuesdayAfterAshWednesday.Day == itemDay.StartTime.Day)
+            var tuesdayInLentweek1 = mondayInLentweek1.AddDays(1);
+            if (tuesdayInLentweek1.Month == itemDay.StartTime.Month &&
+                tuesdayInLentweek1.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Tuesday)
                 {
@@ -498,9 +496,9 @@ namespace Evvelia.Presentation.Windows
 
             // Ember Wednesday of Lent is the first Sunday + 3. The Ember Friday and Saturday that
             // follow are + 5 and + 6.
-            var wednesdayAfterAshWednesday = afterAshWednesday.AddDays(3);
-            if (wednesdayAfterAshWednesday.Month == itemDay.StartTime.Month &&
-                wednesdayAfterAshWednesday.Day == itemDay.StartTime.Day)
+            var wednesdayInLentweek1 = firstSundayOfLent.AddDays(3);
+            if (wednesdayInLentweek1.Month == itemDay.StartTime.Month &&
+                wednesdayInLentweek1.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Wednesday)
                 {
@@ -508,9 +506,9 @@ namespace Evvelia.Presentation.Windows
                 }
             }
 
-            var thursdayAfterAshWednesday1 = wednesdayAfterAshWednesday.AddDays(1);
-            if (thursdayAfterAshWednesday1.Month == itemDay.StartTime.Month &&
-                thursdayAfterAshWednesday1.Day == itemDay.StartTime.Day)
+            var thursdayInLentweek1 = wednesdayInLentweek1.AddDays(1);
+            if (thursdayInLentweek1.Month == itemDay.StartTime.Month &&
+                thursdayInLentweek1.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Thursday)
                 {
@@ -519,9 +517,9 @@ namespace Evvelia.Presentation.Windows
                 }
             }
 
-            var fridayAfterAshWednesday1 = wednesdayAfterAshWednesday.AddDays(2);
-            if (fridayAfterAshWednesday1.Month == itemDay.StartTime.Month &&
-                fridayAfterAshWednesday1.Day == itemDay.StartTime.Day)
+            var fridayInLentweek1 = wednesdayInLentweek1.AddDays(2);
+            if (fridayInLentweek1.Month == itemDay.StartTime.Month &&
+                fridayInLentweek1.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Friday)
                 {
@@ -530,9 +528,9 @@ namespace Evvelia.Presentation.Windows
                 }
             }
 
-            var saturdayAfterAshWednesday1 = fridayAfterAshWednesday1.AddDays(1);
-            if (saturdayAfterAshWednesday1.Month == itemDay.StartTime.Month &&
-                saturdayAfterAshWednesday1.Day == itemDay.StartTime.Day)
+            var saturdayInLentweek1 = fridayInLentweek1.AddDays(1);
+            if (saturdayInLentweek1.Month == itemDay.StartTime.Month &&
+                saturdayInLentweek1.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Saturday)
                 {
@@ -1105,26 +1103,26 @@ namespace Evvelia.Presentation.Windows
             //end easter octave
 
             //days before ascension day-rogation days
-            var rogationTuesday = fi.Ascension.AddDays(-3);
+            var rogationMonday = fi.Ascension.AddDays(-3);
             // These are Ascension − 3, − 2 and − 1 days. Ascension is a Thursday, so they are
             // Monday, Tuesday and Wednesday, which is what the weekday tests require.
-            if (rogationTuesday.Month == itemDay.StartTime.Month && rogationTuesday.Day == itemDay.StartTime.Day)
+            if (rogationMonday.Month == itemDay.StartTime.Month && rogationMonday.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Monday)
                 {
                     AssignValues(2, "Jas 5:16-20", "Lk 11:5-13", false, false, false, false, false, "Monday of the Rogation Days", LiturgicalColor.White, itemDay);
                 }
             }
-            var rogation2 = fi.Ascension.AddDays(-2);
-            if (rogation2.Month == itemDay.StartTime.Month && rogation2.Day == itemDay.StartTime.Day)
+            var rogationTuesday = fi.Ascension.AddDays(-2);
+            if (rogationTuesday.Month == itemDay.StartTime.Month && rogationTuesday.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Tuesday)
                 {
                     AssignValues(2, "Jas 5:16-20", "Lk 11:5-13", false, false, false, false, false, "Tuesday of the Rogation Days", LiturgicalColor.White, itemDay);
                 }
             }
-            var rogation3 = fi.Ascension.AddDays(-1);
-            if (rogation3.Month == itemDay.StartTime.Month && rogation3.Day == itemDay.StartTime.Day)
+            var rogationWednesday = fi.Ascension.AddDays(-1);
+            if (rogationWednesday.Month == itemDay.StartTime.Month && rogationWednesday.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Wednesday)
                 {
@@ -1239,20 +1237,20 @@ namespace Evvelia.Presentation.Windows
                     AssignValues(1, "1Co 11:23-29", "Jn 6:56-59", true, false, false, true, false, "Ember Saturday after Pentecost", LiturgicalColor.Red, itemDay);
                 }
             }
-            var trinityWeek = pentSat.AddDays(1);
-            if (trinityWeek.Month == itemDay.StartTime.Month && trinityWeek.Day == itemDay.StartTime.Day)
+            var trinitySunday = pentSat.AddDays(1);
+            if (trinitySunday.Month == itemDay.StartTime.Month && trinitySunday.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
                     AssignValues(1, "Ro 11:33-36", "Mt 28:18-20", false, false, false, false, false, "Trinity Sunday", LiturgicalColor.White, itemDay);
                 }
             }
-            var WeekAfterTrinitySun = trinityWeek.AddDays(1);
+            var mondayAfterTrinity = trinitySunday.AddDays(1);
 
-            if (itemDay.StartTime >= WeekAfterTrinitySun &&
-                itemDay.StartTime <= WeekAfterTrinitySun.AddDays(5) && itemDay.IsFeria)
+            if (itemDay.StartTime >= mondayAfterTrinity &&
+                itemDay.StartTime <= mondayAfterTrinity.AddDays(5) && itemDay.IsFeria)
             {
-                // This covers Monday to Saturday after Trinity Sunday, that is WeekAfterTrinitySun
+                // This covers Monday to Saturday after Trinity Sunday, that is mondayAfterTrinity
                 // plus 0 to 5 days. It touches only days still marked as ferias, so a day an
                 // earlier block took off the feria list keeps its values.
                 AssignValues(2, "1Jn 4:8-21", "Lk 6:36-42", false, false, true, false, false, "Weekday after Trinity Sunday", LiturgicalColor.Green, itemDay);
@@ -1261,9 +1259,9 @@ namespace Evvelia.Presentation.Windows
             // This is the third Friday counted from Pentecost. If Fridays are counted after
             // Pentecost, they fall at + 5, + 12 and + 19 days, so this is Pentecost + 19. The
             // weekday check below leaves the day untouched if the date found is not a Friday.
-            DateTime DayAfterTrinity = FindDayFromDate(fi.Pentecost, DayOfWeek.Friday, 3);
-            if (DayAfterTrinity.Month == itemDay.StartTime.Month &&
-                DayAfterTrinity.Day == itemDay.StartTime.Day)
+            DateTime sacredHeart = FindDayFromDate(fi.Pentecost, DayOfWeek.Friday, 3);
+            if (sacredHeart.Month == itemDay.StartTime.Month &&
+                sacredHeart.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Friday)
                 {
@@ -1293,7 +1291,7 @@ namespace Evvelia.Presentation.Windows
 
             // The 2nd Sunday after Pentecost is Trinity + 7, which is Pentecost + 14. Each later
             // Sunday adds 7, so the 23rd lands on Pentecost + 161.
-            var sndSunAfterPenet = trinityWeek.AddDays(7);
+            var sndSunAfterPenet = trinitySunday.AddDays(7);
             if (sndSunAfterPenet.Month == itemDay.StartTime.Month &&
                 sndSunAfterPenet.Day == itemDay.StartTime.Day)
             {
@@ -1432,15 +1430,15 @@ namespace Evvelia.Presentation.Windows
                 }
             }
             //september ember days
-            DateTime lastsnd14sep = FindSundayFromDate(new DateTime(itemDay.StartTime.Year, 9, 1), 3);
+            DateTime thirdSundayOfSeptember = FindSundayFromDate(new DateTime(itemDay.StartTime.Year, 9, 1), 3);
 
-            DateTime wedqnsbds = lastsnd14sep.AddDays(3);
+            DateTime septemberEmberWednesday = thirdSundayOfSeptember.AddDays(3);
 
             // The September Ember days are the Wednesday, Friday and Saturday after the Sunday
             // found from 1 September with count 3, at + 3, + 5 and + 6 days from it. They fall on
             // weekdays, so they do not clash with the Sunday blocks around them.
-            if (wedqnsbds.Month == itemDay.StartTime.Month &&
-                wedqnsbds.Day == itemDay.StartTime.Day)
+            if (septemberEmberWednesday.Month == itemDay.StartTime.Month &&
+                septemberEmberWednesday.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Wednesday)
                 {
@@ -1448,9 +1446,9 @@ namespace Evvelia.Presentation.Windows
                         "Ember Wednesday", LiturgicalColor.Purple, itemDay);
                 }
             }
-            var frdqnsbd = wedqnsbds.AddDays(2);
+            var septemberEmberFriday = septemberEmberWednesday.AddDays(2);
 
-            if (frdqnsbd.Month == itemDay.StartTime.Month && frdqnsbd.Day == itemDay.StartTime.Day)
+            if (septemberEmberFriday.Month == itemDay.StartTime.Month && septemberEmberFriday.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Friday)
                 {
@@ -1458,9 +1456,9 @@ namespace Evvelia.Presentation.Windows
                         "Ember Friday", LiturgicalColor.Purple, itemDay);
                 }
             }
-            var satqndsbd = frdqnsbd.AddDays(1);
+            var septemberEmberSaturday = septemberEmberFriday.AddDays(1);
 
-            if (satqndsbd.Month == itemDay.StartTime.Month && satqndsbd.Day == itemDay.StartTime.Day)
+            if (septemberEmberSaturday.Month == itemDay.StartTime.Month && septemberEmberSaturday.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Saturday)
                 {
@@ -1490,8 +1488,8 @@ namespace Evvelia.Presentation.Windows
                 }
             }
 
-            var tenthwk = ninSndAftrPent.AddDays(7);
-            if (tenthwk.Month == itemDay.StartTime.Month && tenthwk.Day == itemDay.StartTime.Day)
+            var twentiethSunAfterPent = ninSndAftrPent.AddDays(7);
+            if (twentiethSunAfterPent.Month == itemDay.StartTime.Month && twentiethSunAfterPent.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -1499,8 +1497,8 @@ namespace Evvelia.Presentation.Windows
                         false, false, "20th Sunday after Pentecost", LiturgicalColor.Green, itemDay);
                 }
             }
-            var elevswk = tenthwk.AddDays(7);
-            if (elevswk.Month == itemDay.StartTime.Month && elevswk.Day == itemDay.StartTime.Day)
+            var twentyFirstSunAfterPent = twentiethSunAfterPent.AddDays(7);
+            if (twentyFirstSunAfterPent.Month == itemDay.StartTime.Month && twentyFirstSunAfterPent.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -1508,8 +1506,8 @@ namespace Evvelia.Presentation.Windows
                         false, "21st Sunday after Pentecost", LiturgicalColor.Green, itemDay);
                 }
             }
-            var twelthwk = elevswk.AddDays(7);
-            if (twelthwk.Month == itemDay.StartTime.Month && twelthwk.Day == itemDay.StartTime.Day)
+            var twentySecondSunAfterPent = twentyFirstSunAfterPent.AddDays(7);
+            if (twentySecondSunAfterPent.Month == itemDay.StartTime.Month && twentySecondSunAfterPent.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -1518,8 +1516,8 @@ namespace Evvelia.Presentation.Windows
                 }
             }
 
-            var thirteenwk = twelthwk.AddDays(7);
-            if (thirteenwk.Month == itemDay.StartTime.Month && thirteenwk.Day == itemDay.StartTime.Day)
+            var twentyThirdSunAfterPent = twentySecondSunAfterPent.AddDays(7);
+            if (twentyThirdSunAfterPent.Month == itemDay.StartTime.Month && twentyThirdSunAfterPent.Day == itemDay.StartTime.Day)
             {
                 if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                 {
@@ -1529,7 +1527,7 @@ namespace Evvelia.Presentation.Windows
             }
 
             //twnty fourth sdAftrPent
-            DateTime twoFthweek = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost - 4);
+            DateTime fifthLastSundayAfterPentecost = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost - 4);
 
             // The final Sundays after Pentecost reuse Epiphany-season readings and are counted
             // back from the last one. With N = SundayCountAfterPentecost, Sunday N is "Last Sunday
@@ -1540,8 +1538,8 @@ namespace Evvelia.Presentation.Windows
             // fills the 24th Sunday (fifth set), the 25th (sixth set) and the 26th (last).
             if (fi.SundayCountAfterPentecost >= 28)
             {
-                if (twoFthweek.Month == itemDay.StartTime.Month &&
-                    twoFthweek.Day == itemDay.StartTime.Day)
+                if (fifthLastSundayAfterPentecost.Month == itemDay.StartTime.Month &&
+                    fifthLastSundayAfterPentecost.Day == itemDay.StartTime.Day)
                 {
                     if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                     {
@@ -1553,15 +1551,15 @@ namespace Evvelia.Presentation.Windows
             }
 
             //twnty fifth sdAftrPent
-            DateTime twoFveweek = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost - 3);
+            DateTime fourthLastSundayAfterPentecost = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost - 3);
 
             // These dates are counted from the Monday after Pentecost. To agree with the fixed
             // chain of 2nd to 23rd Sundays, Sunday k has to land on Pentecost + 7k days; for
             // example, k = 24 lands on Pentecost + 168.
             if (fi.SundayCountAfterPentecost >= 27)
             {
-                if (twoFveweek.Month == itemDay.StartTime.Month &&
-                    twoFveweek.Day == itemDay.StartTime.Day)
+                if (fourthLastSundayAfterPentecost.Month == itemDay.StartTime.Month &&
+                    fourthLastSundayAfterPentecost.Day == itemDay.StartTime.Day)
                 {
                     if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                     {
@@ -1572,11 +1570,11 @@ namespace Evvelia.Presentation.Windows
                 }
             }
             //twnty sixth sd
-            DateTime twoSixweek = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost - 2);
+            DateTime thirdLastSundayAfterPentecost = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost - 2);
 
             if (fi.SundayCountAfterPentecost >= 26)
             {
-                if (twoSixweek.Month == itemDay.StartTime.Month && twoSixweek.Day == itemDay.StartTime.Day)
+                if (thirdLastSundayAfterPentecost.Month == itemDay.StartTime.Month && thirdLastSundayAfterPentecost.Day == itemDay.StartTime.Day)
                 {
                     if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                     {
@@ -1587,11 +1585,11 @@ namespace Evvelia.Presentation.Windows
                 }
             }
             //twnty senth
-            DateTime twoSevweek = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost - 1);
+            DateTime secondLastSundayAfterPentecost = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost - 1);
 
             if (fi.SundayCountAfterPentecost >= 25)
             {
-                if (twoSevweek.Month == itemDay.StartTime.Month && twoSevweek.Day == itemDay.StartTime.Day)
+                if (secondLastSundayAfterPentecost.Month == itemDay.StartTime.Month && secondLastSundayAfterPentecost.Day == itemDay.StartTime.Day)
                 {
                     if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                     {
@@ -1603,11 +1601,11 @@ namespace Evvelia.Presentation.Windows
             }
 
             //twnty eight
-            DateTime twoEigwk = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost);
+            DateTime lastSundayAfterPentecost = FindSundayFromDate(fi.Pentecost.AddDays(1), fi.SundayCountAfterPentecost);
 
             if (fi.SundayCountAfterPentecost >= 24)
             {
-                if (twoEigwk.Month == itemDay.StartTime.Month && twoEigwk.Day == itemDay.StartTime.Day)
+                if (lastSundayAfterPentecost.Month == itemDay.StartTime.Month && lastSundayAfterPentecost.Day == itemDay.StartTime.Day)
                 {
                     if (itemDay.StartTime.DayOfWeek == DayOfWeek.Sunday)
                     {
