@@ -946,7 +946,7 @@ namespace Evvelia.Presentation.Windows
         private void InitializeProject()
         {
             // Duplicate names are collapsed. The first name becomes the current text.
-            List<string> projectList = dal.GetProjectItems(projectType: 0).Select(n => n.Name).Distinct().ToList();
+            List<string> projectList = dal.GetProjectItems(projectType: (byte)ProjectType.Project).Select(n => n.Name).Distinct().ToList();
 
             if (projectList.Count > 0)
             {

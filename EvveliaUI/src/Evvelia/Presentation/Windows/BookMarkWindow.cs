@@ -220,7 +220,7 @@ namespace Evvelia.Presentation.Windows
         private void InitializeProject()
         {
             // Names are de-duplicated because several project records can share one name.
-            List<string> items = dal.GetProjectItems(null, null, (byte)0)
+            List<string> items = dal.GetProjectItems(null, null, (byte)ProjectType.Project)
                                .Select(n => n.Name).Distinct().ToList();
 
             // With no projects, the current combo items and text are left untouched.

@@ -99,7 +99,7 @@ namespace Evvelia.Presentation.Windows
         {
             // Project entries can repeat a name, so names are de-duplicated while the stored order
             // is kept.
-            List<string> projects = (from n in dal.GetProjectItems(null, null, 0).Select(n => n.Name) select n).Distinct().ToList();
+            List<string> projects = (from n in dal.GetProjectItems(null, null, (byte)ProjectType.Project).Select(n => n.Name) select n).Distinct().ToList();
 
             // With no stored projects, the combo keeps its current items and text.
             if (projects.Count > 0)

@@ -266,7 +266,7 @@ namespace Evvelia.Presentation.Windows
         {
             // Project names are de-duplicated. When none exist, the combo keeps its current items
             // and text; otherwise it shows the first name.
-            List<string> projectItems = (from n in this.dal.GetProjectItems(null, null, (byte)0)
+            List<string> projectItems = (from n in this.dal.GetProjectItems(null, null, (byte)ProjectType.Project)
                                          select n.Name).Distinct().ToList();
 
             if (projectItems.Count <= 0)

@@ -186,7 +186,7 @@ namespace Evvelia.Presentation.Windows
                     // The root row is stored with an empty guid and a zero. The root node only
                     // joins the tree if the insert reports at least one row. If it does not, the
                     // lookup below finds no root and the leaf is dropped as well.
-                    int result = dal.InsertProject(project.ProjectId, Guid.Empty, 0, project.Name);
+                    int result = dal.InsertProject(project.ProjectId, Guid.Empty, (byte)ProjectType.Project, project.Name);
                     if (result > 0)
                     {
                         ProjectTreeView.Nodes.Add(projectTreeNode);
@@ -282,7 +282,7 @@ namespace Evvelia.Presentation.Windows
                             dal.InsertProject(project);
                         }
                     }
-                    else if (project.Type > 0)
+                    else if (project.Type > ProjectType.Project)
                     {
                         // This branch runs both when the record key is already under its branch
                         // and when no branch key matches the record's type. The Type > 0 test
@@ -333,7 +333,7 @@ namespace Evvelia.Presentation.Windows
                             Project<Project> normalProject = new Project<Project>(project);
                             // A plain project is only shown when at least one item row exists for
                             // its id.
-                            Collection<Project> normalRecords = dal.GetProjectItems(normalProject.ProjectId, null, 0);
+                            Collection<Project> normalRecords = dal.GetProjectItems(normalProject.ProjectId, null, (byte)ProjectType.Project);
                             if (normalRecords.Count > 0)
                             {
                                 normalProject.Subject = normalRecords[0] as Project;

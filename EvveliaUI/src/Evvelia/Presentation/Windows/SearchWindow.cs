@@ -481,12 +481,12 @@ namespace Evvelia.Presentation.Windows
             bool and_or_flag = true;
             foreach (TreeGridNode row in nodes)
             {
-                // Cells 3, 2, 1 and 4 are the operator, field, and/or and value columns. A row
+                // The cells are read in the order operator, field, and/or and value. A row
                 // without a known field or operator is skipped by the emptiness check below.
-                string op = GetOperator(GetValue(row.Cells[3]));
-                string field = GetFieldName(GetValue(row.Cells[2]));
-                string and_or = GetValue(row.Cells[1]);
-                string value = GetValue(row.Cells[4]);
+                string op = GetOperator(GetValue(row.Cells[QueryBuilderColumnOperator]));
+                string field = GetFieldName(GetValue(row.Cells[QueryBuilderColumnField]));
+                string and_or = GetValue(row.Cells[QueryBuilderColumnAndOr]);
+                string value = GetValue(row.Cells[QueryBuilderColumnValue]);
 
                 if (!(string.IsNullOrEmpty(op) || string.IsNullOrEmpty(field) || string.IsNullOrEmpty(and_or) || string.IsNullOrEmpty(value)))
                 {
@@ -1347,14 +1347,14 @@ namespace Evvelia.Presentation.Windows
                 searchArray.Clear();
                 foreach (DataGridViewRow row in databaseParameterGridView.Rows)
                 {
-                    string field = GetValue(row.Cells[2]);
-                    string op = GetValue(row.Cells[3]);
+                    string field = GetValue(row.Cells[QueryBuilderColumnField]);
+                    string op = GetValue(row.Cells[QueryBuilderColumnOperator]);
 
                     // Only verse or word rows with CONTAINS or EQUALS produce highlight tokens. An
                     // EQUALS row highlights whole words only.
                     if ((field == FieldVerse || field == FieldWord) && (op == OperatorContains || op == OperatorEquals))
                     {
-                        string value = GetValue(row.Cells[4]);
+                        string value = GetValue(row.Cells[QueryBuilderColumnValue]);
                         searchToken = Formatting.RemoveDiacritics(value.Trim());
                         searchArray.Add(new SearchRowConfiguration(searchToken, (op == OperatorEquals)));
                     }

@@ -156,7 +156,7 @@ namespace Evvelia.Presentation.Windows
                 model = new VerseViewModel();
                 controller = new VerseController(model, view);
                 dal = new DataAccess();
-                NativeMethods.CoInternetSetFeatureEnabled(21, 2, true);
+                NativeMethods.CoInternetSetFeatureEnabled(NativeMethods.FEATURE_DISABLE_NAVIGATION_SOUNDS, NativeMethods.SET_FEATURE_ON_PROCESS, true);
                 // In imageListControls, index 0 is notsynchronized.png and index 1 is
                 // synchronized.png. Sync starts off.
                 buttonSynchronizeWindows.Image = isScrollSynchronized ? imageListControls.Images[1] : imageListControls.Images[0];
@@ -1158,7 +1158,7 @@ namespace Evvelia.Presentation.Windows
                                 s = Formatting.RemoveHtml(s);
                                 s = s.Replace(Environment.NewLine, " ");
                                 // Tooltip text is wrapped at 80 columns.
-                                s = Formatting.WordWrapText(s, 80);
+                                s = Formatting.WordWrapText(s, Formatting.TOOLTIP_LINE_LEN);
                                 xToolTip.Append(s);
                                 xToolTip.Append(Environment.NewLine);
 
@@ -1177,7 +1177,7 @@ namespace Evvelia.Presentation.Windows
 
                             foreach (var xref in crossReferences)
                             {
-                                var sb = Formatting.WordWrapText(xref.ToString(), 80);
+                                var sb = Formatting.WordWrapText(xref.ToString(), Formatting.TOOLTIP_LINE_LEN);
                                 xToolTip.Append(sb);
                                 xToolTip.Append(Environment.NewLine);
                             }
@@ -1198,11 +1198,11 @@ namespace Evvelia.Presentation.Windows
                             // ToString is shown instead.
                             var s = Formatting.RemoveHtml(bookMarks[0].Footnote).Replace("---", "\n---").Replace("[†", "\n[†");
                             var xToolTip = new StringBuilder();
-                            var xNote = Formatting.WordWrapText(s, 80);
+                            var xNote = Formatting.WordWrapText(s, Formatting.TOOLTIP_LINE_LEN);
 
                             if (String.IsNullOrEmpty(xNote))
                             {
-                                xToolTip.Append(Formatting.WordWrapText(bookMarks[0].ToString(), 80));
+                                xToolTip.Append(Formatting.WordWrapText(bookMarks[0].ToString(), Formatting.TOOLTIP_LINE_LEN));
                                 xToolTip.Append(Environment.NewLine);
                             }
 
