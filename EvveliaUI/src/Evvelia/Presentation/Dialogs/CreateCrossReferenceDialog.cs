@@ -116,40 +116,40 @@ namespace Evvelia.Presentation.Dialogs
                     targetState.Range));
             // Only the first matching verse is used. With no match the record keeps its earlier
             // values, yet the Add button still closes with DialogResult.OK.
-            Collection<Verse> version = this.dal.GetVerseExtendedItems(sourceState.LibraryId, sourceState.BookId, sourceState.ChapterId, sourceState.VerseId, sourceState.Addendum, null);
-            if (version.Count > 0)
+            Collection<Verse> sourceVerses = this.dal.GetVerseExtendedItems(sourceState.LibraryId, sourceState.BookId, sourceState.ChapterId, sourceState.VerseId, sourceState.Addendum, null);
+            if (sourceVerses.Count > 0)
             {
-                Verse version1 = version[0];
+                Verse sourceVerse = sourceVerses[0];
                 // Each record's ParentId is the other record's id, which is what links the pair.
                 this.sourceNewItem.CrossReferenceId = sourceId;
                 this.sourceNewItem.ParentId = targetId;
                 // Location fields come from the stored verse, not the picker state. Range is the
                 // one field taken from the state.
-                this.sourceNewItem.LibraryId = version1.LibraryId;
-                this.sourceNewItem.BookId = version1.BookId;
-                this.sourceNewItem.ChapterId = version1.ChapterId;
-                this.sourceNewItem.VerseId = version1.VerseId;
-                this.sourceNewItem.Addendum = version1.Addendum;
+                this.sourceNewItem.LibraryId = sourceVerse.LibraryId;
+                this.sourceNewItem.BookId = sourceVerse.BookId;
+                this.sourceNewItem.ChapterId = sourceVerse.ChapterId;
+                this.sourceNewItem.VerseId = sourceVerse.VerseId;
+                this.sourceNewItem.Addendum = sourceVerse.Addendum;
                 this.sourceNewItem.Range = sourceState.Range;
-                this.sourceNewItem.Xml = version1.Xml;
-                this.sourceNewItem.XmlExtra = version1.XmlExtra;
+                this.sourceNewItem.Xml = sourceVerse.Xml;
+                this.sourceNewItem.XmlExtra = sourceVerse.XmlExtra;
                 this.sourceNewItem.UserCreated = true;
             }
 
-            Collection<Verse> vTwo = this.dal.GetVerseExtendedItems(targetState.LibraryId, targetState.BookId, targetState.ChapterId, targetState.VerseId, targetState.Addendum, null);
-            if (vTwo.Count > 0)
+            Collection<Verse> targetVerses = this.dal.GetVerseExtendedItems(targetState.LibraryId, targetState.BookId, targetState.ChapterId, targetState.VerseId, targetState.Addendum, null);
+            if (targetVerses.Count > 0)
             {
-                Verse v2 = vTwo[0];
+                Verse targetVerse = targetVerses[0];
                 this.targetNewItem.CrossReferenceId = targetId;
                 this.targetNewItem.ParentId = sourceId;
-                this.targetNewItem.LibraryId = v2.LibraryId;
-                this.targetNewItem.BookId = v2.BookId;
-                this.targetNewItem.ChapterId = v2.ChapterId;
-                this.targetNewItem.VerseId = v2.VerseId;
-                this.targetNewItem.Addendum = v2.Addendum;
+                this.targetNewItem.LibraryId = targetVerse.LibraryId;
+                this.targetNewItem.BookId = targetVerse.BookId;
+                this.targetNewItem.ChapterId = targetVerse.ChapterId;
+                this.targetNewItem.VerseId = targetVerse.VerseId;
+                this.targetNewItem.Addendum = targetVerse.Addendum;
                 this.targetNewItem.Range = targetState.Range;
-                this.targetNewItem.Xml = v2.Xml;
-                this.targetNewItem.XmlExtra = v2.XmlExtra;
+                this.targetNewItem.Xml = targetVerse.Xml;
+                this.targetNewItem.XmlExtra = targetVerse.XmlExtra;
                 this.targetNewItem.UserCreated = true;
             }
 

@@ -173,13 +173,13 @@ namespace Evvelia.Presentation.Windows
                 //RSS feeds
                 xmlSource = "http://www.meldeza.example/cbs/advert/cbs-ads-1.0.xml";
 
-                List<XElement> result = RequestRssFeed(xmlSource, @".\Advert\cbs-ads-1.0.xml");
-                XElement results = result.Single();
+                List<XElement> rssElements = RequestRssFeed(xmlSource, @".\Advert\cbs-ads-1.0.xml");
+                XElement rss = rssElements.Single();
 
                 // stylesheet we want to apply
                 xslt = @".\Advert\cbs-ads-1.0.xslt";
 
-                using (var sr = new System.IO.StringReader(results.ToString()))
+                using (var sr = new System.IO.StringReader(rss.ToString()))
                 {
                     // read the XML text into a document ready for transformation
                     var myXPathDoc = new XmlDocument();

@@ -794,17 +794,17 @@ namespace Evvelia.Presentation.Windows
         {
             try
             {
-                using (var sfd = new OpenFileDialog())
+                using (var openDialog = new OpenFileDialog())
                 {
-                    sfd.InitialDirectory = Path.Combine(Environment.CurrentDirectory, "Modules");
-                    sfd.Filter = "Data Files (*.dat)|*.dat|All Files (*.*)|*.*";
+                    openDialog.InitialDirectory = Path.Combine(Environment.CurrentDirectory, "Modules");
+                    openDialog.Filter = "Data Files (*.dat)|*.dat|All Files (*.*)|*.*";
 
-                    if (sfd.ShowDialog() == DialogResult.OK)
+                    if (openDialog.ShowDialog() == DialogResult.OK)
                     {
                         // Expects the ".ext" mappings file beside the chosen file, as written by
                         // export.
-                        dal.ImportAtlas(sfd.FileName);
-                        dal.ImportVerseAtlasMappings(sfd.FileName + ".ext");
+                        dal.ImportAtlas(openDialog.FileName);
+                        dal.ImportVerseAtlasMappings(openDialog.FileName + ".ext");
                     }
                 }
                 // These reloads run even when the dialog was cancelled. InitializeAtlas rebuilds

@@ -97,22 +97,22 @@ namespace Evvelia.Presentation.Windows
                 calendarControl.CalendarItems.Clear();
                 Collection<CalendarDay> calendarCollection = dal.GetCalendarDayItems(calendarControl.StartTime);
                 log.Write(Log.MsgType.Detail, "Calendar rows returned {0}", calendarCollection.Count);
-                foreach (CalendarDay c in calendarCollection)
+                foreach (CalendarDay calendarDay in calendarCollection)
                 {
-                    CalendarItem rv = new CalendarItem();
-                    rv.ClassOfDay = c.Class;
+                    CalendarItem item = new CalendarItem();
+                    item.ClassOfDay = calendarDay.Class;
                     // Stored texts hold a literal backslash-n sequence, which becomes a real line
                     // break here.
-                    rv.EpistleReading = c.Epistle.Replace("\\n", "\n");
-                    rv.GospelReading = c.Gospel.Replace("\\n", "\n");
-                    rv.IsDayOfFast = c.Fasting;
-                    rv.IsHolyDay = c.HolyDay;
-                    rv.IsFeria = c.Feria;
-                    rv.Description = c.Description.Replace("\\n", "\n");
-                    rv.ColorOfDay = (Controls.LiturgicalColor)c.Color;
-                    int month = c.MonthOfYear;
-                    int day = c.DayOfMonth;
-                    int y = calendarControl.StartTime.Year;
+                    item.EpistleReading = calendarDay.Epistle.Replace("\\n", "\n");
+                    item.GospelReading = calendarDay.Gospel.Replace("\\n", "\n");
+                    item.IsDayOfFast = calendarDay.Fasting;
+                    item.IsHolyDay = calendarDay.HolyDay;
+                    item.IsFeria = calendarDay.Feria;
+                    item.Description = calendarDay.Description.Replace("\\n", "\n");
+                    item.ColorOfDay = (Controls.LiturgicalColor)calendarDay.Color;
+                    int month = calendarDay.MonthOfYear;
+                    int day = calendarDay.DayOfMonth;
+                    int year = calendarControl.StartTime.Year;
                     // The items span the months around StartTime, so a December start can include
                     // January and February of the next year, and a January start November and
                     // December of the previous one. For example, StartTime 2023-12-15 with an item
@@ -121,24 +121,24 @@ namespace Evvelia.Presentation.Windows
                     {
                         if (month == 1 || month == 2)
                         {
-                            y++;
+                            year++;
                         }
                     }
                     if (calendarControl.StartTime.Month <= 2)
                     {
                         if (month == 12 || month == 11)
                         {
-                            y--;
+                            year--;
                         }
                     }
                     
 
-                    // A day that doesn't exist in year y, such as 29 February outside a leap year,
+                    // A day that doesn't exist in that year, such as 29 February outside a leap year,
                     // makes the constructor throw. The error is logged and the item is skipped.
                     try
                     {
                         // Each item is placed at noon, so only the date part matters for matching.
-                        rv.StartTime = new DateTime(y, month, day, 12, 0, 0);
+                        item.StartTime = new DateTime(year, month, day, 12, 0, 0);
                     }
                     catch (Exception ex)
                     {
@@ -146,10 +146,10 @@ namespace Evvelia.Presentation.Windows
                         continue;
                     }
 
-                    ApplyMoveableFeasts(rv);
+                    ApplyMoveableFeasts(item);
                     
 
-                    calendarControl.CalendarItems.Add(rv);
+                    calendarControl.CalendarItems.Add(item);
                 }
             }
             catch (Exception ex)

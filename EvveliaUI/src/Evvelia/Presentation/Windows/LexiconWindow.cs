@@ -130,15 +130,15 @@ namespace Evvelia.Presentation.Windows
                 html.Append("</title>");
                 html.Append("<body>");
                 // The word heading is written only once, before the first definition.
-                bool boldWord = false;
+                bool headingWritten = false;
                 foreach (Lexicon item in items)
                 {
-                    if (!boldWord)
+                    if (!headingWritten)
                     {
                         html.Append("<p><font size='5'>");
                         html.Append(word);
                         html.Append("</font><hr/></p>");
-                        boldWord = true;
+                        headingWritten = true;
                     }
 
                     html.Append("<p>");

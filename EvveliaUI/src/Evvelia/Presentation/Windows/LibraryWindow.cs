@@ -388,14 +388,14 @@ namespace Evvelia.Presentation.Windows
                         {
                             // Keeps everything after the first '=' sign. For example,
                             // "page?v=ab=c" gives "ab=c".
-                            address = address.Split(new[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries)[1].ToString();
+                            address = address.Split(new[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries)[1];
                             template = @".\Videos\videos-g.xslt";
                         }
                         else if (address.ToLowerInvariant().Contains("youtube.com"))
                         {
                             // Splits on '?' and '&', takes the second piece and turns '=' into
                             // '/'. For example, "watch?v=abc&t=5" gives "v/abc".
-                            address = address.Split(new[] { '?', '&' }, StringSplitOptions.RemoveEmptyEntries)[1].ToString().Replace("=", @"/");
+                            address = address.Split(new[] { '?', '&' }, StringSplitOptions.RemoveEmptyEntries)[1].Replace("=", @"/");
                             template = @".\Videos\videos-y.xslt";
                         }
 
@@ -514,18 +514,18 @@ namespace Evvelia.Presentation.Windows
                     var feedName = xmlFeedNode.Element("nodename").Value;
                     // For example, a nodename of "abc" gives ".\Videos\abc.xml". The same file
                     // name without extension becomes VideoParams.nodeName.
-                    var nodeName = string.Format(@".\Videos\{0}.xml", feedName);
+                    var feedFile = string.Format(@".\Videos\{0}.xml", feedName);
                     var rssUrl = xmlFeedNode.Element("link").Value;
 
                     // A nodename that resolves outside the Videos folder, such as one containing
                     // "..", is logged and never downloaded or written.
-                    if (!IsPathInsideFolder(nodeName, @".\Videos"))
+                    if (!IsPathInsideFolder(feedFile, @".\Videos"))
                     {
                         log.Write(MsgType.Warning, "Invalid video feed name {0}", feedName);
                         continue;
                     }
 
-                    this.InitVideoAsync(false, rssUrl, nodeName);
+                    this.InitVideoAsync(false, rssUrl, feedFile);
                 }
             }
         }
@@ -567,12 +567,12 @@ namespace Evvelia.Presentation.Windows
             {
                 lock (this.syncLock)
                 {
-                    var node = (VideoParams)e.Result;
+                    var videoParams = (VideoParams)e.Result;
 
                     // Replaces all channel nodes with those from the root feed, so this must
                     // happen before the Favorites node is inserted.
                     this.treeDocumentLibrary.Nodes["VideosNode"].Nodes.Clear();
-                    this.treeDocumentLibrary.Nodes["VideosNode"].Nodes.AddRange(node.nodes);
+                    this.treeDocumentLibrary.Nodes["VideosNode"].Nodes.AddRange(videoParams.nodes);
                 }
             }
 
@@ -619,11 +619,11 @@ namespace Evvelia.Presentation.Windows
             if (exists == false || (exists == true && refresh != false))
             {
                 var dd = new DataDownload();
-                var write = dd.DownloadUrlData(address, path, true);
+                var downloaded = dd.DownloadUrlData(address, path, true);
 
                 // When the download reports failure and a backup exists, the backup overwrites the
                 // target so the parse below still has data.
-                if (write == false && File.Exists(path + "-old"))
+                if (downloaded == false && File.Exists(path + "-old"))
                 {
                     File.Copy(path + "-old", path, true);
                 }
@@ -631,11 +631,11 @@ namespace Evvelia.Presentation.Windows
 
             // If the file is still absent, OpenRead throws, the worker sets Cancel and the tree is
             // left unchanged.
-            using (var lines = File.OpenRead(path))
+            using (var stream = File.OpenRead(path))
             {
                 // DTDs are skipped and no external resources are resolved while loading the feed.
                 var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
-                using (var reader = XmlReader.Create(lines, settings))
+                using (var reader = XmlReader.Create(stream, settings))
                 {
                     var xml = XDocument.Load(reader);
                     // Only rss/channel/item elements become nodes. An item without a title, or a
@@ -670,7 +670,7 @@ namespace Evvelia.Presentation.Windows
         /// <summary>
         /// Initializes node asynchronously for the given worker thread.
         /// </summary>
-        private void InitVideoAsync(bool root, string rssUrl, string nodeName)
+        private void InitVideoAsync(bool root, string rssUrl, string feedFile)
         {
             // Initialize the background worker to load the video feed.
             var bckWorker = new BackgroundWorker();
@@ -697,9 +697,9 @@ namespace Evvelia.Presentation.Windows
             // gives "abc", which must equal the channel node's Name.
             var videoParams = new VideoParams
             {
-                nodeName = Path.GetFileNameWithoutExtension(nodeName),
+                nodeName = Path.GetFileNameWithoutExtension(feedFile),
                 source = rssUrl,
-                target = nodeName,
+                target = feedFile,
                 isRoot = root,
             };
 
@@ -737,12 +737,12 @@ namespace Evvelia.Presentation.Windows
             {
                 lock (this.syncLock)
                 {
-                    var node = (VideoParams)e.Result;
+                    var videoParams = (VideoParams)e.Result;
 
                     // The indexer finds the channel whose Name equals the feed file name. The old
                     // items are cleared before the new ones are added.
-                    this.treeDocumentLibrary.Nodes["VideosNode"].Nodes[node.nodeName].Nodes.Clear();
-                    this.treeDocumentLibrary.Nodes["VideosNode"].Nodes[node.nodeName].Nodes.AddRange(node.nodes);
+                    this.treeDocumentLibrary.Nodes["VideosNode"].Nodes[videoParams.nodeName].Nodes.Clear();
+                    this.treeDocumentLibrary.Nodes["VideosNode"].Nodes[videoParams.nodeName].Nodes.AddRange(videoParams.nodes);
                 }
             }
         }
@@ -914,7 +914,7 @@ namespace Evvelia.Presentation.Windows
                 {
                     // The display name is chosen by the book naming scheme setting, which indexes
                     // LongNameList.
-                    string bookName = EvveliaDefinitions.Instance.GetBookInformationById(x).LongNameList[(int)appSettings.BookNamingScheme].ToString();
+                    string bookName = EvveliaDefinitions.Instance.GetBookInformationById(x).LongNameList[(int)appSettings.BookNamingScheme];
 
                     var newNode = new TreeNode();
                     newNode.Checked = true;
@@ -1039,12 +1039,12 @@ namespace Evvelia.Presentation.Windows
 
                     if (address.ToLowerInvariant().Contains("gloria.tv"))
                     {
-                        address = address.Split(new[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries)[1].ToString();
+                        address = address.Split(new[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries)[1];
                         template = @".\Videos\videos-g.xslt";
                     }
                     else if (address.ToLowerInvariant().Contains("youtube.com"))
                     {
-                        address = address.Split(new[] { '?', '&' }, StringSplitOptions.RemoveEmptyEntries)[1].ToString().Replace("=", @"/");
+                        address = address.Split(new[] { '?', '&' }, StringSplitOptions.RemoveEmptyEntries)[1].Replace("=", @"/");
                         template = @".\Videos\videos-y.xslt";
                     }
 
@@ -1104,12 +1104,12 @@ namespace Evvelia.Presentation.Windows
 
                     if (address.ToLowerInvariant().Contains("gloria.tv"))
                     {
-                        address = address.Split(new[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries)[1].ToString();
+                        address = address.Split(new[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries)[1];
                         template = @".\Videos\videos-g.xslt";
                     }
                     else if (address.ToLowerInvariant().Contains("youtube.com"))
                     {
-                        address = address.Split(new[] { '?', '&' }, StringSplitOptions.RemoveEmptyEntries)[1].ToString().Replace("=", @"/");
+                        address = address.Split(new[] { '?', '&' }, StringSplitOptions.RemoveEmptyEntries)[1].Replace("=", @"/");
                         template = @".\Videos\videos-y.xslt";
                     }
 

@@ -132,10 +132,10 @@ namespace Evvelia.Presentation.Windows
                 // open notebook survives the switch. The wait sits between reloading the text and
                 // setting EditDocument, so EditDocument is applied only once the reloaded document
                 // reports Interactive or Complete.
-                string documentNode = this.noteBookEditor.DocumentText;
+                string documentText = this.noteBookEditor.DocumentText;
                 this.noteBookEditor.EditMode = value;
                 this.noteBookEditor.Clear();
-                this.noteBookEditor.DocumentText = documentNode;
+                this.noteBookEditor.DocumentText = documentText;
                 this.WaitOnWebPageCompletion();
                 this.noteBookEditor.EditDocument = value;
                 this.noteBookEditor.EditBar.Enabled = value;
@@ -365,29 +365,29 @@ namespace Evvelia.Presentation.Windows
         private void NoteBookDeleteButton_Click(object sender, EventArgs e)
         {
             // Only the first checked row is used; ItemCheck keeps at most one row checked.
-            var checkedItem = this.NotebookListView.CheckedItems;
+            var checkedItems = this.NotebookListView.CheckedItems;
 
-            if (checkedItem.Count > 0)
+            if (checkedItems.Count > 0)
             {
-                Guid noteBookId = Guid.Parse(checkedItem[0].Name);
+                Guid noteBookId = Guid.Parse(checkedItems[0].Name);
                 // The notebook is re-read by id. Deletion needs both a Yes answer and a row still
                 // present in the database.
-                Collection<NoteBook> noteBook = this.dal.GetNoteBookItems(noteBookId);
+                Collection<NoteBook> noteBooks = this.dal.GetNoteBookItems(noteBookId);
 
                 DialogResult result = MessageBox.Show("This will permanently remove the notebook from the database.", "Are you sure you want to remove this checked item?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 
-                if (result == DialogResult.Yes && noteBook.Count > 0)
+                if (result == DialogResult.Yes && noteBooks.Count > 0)
                 {
-                    if (this.dal.DeleteNoteBook(noteBook[0].NoteBookId) >= 1)
+                    if (this.dal.DeleteNoteBook(noteBooks[0].NoteBookId) >= 1)
                     {
                         // The .htm file is removed only after the database reports at least one
                         // deleted row.
-                        if (File.Exists(noteBook[0].PathName))
+                        if (File.Exists(noteBooks[0].PathName))
                         {
-                            File.Delete(noteBook[0].PathName);
+                            File.Delete(noteBooks[0].PathName);
                         }
 
-                        this.NotebookListView.Items.Remove(checkedItem[0]);
+                        this.NotebookListView.Items.Remove(checkedItems[0]);
 
                         this.InitializeDocumentList();
                         this.InitializeProject();
@@ -433,9 +433,9 @@ namespace Evvelia.Presentation.Windows
 
             // The database is checked by id, so the same button updates an existing notebook or
             // inserts a new one.
-            Collection<NoteBook> noteBook = this.dal.GetNoteBookItems(this.noteBookContext.NoteBookId);
+            Collection<NoteBook> noteBooks = this.dal.GetNoteBookItems(this.noteBookContext.NoteBookId);
 
-            if (noteBook.Count > 0)
+            if (noteBooks.Count > 0)
             {
                 this.dal.UpdateNoteBook(this.noteBookContext);
             }
@@ -546,15 +546,15 @@ namespace Evvelia.Presentation.Windows
 
                 Guid noteBookId = Guid.Parse(this.NotebookListView.Items[e.Index].Name);
 
-                Collection<NoteBook> noteBook = this.dal.GetNoteBookItems(noteBookId);
+                Collection<NoteBook> noteBooks = this.dal.GetNoteBookItems(noteBookId);
 
                 // Selecting the row raises SelectedIndexChanged, which loads the document text.
                 // The lines after it then switch that document to edit mode.
                 this.NotebookListView.Items[e.Index].Selected = true;
 
-                if (noteBook.Count > 0)
+                if (noteBooks.Count > 0)
                 {
-                    this.noteBookContext = noteBook[0];
+                    this.noteBookContext = noteBooks[0];
                     this.EditMode = true;
 
                     this.SetStatusBar(this.noteBookContext);
@@ -580,7 +580,7 @@ namespace Evvelia.Presentation.Windows
                 {
                     Guid noteBookId = Guid.Parse(this.NotebookListView.Items[index].Name);
 
-                    Collection<NoteBook> noteBook = this.dal.GetNoteBookItems(noteBookId);
+                    Collection<NoteBook> noteBooks = this.dal.GetNoteBookItems(noteBookId);
 
                     if (this.noteBookEditor.EditBar.Enabled && this.noteBookEditor.CanUndo())
                     {
@@ -592,9 +592,9 @@ namespace Evvelia.Presentation.Windows
                         }
                     }
 
-                    if (noteBook.Count > 0)
+                    if (noteBooks.Count > 0)
                     {
-                        this.noteBookContext = noteBook[0];
+                        this.noteBookContext = noteBooks[0];
                         this.EditMode = true;
                         this.noteBookEditor.DocumentText = this.noteBookContext.Document;
                     }
@@ -698,9 +698,9 @@ namespace Evvelia.Presentation.Windows
 
         private void AdvancedNoteBookOptionsButton_Click(object sender, EventArgs e)
         {
-            PanelManager<OptionWindow> optionWindow = new PanelManager<OptionWindow>(this.MdiParent, this.dockPanel);
+            PanelManager<OptionWindow> panelManager = new PanelManager<OptionWindow>(this.MdiParent, this.dockPanel);
 
-            var window = optionWindow.OpenChildWindow(DockState.DockRight, true);
+            var window = panelManager.OpenChildWindow(DockState.DockRight, true);
             window.SetFocusOnCategory(BookOptionCategory.Notebook);
             window.Activate();
         }
@@ -717,14 +717,14 @@ namespace Evvelia.Presentation.Windows
 
         private void AddToProject_Click(object sender, EventArgs e)
         {
-            var checkedItem = this.NotebookListView.CheckedItems;
+            var checkedItems = this.NotebookListView.CheckedItems;
 
-            if (checkedItem.Count <= 0)
+            if (checkedItems.Count <= 0)
             {
                 return;
             }
 
-            var noteBook = checkedItem[0].Tag as NoteBook;
+            var noteBook = checkedItems[0].Tag as NoteBook;
 
             if (noteBook != null)
             {
@@ -743,9 +743,9 @@ namespace Evvelia.Presentation.Windows
                 projectItem.RecordId = noteBook.NoteBookId;
                 projectItem.Subject = noteBook;
 
-                PanelManager<ProjectWindow> projectWindow = new PanelManager<ProjectWindow>(this.MdiParent, this.dockPanel);
+                PanelManager<ProjectWindow> panelManager = new PanelManager<ProjectWindow>(this.MdiParent, this.dockPanel);
 
-                ProjectWindow window = projectWindow.OpenChildWindow(DockState.DockLeft, true);
+                ProjectWindow window = panelManager.OpenChildWindow(DockState.DockLeft, true);
                 window.AddRecordToProject(projectItem);
                 window.Activate();
             }

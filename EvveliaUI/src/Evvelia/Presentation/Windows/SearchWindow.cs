@@ -462,16 +462,16 @@ namespace Evvelia.Presentation.Windows
             StringBuilder sb = new StringBuilder();
             if (isRoot)
             {
-                string tst;
+                string firstAndOr;
                 // BookSearch_Load adds a starter row; with no rows left the clause is "WHERE 1 <> 1"
                 // and nothing matches. The AND label (or a literal "AND") selects the
                 // "1 = 1" seed.
-                tst = nodes.Count > 0 ? GetValue(nodes[0].Cells[QueryBuilderColumnAndOr]) : string.Empty;
+                firstAndOr = nodes.Count > 0 ? GetValue(nodes[0].Cells[QueryBuilderColumnAndOr]) : string.Empty;
 
                 // The seed is neutral for the first clause. With AND the clause is "WHERE 1 = 1
                 // AND l.LibraryId = 3", and with OR it is "WHERE 1 <> 1 OR l.LibraryId = 3".
                 // Either way the result is decided by the user's condition alone.
-                string conditional = (string.Equals(tst, ClauseOperatorAnd, StringComparison.OrdinalIgnoreCase) || string.Equals(tst, "AND", StringComparison.OrdinalIgnoreCase) ? "=" : "<>");
+                string conditional = (string.Equals(firstAndOr, ClauseOperatorAnd, StringComparison.OrdinalIgnoreCase) || string.Equals(firstAndOr, "AND", StringComparison.OrdinalIgnoreCase) ? "=" : "<>");
                 sb.AppendFormat("WHERE 1 {0} 1 ", conditional);
             }
 
@@ -569,9 +569,9 @@ namespace Evvelia.Presentation.Windows
             // ShowQueryBuilder collapses the chart pane whenever the builder is shown.
             if (isRoot)
             {
-                Collection<SearchData> dtx = dal.GetAdvancedSearchDataItems(sb.ToString());
-                int queryMatchCount = dtx.Count;
-                if (dtx.Count > 0)
+                Collection<SearchData> results = dal.GetAdvancedSearchDataItems(sb.ToString());
+                int queryMatchCount = results.Count;
+                if (results.Count > 0)
                 {
                     gridSearchResults.AutoGenerateColumns = false;
                     SetupSearchColumns();
@@ -580,7 +580,7 @@ namespace Evvelia.Presentation.Windows
                     gridSearchResults.Columns[2].DataPropertyName = "ChapterId";
                     gridSearchResults.Columns[3].DataPropertyName = "VerseId";
                     gridSearchResults.Columns[4].DataPropertyName = "Text";
-                    gridSearchResults.DataSource = dtx;
+                    gridSearchResults.DataSource = results;
                     AutoSizeColumns();
                 }
                 else
@@ -608,18 +608,18 @@ namespace Evvelia.Presentation.Windows
             {
                 int queryMatchCount = 0;
 
-                Collection<SearchData> dtx =
+                Collection<SearchData> results =
                             dal.GetSearchDataItems(queryBoxText.Text,
                                 appSettings.SearchMatchCase, appSettings.SearchWholeWord,
                                 appSettings.SearchEnglish, appSettings.SearchLatin, appSettings.SearchGreek,
                                 appSettings.SearchOldTestament, appSettings.SearchNewTestament);
 
                 // Cache query match count
-                queryMatchCount = dtx.Count;
+                queryMatchCount = results.Count;
 
                 // searchToken is updated only when there are results. After an empty search it
                 // keeps the previous token.
-                if (dtx.Count > 0)
+                if (results.Count > 0)
                 {
                     searchToken = Formatting.RemoveDiacritics(queryBoxText.Text.Trim());
                     gridSearchResults.AutoGenerateColumns = false;
@@ -630,7 +630,7 @@ namespace Evvelia.Presentation.Windows
                     gridSearchResults.Columns[2].DataPropertyName = "ChapterId";
                     gridSearchResults.Columns[3].DataPropertyName = "VerseId";
                     gridSearchResults.Columns[4].DataPropertyName = "Text";
-                    gridSearchResults.DataSource = dtx;
+                    gridSearchResults.DataSource = results;
 
                     AutoSizeColumns();
 
@@ -762,9 +762,9 @@ namespace Evvelia.Presentation.Windows
         /// </summary>
         private void InitValue(int row, int column, int columnEdit)
         {
-            object oXXX = databaseParameterGridView.Rows[row].Cells[column].Value;
+            object fieldCellValue = databaseParameterGridView.Rows[row].Cells[column].Value;
             // The field text is compared with the localized labels as it is shown.
-            string value = (oXXX == null ? string.Empty : oXXX.ToString());
+            string value = (fieldCellValue == null ? string.Empty : fieldCellValue.ToString());
             DataGridViewComboBoxCell combo;
 
             // Cache key is "row,column", for example "2,4" for the value cell of the third row.
@@ -1019,8 +1019,8 @@ namespace Evvelia.Presentation.Windows
         /// </summary>
         private void InitializeProject()
         {
-            Collection<Project> up = dal.GetProjectItems(null, null, (byte)ProjectType.Project);
-            List<string> workSpaceNames = up.Select(n => n.Name).Distinct().ToList();
+            Collection<Project> projects = dal.GetProjectItems(null, null, (byte)ProjectType.Project);
+            List<string> workSpaceNames = projects.Select(n => n.Name).Distinct().ToList();
 
             if (workSpaceNames.Count > 0)
             {
@@ -1038,10 +1038,10 @@ namespace Evvelia.Presentation.Windows
         /// </summary>
         private void AddBookmarkToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewSelectedRowCollection grid = gridSearchResults.SelectedRows;
-            if (grid.Count > 0)
+            DataGridViewSelectedRowCollection selectedRows = gridSearchResults.SelectedRows;
+            if (selectedRows.Count > 0)
             {
-                foreach (DataGridViewRow dgvr in grid)
+                foreach (DataGridViewRow dgvr in selectedRows)
                 {                    
                     BookMark bm = new BookMark();
                     bm.BookMarkId = Guid.NewGuid();
@@ -1058,11 +1058,11 @@ namespace Evvelia.Presentation.Windows
                         bm.XmlExtra = verseItems[0].XmlExtra;
                     }
 
-                    PanelManager<BookMarkWindow> pmX = new PanelManager<BookMarkWindow>(MdiParent, dockPanel);
+                    PanelManager<BookMarkWindow> panelManager = new PanelManager<BookMarkWindow>(MdiParent, dockPanel);
 
-                    BookMarkWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
-                    frmX.AddBookmark(bm);
-                    frmX.Activate();
+                    BookMarkWindow window = panelManager.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
+                    window.AddBookmark(bm);
+                    window.Activate();
 
                     break;
                 }
@@ -1074,12 +1074,12 @@ namespace Evvelia.Presentation.Windows
         /// </summary>
         private void AddCommentaryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewSelectedRowCollection grid = gridSearchResults.SelectedRows;
-            if (grid.Count > 0)
+            DataGridViewSelectedRowCollection selectedRows = gridSearchResults.SelectedRows;
+            if (selectedRows.Count > 0)
             {
                 NoteBook nb = new NoteBook();
 
-                foreach (DataGridViewRow dgvr in grid)
+                foreach (DataGridViewRow dgvr in selectedRows)
                 {
                     nb.LibraryId = evveliaDefinitions.GetLibraryIdByLongName(dgvr.Cells[0].Value.ToString());
                     nb.BookId = evveliaDefinitions.GetBookIdByLongName(dgvr.Cells[1].Value.ToString());
@@ -1090,11 +1090,11 @@ namespace Evvelia.Presentation.Windows
                 }
 
                 // New NoteBook
-                PanelManager<NoteBookWindow> pmX = new PanelManager<NoteBookWindow>(MdiParent, dockPanel);
+                PanelManager<NoteBookWindow> panelManager = new PanelManager<NoteBookWindow>(MdiParent, dockPanel);
 
-                NoteBookWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.Document, true);
-                frmX.Initialize(nb, true);
-                frmX.Activate();
+                NoteBookWindow window = panelManager.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.Document, true);
+                window.Initialize(nb, true);
+                window.Activate();
             }
         }
 
@@ -1126,10 +1126,10 @@ namespace Evvelia.Presentation.Windows
                 DialogResult drX = frmCrossRef.ShowDialog(this);
                 if (DialogResult.OK == drX)
                 {
-                    PanelManager<CrossReferenceWindow> pmX = new PanelManager<CrossReferenceWindow>(MdiParent, dockPanel);
-                    CrossReferenceWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
-                    frmX.AddCrossReference (frmCrossRef.Source, frmCrossRef.Target);                           
-                    frmX.Activate();
+                    PanelManager<CrossReferenceWindow> panelManager = new PanelManager<CrossReferenceWindow>(MdiParent, dockPanel);
+                    CrossReferenceWindow window = panelManager.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
+                    window.AddCrossReference (frmCrossRef.Source, frmCrossRef.Target);                           
+                    window.Activate();
                 }                                                                                    
             }
 
@@ -1144,11 +1144,11 @@ namespace Evvelia.Presentation.Windows
         /// </summary>
         private void GridSearchResults_DoubleClick(object sender, EventArgs e)
         {
-            DataGridViewSelectedRowCollection grid = gridSearchResults.SelectedRows;
-            if (grid.Count > 0)
+            DataGridViewSelectedRowCollection selectedRows = gridSearchResults.SelectedRows;
+            if (selectedRows.Count > 0)
             {
                 Verse v = new Verse();
-                foreach (DataGridViewRow dgvr in grid)
+                foreach (DataGridViewRow dgvr in selectedRows)
                 {
                     v.LibraryId = evveliaDefinitions.GetLibraryIdByLongName(dgvr.Cells[0].Value.ToString());
                     v.BookId =evveliaDefinitions.GetBookIdByLongName (dgvr.Cells[1].Value.ToString());
@@ -1158,11 +1158,11 @@ namespace Evvelia.Presentation.Windows
                     break;
                 }
 
-                PanelManager<VerseWindow> pmX = new PanelManager<VerseWindow>(MdiParent, dockPanel);
+                PanelManager<VerseWindow> panelManager = new PanelManager<VerseWindow>(MdiParent, dockPanel);
 
-                VerseWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.Document, true);
-                frmX.GotoVerse(v.LibraryId, v.BookId, v.ChapterId, v.VerseId, v.Addendum);
-                frmX.Activate();                
+                VerseWindow window = panelManager.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.Document, true);
+                window.GotoVerse(v.LibraryId, v.BookId, v.ChapterId, v.VerseId, v.Addendum);
+                window.Activate();                
             }
         }
 
@@ -1383,10 +1383,10 @@ namespace Evvelia.Presentation.Windows
                 BookOptionCategory.AdvancedSearch : 
                 BookOptionCategory.BasicSearch);
 
-            PanelManager<OptionWindow> pmX = new PanelManager<OptionWindow>(MdiParent, dockPanel);
-            OptionWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
-            frmX.SetFocusOnCategory(bookOptionCategory);
-            frmX.Activate();
+            PanelManager<OptionWindow> panelManager = new PanelManager<OptionWindow>(MdiParent, dockPanel);
+            OptionWindow window = panelManager.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockRight, true);
+            window.SetFocusOnCategory(bookOptionCategory);
+            window.Activate();
         }
 
         private void ShowQueryBuilderButton_Click(object sender, EventArgs e)
@@ -1402,37 +1402,37 @@ namespace Evvelia.Presentation.Windows
         {
             if (!string.IsNullOrEmpty(searchQuery))
             {
-                Project pr = new Project();
+                Project searchRecord = new Project();
                 
                 if (comboProject.Text.Length == 0)
                 {
                     comboProject.Text = "New Project";
                 }
 
-                pr.Name = string.Format("Search for '{0}'", searchQuery);
+                searchRecord.Name = string.Format("Search for '{0}'", searchQuery);
                 // Both ids are MD5-derived GUIDs. Project names differing only in case or outer
                 // spaces map to the same ProjectId, and the same search text always yields the
                 // same RecordId.
-                pr.ProjectId = Encryption.GetMD5HashGuid(comboProject.Text.ToUpperInvariant().Trim());
-                pr.Type = ProjectType.Search;
+                searchRecord.ProjectId = Encryption.GetMD5HashGuid(comboProject.Text.ToUpperInvariant().Trim());
+                searchRecord.Type = ProjectType.Search;
                 
-                pr.RecordId = Encryption.GetMD5HashGuid(searchQuery);
+                searchRecord.RecordId = Encryption.GetMD5HashGuid(searchQuery);
 
-                PanelManager<ProjectWindow> pmX = new PanelManager<ProjectWindow>(MdiParent, dockPanel);
-                ProjectWindow frmX = pmX.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockLeft, true);
+                PanelManager<ProjectWindow> panelManager = new PanelManager<ProjectWindow>(MdiParent, dockPanel);
+                ProjectWindow window = panelManager.OpenChildWindow(WeifenLuo.WinFormsUI.Docking.DockState.DockLeft, true);
 
                 // The project header record (type None, empty RecordId) is added before the search
                 // record itself.
-                Project prX = new Project();
-                prX.ProjectId = pr.ProjectId;
-                prX.Type = ProjectType.Project;
-                prX.Name = comboProject.Text;
-                prX.RecordId = Guid.Empty;
+                Project projectHeader = new Project();
+                projectHeader.ProjectId = searchRecord.ProjectId;
+                projectHeader.Type = ProjectType.Project;
+                projectHeader.Name = comboProject.Text;
+                projectHeader.RecordId = Guid.Empty;
 
-                frmX.AddRecordToProject(prX);
+                window.AddRecordToProject(projectHeader);
 
-                frmX.AddRecordToProject(pr);
-                frmX.Activate();
+                window.AddRecordToProject(searchRecord);
+                window.Activate();
             }
             else
             {

@@ -1075,14 +1075,14 @@ namespace Evvelia.Presentation.Windows
                             s.AppendFormat("{0},", verseAtlas.AtlasId);
                         }
 
-                        var hyperlinkBookLink = string.Format(
+                        var hyperlinkAtlas = string.Format(
                             CultureInfo.InvariantCulture,
                             "<a href=\"verseatlasmapping:{0}\" name=\"{1}\"><img vspace=\"0\" src=\"{2}\" width=\"14px\" height=\"14px\" style=\"border:none; display:inline; padding:0; margin:0;\" /></a>",
                             s.ToString().TrimEnd(','),
                             (byte)ProjectType.Atlas,
                             Path.Combine(Path.Combine(Environment.CurrentDirectory, BookViewer.Properties.Settings.Default.ImagesDirectory), "booklink_grayicon.png"));
 
-                        sb.Append(hyperlinkBookLink);
+                        sb.Append(hyperlinkAtlas);
                     }
 
                     if (!appSettings.EnableWordWrap)
@@ -1123,8 +1123,8 @@ namespace Evvelia.Presentation.Windows
                 // Only the first colon splits, so "notebook:id" yields the id part intact. Callers
                 // pass only hrefs that contain one of the known prefixes and their colon, so index
                 // 1 is present.
-                string[] pathName = linkInfo.Split(new char[] { ':' }, 2);
-                string projectItemId = pathName[1];
+                string[] linkParts = linkInfo.Split(new char[] { ':' }, 2);
+                string projectItemId = linkParts[1];
 
                 BookToolTip.Active = true;
 
@@ -1288,8 +1288,8 @@ namespace Evvelia.Presentation.Windows
 
             try
             {
-                string[] pathName = linkInfo.Split(new char[] { ':' }, 2);
-                string projectItemId = pathName[1];
+                string[] linkParts = linkInfo.Split(new char[] { ':' }, 2);
+                string projectItemId = linkParts[1];
 
                 switch (category)
                 {
@@ -1403,8 +1403,8 @@ namespace Evvelia.Presentation.Windows
                             var result = form.ShowDialog();
                             if (result == DialogResult.OK)
                             {
-                                PanelManager<AtlasWindow> parentImage = new PanelManager<AtlasWindow>(MdiParent, dockPanel);
-                                AtlasWindow atlasWindow = parentImage.OpenChildWindow(DockState.Document, true);
+                                PanelManager<AtlasWindow> parentAtlas = new PanelManager<AtlasWindow>(MdiParent, dockPanel);
+                                AtlasWindow atlasWindow = parentAtlas.OpenChildWindow(DockState.Document, true);
                                 atlasWindow.GoToAtlas(form.Atlas);
                                 atlasWindow.Activate();
                             }

@@ -220,14 +220,14 @@ namespace Evvelia.Presentation.Windows
             using (StreamReader sr = File.OpenText(localFilePathName))
             {
                 StringBuilder sb = new StringBuilder();
-                string stream = string.Empty;
+                string text = string.Empty;
                 // ReadToEnd returns the whole file, so the loop ends on its second pass. An empty
                 // file gives an empty document.
                 do
                 {
-                    stream = sr.ReadToEnd();
-                    if (!string.IsNullOrEmpty(stream)) sb.Append(stream);
-                } while (!string.IsNullOrEmpty(stream));
+                    text = sr.ReadToEnd();
+                    if (!string.IsNullOrEmpty(text)) sb.Append(text);
+                } while (!string.IsNullOrEmpty(text));
 
                 this.BookHypertextBox.DocumentText = sb.ToString();
             }
@@ -317,23 +317,22 @@ namespace Evvelia.Presentation.Windows
         //--------------------------------------------------------------------
         private void BookSaveButton_Click(object sender, EventArgs e)
         {
-            using (SaveFileDialog openFileDialog = new SaveFileDialog())
+            using (SaveFileDialog saveFileDialog = new SaveFileDialog())
             {
-                openFileDialog.InitialDirectory = System.Environment.CurrentDirectory.ToString();
-                openFileDialog.Filter = "HTML Files (*.htm)|*.htm|All Files (*.*)|*.*";
-                openFileDialog.DefaultExt = ".htm";
-                openFileDialog.AddExtension = true;
-                openFileDialog.OverwritePrompt = true;
-                openFileDialog.RestoreDirectory = true;
-                openFileDialog.ShowHelp = true;
-                openFileDialog.ValidateNames = true;
-                openFileDialog.Title = "Save to file.";
-                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                saveFileDialog.InitialDirectory = System.Environment.CurrentDirectory;
+                saveFileDialog.Filter = "HTML Files (*.htm)|*.htm|All Files (*.*)|*.*";
+                saveFileDialog.DefaultExt = ".htm";
+                saveFileDialog.AddExtension = true;
+                saveFileDialog.OverwritePrompt = true;
+                saveFileDialog.RestoreDirectory = true;
+                saveFileDialog.ShowHelp = true;
+                saveFileDialog.ValidateNames = true;
+                saveFileDialog.Title = "Save to file.";
+                if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    string myStream = openFileDialog.FileName;
                     // Writes the current document's HTML as UTF-16 and overwrites the file if the
                     // user confirmed that.
-                    File.WriteAllText(myStream, this.BookHypertextBox.DocumentText, Encoding.Unicode);
+                    File.WriteAllText(saveFileDialog.FileName, this.BookHypertextBox.DocumentText, Encoding.Unicode);
                 }
             }
         }
@@ -429,10 +428,10 @@ namespace Evvelia.Presentation.Windows
 
                 // A cached image is used when present. Otherwise the page shows the remote URL,
                 // and the download below caches the image for the next view.
-                var boolBmp = File.Exists(strBookImagePath);
+                var imageCached = File.Exists(strBookImagePath);
 
                 // Update with path to local image bmp file
-                var url = boolBmp ? imageAppPath : bookLink.Url; 
+                var url = imageCached ? imageAppPath : bookLink.Url; 
 
                 // Creating an xml string represention of verse view
                 XElement xmlBook = new XElement("DocumentElement");
@@ -465,7 +464,7 @@ namespace Evvelia.Presentation.Windows
 
                 // The download starts only after the page is shown, so the first view never waits
                 // for it.
-                if (!boolBmp)
+                if (!imageCached)
                 {
                     // download bitmap
                     BookViewer.DataDownload downloader = new BookViewer.DataDownload();
