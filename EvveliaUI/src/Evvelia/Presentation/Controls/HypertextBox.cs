@@ -1264,8 +1264,7 @@ namespace Evvelia.Presentation.Controls
 
         private void View_MouseDown(object sender, MouseEventArgs e)
         {
-            int index = this.view.GetCharIndexFromPosition(e.Location);
-            this.mouseCharIndex = index;
+            this.mouseCharIndex = this.view.GetCharIndexFromPosition(e.Location);
             this.document.Raise("MouseDown", new HtmlElementEventArgs(e.Location, e.Button));
         }
 

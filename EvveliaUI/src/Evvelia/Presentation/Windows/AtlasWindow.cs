@@ -663,8 +663,7 @@ namespace Evvelia.Presentation.Windows
             // overlay.
             foreach (GMapMarker mark in overlayObjects.Markers)
             {
-                var atlasMark = mark.Tag as Atlas;
-                SetAtlasToolTip(mark, atlasMark);
+                SetAtlasToolTip(mark, mark.Tag as Atlas);
             }
         }
 

@@ -311,7 +311,7 @@ namespace Evvelia.Presentation.Windows
                     else if (tag.Contains("CalendarObject"))
                     {
                         var pm = new PanelManager<CalendarDayWindow>(this.MdiParent, this.dockPanel);
-                        var calDay = pm.OpenChildWindow(DockState.Document, true);
+                        pm.OpenChildWindow(DockState.Document, true);
                     }
                 }
                 else if (e.Node.Parent.Name == "MapsNode")
@@ -328,7 +328,7 @@ namespace Evvelia.Presentation.Windows
                     else if (d.Key.Contains("InteractiveAtlas"))
                     {
                         var pm = new PanelManager<AtlasWindow>(this.MdiParent, this.dockPanel);
-                        var iaw = pm.OpenChildWindow(DockState.Document, true);
+                        pm.OpenChildWindow(DockState.Document, true);
                     }
                 }
             }

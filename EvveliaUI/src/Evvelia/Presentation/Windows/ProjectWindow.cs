@@ -336,7 +336,7 @@ namespace Evvelia.Presentation.Windows
                             Collection<Project> normalRecords = dal.GetProjectItems(normalProject.ProjectId, null, (byte)ProjectType.Project);
                             if (normalRecords.Count > 0)
                             {
-                                normalProject.Subject = normalRecords[0] as Project;
+                                normalProject.Subject = normalRecords[0];
                                 // Passing false matters because these rows are already stored.
                                 // True would insert the root and the record a second time.
                                 AddRecordToProject(normalProject, false);
@@ -350,7 +350,7 @@ namespace Evvelia.Presentation.Windows
                             Collection<BookMark> bookmarkRecords = dal.GetBookMarkExtendedItems(bookMarkProject.RecordId);
                             if (bookmarkRecords.Count > 0)
                             {
-                                bookMarkProject.Subject = bookmarkRecords[0] as BookMark;
+                                bookMarkProject.Subject = bookmarkRecords[0];
                                 AddRecordToProject(bookMarkProject, false);
                             }
 
@@ -360,7 +360,7 @@ namespace Evvelia.Presentation.Windows
                             Collection<NoteBook> noteBookRecords = dal.GetNoteBookItems(noteBookProject.RecordId);
                             if (noteBookRecords.Count > 0)
                             {
-                                noteBookProject.Subject = noteBookRecords[0] as NoteBook;
+                                noteBookProject.Subject = noteBookRecords[0];
                                 AddRecordToProject(noteBookProject, false);
                             }
 
@@ -372,7 +372,7 @@ namespace Evvelia.Presentation.Windows
                             Collection<CrossReference> xrefRecords = dal.GetCrossReferenceExtendedItems(true, xrefProject.RecordId);
                             if (xrefRecords.Count > 0)
                             {
-                                xrefProject.Subject = xrefRecords[0] as CrossReference;
+                                xrefProject.Subject = xrefRecords[0];
                                 AddRecordToProject(xrefProject, false);
                             }
 
@@ -382,7 +382,7 @@ namespace Evvelia.Presentation.Windows
                             Collection<Atlas> atlasRecords = dal.GetAtlasItems(atlasProject.RecordId);
                             if (atlasRecords.Count > 0)
                             {
-                                atlasProject.Subject = atlasRecords[0] as Atlas;
+                                atlasProject.Subject = atlasRecords[0];
                                 AddRecordToProject(atlasProject, false);
                             }
 

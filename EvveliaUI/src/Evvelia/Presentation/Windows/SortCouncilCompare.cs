@@ -21,8 +21,8 @@ namespace Evvelia.Presentation.Windows
                 return 0;
             }
 
-            string xString = Path.GetFileNameWithoutExtension(x.ToString());
-            string yString = Path.GetFileNameWithoutExtension(y.ToString());
+            string xString = Path.GetFileNameWithoutExtension(x);
+            string yString = Path.GetFileNameWithoutExtension(y);
 
             if (string.IsNullOrEmpty(xString) || string.IsNullOrEmpty(yString))
             {

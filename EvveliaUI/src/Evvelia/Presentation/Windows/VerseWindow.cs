@@ -282,8 +282,7 @@ namespace Evvelia.Presentation.Windows
         {
             // BookHypertextBox_Scroll ignores its arguments, so the event type and value here only
             // satisfy the signature.
-            var args = new ScrollEventArgs(ScrollEventType.ThumbPosition, (int)1);
-            BookHypertextBox_Scroll(this, args);
+            BookHypertextBox_Scroll(this, new ScrollEventArgs(ScrollEventType.ThumbPosition, 1));
         }
 
         /// <summary>
@@ -1177,8 +1176,7 @@ namespace Evvelia.Presentation.Windows
 
                             foreach (var xref in crossReferences)
                             {
-                                var sb = Formatting.WordWrapText(xref.ToString(), Formatting.TOOLTIP_LINE_LEN);
-                                xToolTip.Append(sb);
+                                xToolTip.Append(Formatting.WordWrapText(xref.ToString(), Formatting.TOOLTIP_LINE_LEN));
                                 xToolTip.Append(Environment.NewLine);
                             }
 
@@ -1540,7 +1538,7 @@ namespace Evvelia.Presentation.Windows
         {
             using (var openFile = new OpenFileDialog())
             {
-                openFile.InitialDirectory = Environment.CurrentDirectory.ToString();
+                openFile.InitialDirectory = Environment.CurrentDirectory;
                 openFile.Filter = "Text Files (*.xml)|*.xml|All Files (*.*)|*.*";
                 if (openFile.ShowDialog(this) == DialogResult.OK)
                 {
@@ -1556,7 +1554,7 @@ namespace Evvelia.Presentation.Windows
         {
             using (var saveFile = new SaveFileDialog())
             {
-                saveFile.InitialDirectory = Environment.CurrentDirectory.ToString();
+                saveFile.InitialDirectory = Environment.CurrentDirectory;
                 saveFile.Filter = "HTML Files (*.htm)|*.htm|All Files (*.*)|*.*";                
                 saveFile.DefaultExt = ".htm";
                 saveFile.AddExtension = true;
