@@ -1288,8 +1288,9 @@ namespace Evvelia.Presentation.Controls
                 if (element.TagName == "A")
                 {
                     Uri link;
+                    // GetAttribute gives a relative href already resolved against the page's address.
                     string href = element.GetAttribute("href");
-                    bool made = this.baseUri == null ? Uri.TryCreate(href, UriKind.Absolute, out link) : Uri.TryCreate(this.baseUri, href, out link);
+                    bool made = Uri.TryCreate(href, UriKind.Absolute, out link);
                     if (made && string.Compare(element.GetAttribute("target"), "_blank", StringComparison.OrdinalIgnoreCase) != 0 &&
                         (link.Scheme == Uri.UriSchemeHttp || link.Scheme == Uri.UriSchemeHttps || link.Scheme == Uri.UriSchemeFile))
                     {
