@@ -132,7 +132,15 @@ namespace Evvelia.Presentation.Windows
 
         private void AddCrossReference_Click(object sender, EventArgs e)
         {
-            using (Evvelia.Presentation.Dialogs.CreateCrossReferenceDialog crossReferenceDialog = new CreateCrossReferenceDialog(state))
+            this.ShowAddCrossReferenceDialog(this.state);
+        }
+
+        /// <summary>
+        /// Opens the add dialog at the given location and stores the pair it gives.
+        /// </summary>
+        private void ShowAddCrossReferenceDialog(IViewState dialogState)
+        {
+            using (Evvelia.Presentation.Dialogs.CreateCrossReferenceDialog crossReferenceDialog = new CreateCrossReferenceDialog(dialogState))
             {
                 DialogResult result = crossReferenceDialog.ShowDialog(this);
 
@@ -297,13 +305,7 @@ namespace Evvelia.Presentation.Windows
                 dialogState.Addendum  = crossReference.Addendum;
             }
 
-            using (Evvelia.Presentation.Dialogs.CreateCrossReferenceDialog crossReferenceDialog = new CreateCrossReferenceDialog(dialogState))
-            {
-                if (DialogResult.OK == crossReferenceDialog.ShowDialog(this))
-                {
-                    this.AddCrossReference(crossReferenceDialog.Source, crossReferenceDialog.Target);
-                }
-            }
+            this.ShowAddCrossReferenceDialog(dialogState);
         }
 
         private void RemoveReferenceToolStripMenuItem_Click(object sender, EventArgs e)
