@@ -229,6 +229,18 @@ namespace Evvelia.Backend.DataAdapter
             connection.Close();
         }
 
+        /// <summary>
+        /// Whether a call closes the connection when it ends: only CloseOnExit does, and not while a
+        /// transaction is active; otherwise it stays open for the next call.
+        /// </summary>
+        private bool ClosesAfterCall
+        {
+            get
+            {
+                return ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection);
+            }
+        }
+
         #endregion
 
         #region Parameter Creation
@@ -271,9 +283,7 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                // Only CloseOnExit closes the connection here, and not while a transaction is
-                // active; otherwise it stays open for the next call.
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection))
+                if (this.ClosesAfterCall)
                 {
                     connection.Close();
                 }
@@ -316,7 +326,7 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection))
+                if (this.ClosesAfterCall)
                 {
                     connection.Close();
                 }
@@ -399,7 +409,7 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection))
+                if (this.ClosesAfterCall)
                 {
                     connection.Close();
                 }
@@ -441,7 +451,7 @@ namespace Evvelia.Backend.DataAdapter
             }
             finally
             {
-                if (ConnectionLifetimeState.CloseOnExit == connectionState && ConnectionState.Open == connection.State && (null == command.Transaction || null == command.Transaction.Connection))
+                if (this.ClosesAfterCall)
                 {
                     connection.Close();
                 }
