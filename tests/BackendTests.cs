@@ -131,6 +131,11 @@ namespace Evvelia.Tests
             dal.DeleteAtlas(place);
             Assert.Equal(0, dal.ImportAtlas(places));
             Assert.Equal(30.8, dal.GetAtlasItems(place).Single().Latitude);
+
+            // A file whose row can't be written fails the import and leaves the stored rows in place.
+            File.WriteAllText(places, File.ReadAllText(places).Replace(place.ToString(), Guid.NewGuid().ToString()).Replace("30.8", "north"));
+            Assert.Equal(-1, dal.ImportAtlas(places));
+            Assert.Equal(30.8, dal.GetAtlasItems(place).Single().Latitude);
             dal.DeleteAtlas(place);
         }
     }

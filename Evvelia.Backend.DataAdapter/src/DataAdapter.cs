@@ -512,7 +512,10 @@ namespace Evvelia.Backend.DataAdapter
                     {
                         try
                         {
-                            using (var bulk = new SqlCeBulkCopy(connectionString, SqlCeBulkCopyOptions.None))
+                            // The delete and the bulk write below run in one transaction on this
+                            // adapter's connection, so a failed write leaves the old rows in place.
+                            BeginTransaction();
+                            using (var bulk = new SqlCeBulkCopy((SqlCeConnection)connection, SqlCeBulkCopyOptions.None, (SqlCeTransaction)command.Transaction))
                             {
                                 bulk.DestinationTableName = targetTableName;
                                 // Check to see if the sourceFullPathName contains the XML extension (legacy users)
@@ -565,12 +568,18 @@ namespace Evvelia.Backend.DataAdapter
                                     // Load, or those rows would be lost.
                                     ExecuteNonQuery(string.Format("DELETE FROM {0} WHERE UserCreated=1", QuoteTableName(targetTableName)), CommandType.Text, new List<IDataParameter>());
                                     bulk.WriteToServer(data.Tables[0]);
+                                    CommitTransaction();
                                 }
 
                             }
                         }
                         catch (Exception ex)
                         {
+                            if (null != command.Transaction)
+                            {
+                                RollbackTransaction();
+                            }
+
                             HandleExceptions(ex);
                         }
                     }

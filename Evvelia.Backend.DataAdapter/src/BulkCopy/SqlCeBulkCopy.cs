@@ -21,6 +21,7 @@ namespace Evvelia.Backend.DataAdapter.BulkCopy
         #region Member Variables
 
         private readonly SqlCeConnection connection;
+        private readonly SqlCeTransaction transaction;
         private readonly SqlCeBulkCopyOptions options;
         private string destinationTableName;
 
@@ -32,6 +33,16 @@ namespace Evvelia.Backend.DataAdapter.BulkCopy
         {
             this.connection = new SqlCeConnection(connectionString);
             this.options = options;
+        }
+
+        /// <summary>
+        /// Writes over an open connection that stays the caller's, inside the caller's transaction.
+        /// </summary>
+        public SqlCeBulkCopy(SqlCeConnection connection, SqlCeBulkCopyOptions options, SqlCeTransaction transaction)
+        {
+            this.connection = connection;
+            this.options = options;
+            this.transaction = transaction;
         }
 
         #endregion
@@ -83,7 +94,10 @@ namespace Evvelia.Backend.DataAdapter.BulkCopy
 
         public void Dispose()
         {
-            this.connection.Dispose();
+            if (null == this.transaction)
+            {
+                this.connection.Dispose();
+            }
         }
 
         #endregion
@@ -91,7 +105,7 @@ namespace Evvelia.Backend.DataAdapter.BulkCopy
         #region Private Utility functionality
 
         /// <summary>
-        /// Inserts the rows in one transaction. getter gives, for a source row and a column name,
+        /// Inserts the rows in one transaction, its own or the caller's. getter gives, for a source row and a column name,
         /// the value reader, or null when the source has no such member.
         /// </summary>
         private void Write(IEnumerable rows, Func<object, string, Func<object>> getter)
@@ -106,6 +120,7 @@ namespace Evvelia.Backend.DataAdapter.BulkCopy
             List<Type> types = new List<Type>();
             using (SqlCeCommand schema = new SqlCeCommand("SELECT * FROM " + quotedTable + " WHERE 1=0", this.connection))
             {
+                schema.Transaction = this.transaction;
                 using (DbDataReader reader = schema.ExecuteReader())
                 {
                     for (int i = 0; i < reader.FieldCount; i++)
@@ -116,11 +131,11 @@ namespace Evvelia.Backend.DataAdapter.BulkCopy
                 }
             }
 
-            using (SqlCeTransaction transaction = this.connection.BeginTransaction())
+            using (SqlCeTransaction ownTransaction = null == this.transaction ? this.connection.BeginTransaction() : null)
             {
                 using (SqlCeCommand command = new SqlCeCommand(string.Empty, this.connection))
                 {
-                    command.Transaction = transaction;
+                    command.Transaction = ownTransaction ?? this.transaction;
                     foreach (object row in rows)
                     {
                         StringBuilder columns = new StringBuilder();
@@ -152,7 +167,10 @@ namespace Evvelia.Backend.DataAdapter.BulkCopy
                     }
                 }
 
-                transaction.Commit();
+                if (null != ownTransaction)
+                {
+                    ownTransaction.Commit();
+                }
             }
         }
 
