@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using Evvelia.Backend.DataAccess;
 using Evvelia.Common.Configuration;
+using EvveliaCustomAction;
+using Microsoft.Deployment.WindowsInstaller;
 using Xunit;
 
 namespace Evvelia.Tests
@@ -27,6 +29,11 @@ namespace Evvelia.Tests
         [Fact]
         public void InstallLeavesADatabaseThatDataAccessReads()
         {
+            // Where no database can be made (no Database folder), the custom action reports the failure.
+            CustomActionData data = new CustomActionData();
+            data.Add("INSTALLDIR", Directory.CreateDirectory(this.folder).FullName);
+            Assert.Equal(ActionResult.Failure, CustomActions.CustomActionInstall(new Session(data)));
+
             this.Run("install");
             Assert.Empty(Directory.GetFiles(Path.Combine(this.folder, "Modules")));
 

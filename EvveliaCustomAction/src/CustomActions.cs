@@ -9,9 +9,7 @@ namespace EvveliaCustomAction {
             session.Log( "Begin CustomActionInstall" );
 
             CustomInstall customInstall = new CustomInstall();
-            customInstall.Install( session );
-
-            return ActionResult.Success;
+            return customInstall.Install( session ) ? ActionResult.Success : ActionResult.Failure;
         }
 
         [CustomAction]

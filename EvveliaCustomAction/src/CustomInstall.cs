@@ -24,6 +24,8 @@ namespace EvveliaCustomAction
     {
 
         private InstallProgressBar progress = new InstallProgressBar();
+        // Set when the database could not be created or a module could not be added.
+        private bool installFailed;
 
         public CustomInstall()
         {
@@ -31,7 +33,7 @@ namespace EvveliaCustomAction
 
         #region public void Install ( Microsoft.Deployment.WindowsInstaller.Session session )
 
-        public void Install(Microsoft.Deployment.WindowsInstaller.Session session) {
+        public bool Install(Microsoft.Deployment.WindowsInstaller.Session session) {
             Trace.TraceInformation("Install()");
             foreach (var item in session.CustomActionData) {
                 session.Message(InstallMessage.Info, new Record(String.Format("Key-> {0} \nValue -> {1}", item.Key, item.Value)));
@@ -43,6 +45,7 @@ namespace EvveliaCustomAction
             installThread.Priority = System.Threading.ThreadPriority.AboveNormal;
             installThread.Start(session);
             installThread.Join();
+            return !installFailed;
         }
 
         #endregion public void Install
@@ -228,6 +231,7 @@ namespace EvveliaCustomAction
             }
             catch( Exception error ) {
                 Trace.TraceError( "Exception InstallThread ->[{0}] [{1}]", new string[] { error.Message, error.StackTrace } );
+                installFailed = true;
             }
             finally {
                 Encryption.CryptDB( databasePathName, 0x00 );
@@ -322,6 +326,7 @@ namespace EvveliaCustomAction
             catch( Exception error ) {
                 Trace.TraceError( "InstallModuleFile -> [{0}] [{1}] [{2}]", new string[] { error.Message, String.Join(",",fileNameList.ToArray()), xsdName } );
                 success = false;
+                installFailed = true;
             }
 
             return success;
@@ -347,6 +352,7 @@ namespace EvveliaCustomAction
             catch( Exception error ) {
                 Trace.TraceError( "InstallDataFile -> [{0}] [{1}] [{2}]", new string[] { error.Message, fileName, tableName } );
                 success = false;
+                installFailed = true;
             }
 
             return success;

@@ -6,6 +6,7 @@ namespace Microsoft.Deployment.WindowsInstaller
     /// </summary>
     public enum ActionResult
     {
-        Success
+        Success,
+        Failure
     }
 }

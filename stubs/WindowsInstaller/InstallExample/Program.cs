@@ -20,7 +20,7 @@ namespace InstallExample
         /// Runs the install or uninstall custom action on the folder.
         /// </summary>
         /// <param name="args">install or uninstall, then the folder.</param>
-        /// <returns>0 when the action ran, 1 on wrong arguments.</returns>
+        /// <returns>0 when the action ran, 1 on wrong arguments or a failed install.</returns>
         public static int Main(string[] args)
         {
             if (args.Length != 2 || (args[0] != "install" && args[0] != "uninstall"))
@@ -44,7 +44,10 @@ namespace InstallExample
                     key.SetValue("InstallPath", installDir);
                 }
 
-                CustomActions.CustomActionInstall(session);
+                if (CustomActions.CustomActionInstall(session) != ActionResult.Success)
+                {
+                    return 1;
+                }
             }
             else
             {
