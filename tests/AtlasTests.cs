@@ -78,6 +78,11 @@ namespace Evvelia.Tests
 
                         bar.Items["buttonRemoveAtlas"].PerformClick();
                         Assert.DoesNotContain(new DataAccess().GetAtlasItems(), n => n.Title == "Test well");
+
+                        // Locating by a latitude that is no number leaves the window open.
+                        bar.Items["textLatitudeInput"].Text = "north";
+                        bar.Items["buttonLocateByCoordinate"].PerformClick();
+                        Assert.False(window.IsDisposed);
                     }
                 }
                 finally

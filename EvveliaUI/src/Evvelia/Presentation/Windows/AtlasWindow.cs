@@ -380,10 +380,18 @@ namespace Evvelia.Presentation.Windows
 
         private void MapLocateMarkerCoordinates_Click(object sender, EventArgs e)
         {
-            // Both boxes must hold invariant-culture numbers such as "31.77".
-            double latitude = double.Parse(textLatitudeInput.Text, CultureInfo.InvariantCulture);
-            double longitude = double.Parse(textLongitudeInput.Text, CultureInfo.InvariantCulture);
-            mainMap.Position = new PointLatLng(latitude, longitude);
+            // Both boxes must hold invariant-culture numbers such as "31.77"; other text is only
+            // logged, and the map stays where it is.
+            try
+            {
+                double latitude = double.Parse(textLatitudeInput.Text, CultureInfo.InvariantCulture);
+                double longitude = double.Parse(textLongitudeInput.Text, CultureInfo.InvariantCulture);
+                mainMap.Position = new PointLatLng(latitude, longitude);
+            }
+            catch (FormatException ex)
+            {
+                log.Write(Log.MsgType.Error, ex.Message, ex);
+            }
         }
 
         private void Refresh_Click(object sender, EventArgs e)
