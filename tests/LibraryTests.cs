@@ -81,6 +81,15 @@ namespace Evvelia.Tests
 
                         VerseWindow verses = dockPanel.Contents.OfType<VerseWindow>().Single();
                         Assert.Contains("In the beginning God created heaven, and earth.", Field<HypertextBox>(verses, "BookHypertextBox").DocumentText);
+
+                        // After the first of two new projects is removed, a third new one is a project of its own.
+                        ToolStripButton add = Field<ToolStripButton>(window, "buttonNewProject");
+                        add.PerformClick();
+                        add.PerformClick();
+                        dal.DeleteProject(((Project)tree.Nodes.Cast<TreeNode>().First(n => n.Text == "New Project #1").Tag).ProjectId, null);
+                        refresh.PerformClick();
+                        add.PerformClick();
+                        Assert.Equal(new[] { "New Project #2", "New Project #3" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).Where(n => n.StartsWith("New Project")));
                     }
                     finally
                     {

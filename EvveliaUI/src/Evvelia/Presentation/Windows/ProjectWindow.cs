@@ -437,15 +437,19 @@ namespace Evvelia.Presentation.Windows
         {
             Project project = new Project();
 
-            // The number is one more than the count of roots whose label contains the default
+            // The number starts one above the count of roots whose label contains the default
             // name. For example, with roots "New Project #1" and "Notes", the count is 1 and the
             // new name is "New Project #2". Renamed roots no longer count.
             int projectCount = ProjectTreeView.Nodes.Cast<TreeNode>().Count(n => n.Text.Contains("New Project")) + 1;
-            project.Name = string.Format("{0} #{1}", "New Project", projectCount);
             // The id is derived from the name, ignoring case and outer spaces, so equal names give
-            // equal ids. If the generated name matches an existing root's id, AddRecordToProject
-            // finds that root and makes no new one.
-            project.ProjectId = Encryption.GetMD5HashGuid(project.Name.ToUpperInvariant().Trim());
+            // equal ids. A root keeps its id when it is renamed, so the number goes up until no
+            // root has the id, or AddRecordToProject would find that root and make no new one.
+            do
+            {
+                project.Name = string.Format("{0} #{1}", "New Project", projectCount++);
+                project.ProjectId = Encryption.GetMD5HashGuid(project.Name.ToUpperInvariant().Trim());
+            }
+            while (ProjectTreeView.Nodes.ContainsKey(project.ProjectId.ToString()));
             project.Type = ProjectType.Project;
 
             AddRecordToProject(project);
