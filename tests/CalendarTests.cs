@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BookViewer;
 using Evvelia.Presentation.Controls;
@@ -59,6 +60,12 @@ namespace Evvelia.Tests
                     toolStrip.Items["buttonNextMonth"].PerformClick();
                     Assert.Equal(new DateTime(2027, 1, 15), calendar.StartTime.Date);
                     Assert.Contains(calendar.CalendarItems, n => n.StartTime.Date == new DateTime(2026, 12, 31));
+
+                    // Corpus Christi (27 May 2027; the sample holds December alone) has its own epistle and gospel, not those of Pentecost.
+                    CalendarItem corpusChristi = new CalendarItem { StartTime = new DateTime(2027, 5, 27, 12, 0, 0) };
+                    window.GetType().GetMethod("ApplyMoveableFeasts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { corpusChristi });
+                    Assert.Equal("Feast of Corpus Christi", corpusChristi.Description);
+                    Assert.Equal(new[] { "1Co 11:23-29", "Jn 6:56-59" }, new[] { corpusChristi.EpistleReading, corpusChristi.GospelReading });
                 }
             });
         }

@@ -1279,8 +1279,8 @@ namespace Evvelia.Presentation.Windows
                     // replaces the green class 2 values set there. Fields not listed here keep
                     // those earlier values.
                     itemDay.ClassOfDay = 1;
-                    itemDay.EpistleReading = "Ac 2:1-11";
-                    itemDay.GospelReading = "Jn 14:23-31";
+                    itemDay.EpistleReading = "1Co 11:23-29";
+                    itemDay.GospelReading = "Jn 6:56-59";
                     itemDay.IsDayOfFast = false;
                     itemDay.IsHolyDay = false;
                     itemDay.IsFeria = false;
