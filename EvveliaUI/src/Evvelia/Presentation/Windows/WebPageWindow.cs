@@ -74,7 +74,7 @@ namespace Evvelia.Presentation.Windows
                 string link = element.GetAttribute("href");
                 if (link != null && link.Contains("cbs:"))
                 {
-                    e.ReturnValue = true;
+                    e.ReturnValue = false;
                     this.ParseLocalFileLink(link);
                 }
                 else
