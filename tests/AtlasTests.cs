@@ -79,9 +79,11 @@ namespace Evvelia.Tests
                         bar.Items["buttonRemoveAtlas"].PerformClick();
                         Assert.DoesNotContain(new DataAccess().GetAtlasItems(), n => n.Title == "Test well");
 
-                        // Locating by a latitude that is no number leaves the window open.
+                        // Locating, saving or removing by a latitude that is no number leaves the window open.
                         bar.Items["textLatitudeInput"].Text = "north";
                         bar.Items["buttonLocateByCoordinate"].PerformClick();
+                        bar.Items["buttonSaveAtlas"].PerformClick();
+                        bar.Items["buttonRemoveAtlas"].PerformClick();
                         Assert.False(window.IsDisposed);
                     }
                 }

@@ -448,8 +448,17 @@ namespace Evvelia.Presentation.Windows
             if (string.IsNullOrEmpty(textAtlasNameInput.Text)) return;
                                     
             var atlas = new Atlas();
-            atlas.Latitude = Convert.ToDouble(textLatitudeInput.Text, CultureInfo.InvariantCulture);
-            atlas.Longitude = Convert.ToDouble(textLongitudeInput.Text, CultureInfo.InvariantCulture);
+            // Coordinates that are no numbers are only logged, and nothing is saved.
+            try
+            {
+                atlas.Latitude = Convert.ToDouble(textLatitudeInput.Text, CultureInfo.InvariantCulture);
+                atlas.Longitude = Convert.ToDouble(textLongitudeInput.Text, CultureInfo.InvariantCulture);
+            }
+            catch (FormatException ex)
+            {
+                log.Write(Log.MsgType.Error, ex.Message, ex);
+                return;
+            }
             // The combo is filled from Enum.GetNames, so its text is always a member name.
             atlas.Type = (AtlasLocationType)Enum.Parse(typeof(AtlasLocationType), atlasLocationTypeComboBox.Text, true);
             atlas.UserCreated = true;
@@ -966,14 +975,22 @@ namespace Evvelia.Presentation.Windows
         private void RemoveAtlas_Click(object sender, EventArgs e)
         {
             // The id is rebuilt from the name and coordinate boxes as AddAtlasMarker_Click built it.
-            Guid atlasId = Encryption.GetMD5HashGuid(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", textAtlasNameInput.Text,
-                Convert.ToDouble(textLatitudeInput.Text, CultureInfo.InvariantCulture), Convert.ToDouble(textLongitudeInput.Text, CultureInfo.InvariantCulture)));
-            dal.DeleteAtlas(atlasId);
+            // Coordinates that are no numbers are only logged, and nothing is removed.
+            try
+            {
+                Guid atlasId = Encryption.GetMD5HashGuid(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", textAtlasNameInput.Text,
+                    Convert.ToDouble(textLatitudeInput.Text, CultureInfo.InvariantCulture), Convert.ToDouble(textLongitudeInput.Text, CultureInfo.InvariantCulture)));
+                dal.DeleteAtlas(atlasId);
 
-            GMapMarker mark = overlayObjects.Markers.FirstOrDefault(p => p.ToolTipText.StartsWith(textAtlasNameInput.Text) && ((Atlas)p.Tag).UserCreated);
+                GMapMarker mark = overlayObjects.Markers.FirstOrDefault(p => p.ToolTipText.StartsWith(textAtlasNameInput.Text) && ((Atlas)p.Tag).UserCreated);
             
-            overlayObjects.Markers.Remove(mark);
-            InitializeAtlasComboBox();
+                overlayObjects.Markers.Remove(mark);
+                InitializeAtlasComboBox();
+            }
+            catch (FormatException ex)
+            {
+                log.Write(Log.MsgType.Error, ex.Message, ex);
+            }
         }
 
         #region Culture Based Methods
