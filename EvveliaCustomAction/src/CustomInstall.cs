@@ -31,7 +31,7 @@ namespace EvveliaCustomAction
         {
         }
 
-        #region public void Install ( Microsoft.Deployment.WindowsInstaller.Session session )
+        #region public bool Install ( Microsoft.Deployment.WindowsInstaller.Session session )
 
         public bool Install(Microsoft.Deployment.WindowsInstaller.Session session) {
             Trace.TraceInformation("Install()");
@@ -48,7 +48,7 @@ namespace EvveliaCustomAction
             return !installFailed;
         }
 
-        #endregion public void Install
+        #endregion public bool Install
 
         #region public void Uninstall( Session session ) { }
 

@@ -11,10 +11,10 @@ using System.Text;
 namespace Evvelia.Backend.DataAdapter.BulkCopy
 {
     /// <summary>
-    /// Writes many rows into one table over its own connection. Values are matched to the table's
-    /// columns by name, so columns the source lacks keep their defaults and source members the
-    /// table lacks are left out; each value is converted to its column's type (XML read without a
-    /// schema gives only strings).
+    /// Writes many rows into one table over its own connection or the caller's. Values are
+    /// matched to the table's columns by name, so columns the source lacks keep their defaults and
+    /// source members the table lacks are left out; each value is converted to its column's type
+    /// (XML read without a schema gives only strings).
     /// </summary>
     public sealed class SqlCeBulkCopy : IDisposable
     {
@@ -105,8 +105,8 @@ namespace Evvelia.Backend.DataAdapter.BulkCopy
         #region Private Utility functionality
 
         /// <summary>
-        /// Inserts the rows in one transaction, its own or the caller's. getter gives, for a source row and a column name,
-        /// the value reader, or null when the source has no such member.
+        /// Inserts the rows in one transaction, its own or the caller's. getter gives, for a source
+        /// row and a column name, the value reader, or null when the source has no such member.
         /// </summary>
         private void Write(IEnumerable rows, Func<object, string, Func<object>> getter)
         {
